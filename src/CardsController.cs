@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Builds card data and card prefabs for the current notebook from the atlas in the persistent data
+/// path.
+/// </summary>
+public class CardsController : MonoBehaviour
+{
+	protected Notebook currentNotebook;
+
+	protected tk2dSpriteCollectionData spriteCollectionData;
+
+	protected List<Card> listCards = new List<Card>();
+
+	protected List<GameObject> listCardsPrefabs = new List<GameObject>();
+
+	private void Start()
+	{
+	}
+
+	public void createAtlas()
+	{
+		// Removes any previous "SpriteCollection" object before loading the notebook atlas, so two
+		// atlases are not kept side by side.
+		if (GameObject.Find("SpriteCollection") != null)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("SpriteCollection"));
+		}
+		GameState instance = GameState.Instance;
+		spriteCollectionData = UtilitiesViewers.getAtlasFromPersistentPathFichas(instance.CurrentNotebookCode + "/atlas");
+	}
+
+	/// <summary>
+	/// Requires GameState.CurrentNotebookCode to match a known notebook; the debug line
+	/// dereferences the result without a null check.
+	/// </summary>
+	public void createCards()
+	{
+		GameState instance = GameState.Instance;
+		currentNotebook = NotebooksController.getNotebookByID(instance.CurrentNotebookCode);
+		Debug.Log("CurrenNoteBook:" + currentNotebook.NotebookID);
+		listCards = UtilitiesViewers.getCardsForWorkBook(currentNotebook);
+		Debug.Log("Se han creado " + listCards.Count + " fichas.");
+	}
+
+	/// <summary>
+	/// Reads GameState.Instance.ListCards, not listCards, and needs createAtlas to have run first
+	/// so spriteCollectionData is set.
+	/// </summary>
+	public void createCardsPrefabs()
+	{
+		foreach (Card listCard in GameState.Instance.ListCards)
+		{
+			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Cards/CardPrefab", typeof(GameObject))) as GameObject;
+			tk2dSprite component = gameObject.transform.Find("sprBackground").GetComponent<tk2dSprite>();
+			component.SetSprite(spriteCollectionData, UtilitiesViewers.stringWithoutExtension(listCard.Image));
+			// Sizes the collider to the sprite bounds so the whole image takes taps.
+			component.GetComponent<BoxCollider>().size = new Vector3(component.GetBounds().size.x, component.GetBounds().size.y, component.GetBounds().size.z);
+			// Starts at zero scale, so the card is invisible until something scales it up.
+			gameObject.transform.localScale = new Vector2(0f, 0f);
+			listCardsPrefabs.Add(gameObject);
+			CardItemController component2 = gameObject.GetComponent<CardItemController>();
+			component2.Card = listCard;
+		}
+	}
+
+	private void Update()
+	{
+	}
+}

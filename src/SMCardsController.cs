@@ -1,0 +1,6 @@
+/// <summary>
+/// Inherits all behaviour from CardsController and adds none.
+/// </summary>
+public class SMCardsController : CardsController
+{
+}
