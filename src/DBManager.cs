@@ -35,6 +35,7 @@ public class DBManager: MonoBehaviour {
 		string queryCreateTrimestresComprados = "CREATE TABLE IF NOT EXISTS TrimestresComprados (age INTEGER, trimestre INTEGER, purchased INTEGER, username TEXT, password TEXT, fechaActivacion TEXT, fechaCaducidad TEXT);";
 		string queryCreateActiveUser = "CREATE TABLE IF NOT EXISTS ActiveUser (age INTEGER, trimestre INTEGER, unidad INTEGER);";
 		string queryFavoritesLessons = "CREATE TABLE IF NOT EXISTS FavoritesLessons (age INTEGER, trimestre INTEGER, unidad INTEGER, lesson INTEGER);";
+		string queryCreateMarcadores = "CREATE TABLE IF NOT EXISTS Marcadores (usuario INTEGER, cuaderno TEXT, ficha TEXT, puntuacion INTEGER, level INTEGER);";
 
 		string result = string.Empty;
 		// If one CREATE fails, the later tables are skipped. The exception is only logged.
@@ -46,6 +47,8 @@ public class DBManager: MonoBehaviour {
 			result += "\nTable created: Usuario activo.";
 			_connection.Execute(queryFavoritesLessons);
 			result += "\nTable created: PrizesByUser.";
+			_connection.Execute(queryCreateMarcadores);
+			result += "\nTable created: Marcadores.";
 		} 
 		catch (Exception ex) {
 			result += "\nTest Fail with Exception " + ex.ToString();
