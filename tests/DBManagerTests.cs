@@ -89,7 +89,7 @@ namespace Tests {
 			Assert.True(db.purchaseTrimestre(3, 1, "ana", "pw", "01-05-2024", "30-06-2024"));
 			Assert.Equal(1, db.checkLicence(3, 1));
 
-			Assert.True(db.purchaseTrimestre(3, 2, "test", "test", "01-01-2024", "31-03-2024"));
+			Assert.True(db.purchaseTrimestre(3, 2, "test", "test", "01-05-2024", "30-06-2024"));
 			Assert.False(db.isPurchased(3, 2));
 			Assert.Equal(0, db.checkLicence(3, 2));
 		}
