@@ -76,13 +76,13 @@ public class ImageBrowserController : MonoBehaviour {
 	}
 
 	protected void loadNextImage () {
-		// Stops at the last sprite, so paging never wraps around.
-		if (currentImageIndex >= listSprites.Count-1) {
+		// Stops at the last picture, so paging never wraps around.
+		if (currentImageIndex >= listImageNames.Count-1) {
 			return;
 		}
 		currentImageIndex++;
 		sprRenderer.sprite = null;
-		showWithSpriteIndex (currentImageIndex);
+		showWithImageName (listImageNames [currentImageIndex]);
 		if (withSwipeEffect) {
 			// Starts 10 units to the right of the final position and slides left into place.
 			sprRenderer.transform.position = new Vector2 (finalPositionForImageInBrowser.x+10f, finalPositionForImageInBrowser.y);
@@ -97,7 +97,7 @@ public class ImageBrowserController : MonoBehaviour {
 		}
 		currentImageIndex--;
 		sprRenderer.sprite = null;
-		showWithSpriteIndex (currentImageIndex);
+		showWithImageName (listImageNames [currentImageIndex]);
 		if (withSwipeEffect) {
 			// Starts 10 units to the left so that going back slides the other way.
 			sprRenderer.transform.position = new Vector2 (finalPositionForImageInBrowser.x-10f, finalPositionForImageInBrowser.y);

@@ -70,7 +70,10 @@ namespace Tests {
 			App.StartAt("Menu", 1);
 			App.Tap("menuItem(Clone)#5");
 			App.Wait(1.5f);
-			Assert.Equal("Menu", App.Scene); // "Bits" not built yet: logged as missing
+			Assert.Equal("Bits", App.Scene);
+			App.Tap("btnAtras");
+			App.Wait(1.5f);
+			Assert.Equal("Menu", App.Scene);
 			App.Tap("btnAtras");
 			App.Wait(1.5f);
 			Assert.Equal("Main", App.Scene);
