@@ -185,7 +185,7 @@ public class NotebooksController
 	/// <summary>
 	/// This reads one card per "C*" subfolder of the notebook folder. Only the plist named after
 	/// its own folder is read, e.g. folder C00001F02 gives C00001F02.plist. Card order follows the
-	/// order GetDirectories returns.
+	/// folder name (F02, F03, ...), as on Android.
 	/// </summary>
 	public static List<Card> notebooksInWorkbooks(Notebook workbook){
 		List<Card> cards = new List<Card>();
@@ -195,6 +195,7 @@ public class NotebooksController
 		
 		//Get the folders that start with C
 		DirectoryInfo[] dirInfosC = dirCarpetaC.GetDirectories("C*");
+		System.Array.Sort(dirInfosC, (a, b) => string.CompareOrdinal(a.Name, b.Name));
 		foreach(DirectoryInfo dirCarpetaCArray in dirInfosC){
 			
 			string carpetaCName = dirCarpetaCArray.Name;

@@ -1,4 +1,6 @@
 using UnityEngine;
+using System.Collections.Generic;
+using System.IO;
 
 public class UtilitiesViewers
 {
@@ -6,4 +8,70 @@ public class UtilitiesViewers
 	/// PlayerPrefs key under which GameState.Language keeps the app language.
 	/// </summary>
 	public const string kKeyAjustesLanguage = "AjustesLanguage";
+
+	/// <summary>
+	/// The notebooks ship inside StreamingAssets, under Resources: one "C*" folder per notebook,
+	/// one "C*" folder per card inside it.
+	/// </summary>
+	public static string getPathToCuadernos()
+	{
+		return Application.streamingAssetsPath + "/Resources";
+	}
+
+	public static bool cuadernosInStreamingAssets()
+	{
+		return true;
+	}
+
+	/// <summary>
+	/// "sol.png" gives "sol", the name of its sprite in the card's atlas.
+	/// </summary>
+	public static string stringWithoutExtension(string fileName)
+	{
+		return Path.GetFileNameWithoutExtension(fileName);
+	}
+
+	/// <summary>
+	/// path is "<notebook>/<card>/atlas": the atlas is built from the images of that card folder,
+	/// laid side by side in one texture, each sprite named after its file and as big as its image.
+	/// </summary>
+	public static tk2dSpriteCollectionData getAtlasFromPersistentPathFichas(string path)
+	{
+		string folder = getPathToCuadernos() + "/" + path.Substring(0, path.LastIndexOf('/'));
+		string[] files = Directory.GetFiles(folder, "*.png");
+		System.Array.Sort(files);
+		List<Texture2D> images = new List<Texture2D>();
+		int width = 0;
+		int height = 0;
+		foreach (string file in files)
+		{
+			Texture2D image = new Texture2D(2, 2);
+			image.LoadImage(File.ReadAllBytes(file));
+			images.Add(image);
+			width += image.width;
+			height = Mathf.Max(height, image.height);
+		}
+		Texture2D atlas = new Texture2D(Mathf.Max(width, 1), Mathf.Max(height, 1));
+		string[] names = new string[files.Length];
+		Rect[] regions = new Rect[files.Length];
+		Vector2[] anchors = new Vector2[files.Length];
+		int x = 0;
+		for (int i = 0; i < images.Count; i++)
+		{
+			Texture2D image = images[i];
+			for (int py = 0; py < image.height; py++)
+			{
+				for (int px = 0; px < image.width; px++)
+				{
+					atlas.SetPixel(x + px, py, image.GetPixel(px, py));
+				}
+			}
+			names[i] = stringWithoutExtension(files[i]);
+			regions[i] = new Rect(x, 0, image.width, image.height);
+			anchors[i] = new Vector2(image.width * 0.5f, image.height * 0.5f);
+			x += image.width;
+		}
+		atlas.Apply();
+		return tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(atlas, tk2dSpriteCollectionSize.ForTk2dCamera(), names, regions, anchors);
+	}
 }
