@@ -6,5 +6,6 @@ namespace TMPro {
 		public string text = "";
 		public Color color = Color.white;
 		public float fontSize = 36f;
+		public float lineSpacing;
 	}
 }

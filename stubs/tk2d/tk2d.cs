@@ -20,6 +20,7 @@ public class tk2dSpriteCollectionData : MonoBehaviour {
 	public tk2dSpriteDefinition[] spriteDefinitions = new tk2dSpriteDefinition[0];
 	public Material material;
 	public Material[] materials;
+	public bool premultipliedAlpha;
 	public Texture2D[] textures;
 	public string spriteCollectionName;
 
