@@ -28,8 +28,9 @@ namespace UnityEngine {
 		public static int ActiveSceneIndex { get { return sceneOrder.IndexOf(ActiveScene); } }
 		public static int FrameCount { get; private set; }
 
-		/// <summary>Forgets every object, scene, prefab and clock state (tests start from here).</summary>
+		/// <summary>Forgets every object, scene, prefab and clock state (tests start from here); the scene's objects go as at quitting (OnDisable, OnDestroy).</summary>
 		public static void Reset() {
+			foreach (GameObject go in objects.Where(g => !g.isAsset && g.transform.parent == null).ToList()) DestroyNow(go);
 			foreach (GameObject go in objects.ToList()) go.destroyed = true;
 			objects.Clear(); coroutines.Clear(); timers.Clear(); scenes.Clear(); sceneOrder.Clear(); prefabs.Clear(); pendingAwake.Clear();
 			pendingScene = null; pendingOperation = null; deferDepth = 0; buildingAsset = false;

@@ -265,6 +265,13 @@ public class tk2dUIScrollbar : MonoBehaviour {
 	public float Value { get { return valueField; } set { valueField = Mathf.Clamp01(value); OnScroll?.Invoke(this); } }
 	public event Action<tk2dUIScrollbar> OnScroll;
 	public void SetScrollPercentWithoutEvent(float percent) { valueField = Mathf.Clamp01(percent); }
+	public tk2dUIItem barUIItem;
+	public float scrollBarLength = 100f;
+
+	/// <summary>While its bar is pressed, the value follows the pointer along the bar (from this object's position, scrollBarLength long).</summary>
+	void Update() {
+		if (barUIItem != null && barUIItem.IsPressed) Value = (Input.mousePosition.x - transform.position.x) / scrollBarLength;
+	}
 }
 
 public class tk2dButton : MonoBehaviour {
