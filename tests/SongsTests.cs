@@ -122,15 +122,17 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void AStoredEnglishChoiceOpensTheSongsInEnglish() {
-			App.StartAt("Menu", 1);
+		public void AnEnglishUserOfAgeTwoStartsInEnglish() {
+			App.StartAt("Menu", 2);
 			GameState.Instance.ActiveUserLanguaje = "EN";
 			Engine.Load("Oraciones");
 			App.Wait(1f);
 			Assert.Equal(5, App.Count("songItem(Clone)"));
+			Assert.Equal(new Vector3(0f, 106f, 0f), App.Find("mascota2").transform.localPosition);
 			App.Tap("languageSwitch");
 			App.Wait(1f);
-			Assert.Equal(16, App.Count("songItem(Clone)"));
+			Assert.Equal(24, App.Count("songItem(Clone)"));
+			Assert.Equal(new Vector3(-361f, 196f, 0f), App.Find("mascota2").transform.localPosition);
 		}
 
 		[Fact]
@@ -161,6 +163,9 @@ namespace Tests {
 			App.Wait(4.2f);
 			Assert.Null(Playing);
 			Assert.False(player.isCDModeOn());
+			App.Tap("btnAtras");
+			App.Wait(1.5f);
+			Assert.Equal("Menu", App.Scene);
 		}
 
 		[Fact]

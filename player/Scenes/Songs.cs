@@ -10,10 +10,10 @@ namespace Player {
 		static void Register() {
 			Engine.RegisterScene("Oraciones", () => {
 				Kit.Common();
-				LanguageSwitch sw = Kit.Script<LanguageSwitch>("languageSwitch");
+				OracionesSceneController c = Kit.Add<OracionesSceneController>("OracionesSceneController");
+				LanguageSwitch sw = Kit.Script<LanguageSwitch>("languageSwitch", c.transform);
 				Kit.Button(sw.gameObject, sw.gameObject, "clickChangeLanguage");
 				sw.lblIngles.text = "english";
-				OracionesSceneController c = Kit.Add<OracionesSceneController>("OracionesSceneController");
 				c.languageSwitch = sw.gameObject;
 				c.songItemToInstantiate = SongItem(c);
 				c.btnAtrasController = Kit.Back("Menu");
