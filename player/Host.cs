@@ -124,6 +124,7 @@ namespace Player {
 					if (sr != null && sr.sprite != null) sb.Append(" sprite=").Append(sr.sprite.name).Append(" color=").Append(Hex(sr.color));
 					foreach (AudioSource a in g.GetComponents<AudioSource>())
 						if (a.isPlaying) sb.Append(" playing=").Append(a.clip.name).Append(" at ").Append(a.time.ToString("F1", CultureInfo.InvariantCulture));
+					if (g.GetComponent<Renderer>() is Renderer r && r.material.mainTexture is MovieTexture m) sb.Append(" movie=").Append(m.name).Append(m.isPlaying ? " playing" : " stopped");
 					sb.Append('\n');
 				}
 			return sb.ToString().TrimEnd();

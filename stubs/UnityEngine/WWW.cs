@@ -16,6 +16,7 @@ namespace UnityEngine {
 		static readonly List<WWW> inFlight = new List<WWW>();
 		public readonly string url;
 		volatile bool done;
+		bool asked;
 		byte[] data;
 		string errorText;
 		long received, total;
@@ -63,7 +64,8 @@ namespace UnityEngine {
 			if (pending.Length > 0) Task.WaitAll(pending, TimeSpan.FromSeconds(Time.deltaTime));
 		}
 
-		public bool isDone { get { return done; } }
+		/// <summary>As in Unity, a request read at once (a file, no server) is not done yet at its first check: a coroutine waiting on it gives up a frame.</summary>
+		public bool isDone { get { if (task == null && !asked) { asked = true; return false; } return done; } }
 		public float progress { get { return done ? 1f : total > 0 ? (float)received / total : 0f; } }
 		public string error { get { return done ? errorText : null; } }
 		public byte[] bytes { get { return done && errorText == null ? data : new byte[0]; } }
