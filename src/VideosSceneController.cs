@@ -176,9 +176,9 @@ public class VideosSceneController : SceneController
     /// with.
     /// </summary>
     string[] arrayVideoCuentosURLsForDownloadLevel1_EN = {
+        "https://videos.example/uploads/resources/s227/1168855/video.ogv", // 1_1
         "https://videos.example/uploads/resources/s227/1169344/video.ogv", // 1_3
-        "https://videos.example/uploads/resources/s227/1168856/video.ogv", // 1_2
-        "https://videos.example/uploads/resources/s227/1168855/video.ogv"  // 1_1
+        "https://videos.example/uploads/resources/s227/1168856/video.ogv"  // 1_2
     };
 
     string[] arrayVideoCuentosURLsForDownloadLevel2_ES = {
@@ -193,9 +193,9 @@ public class VideosSceneController : SceneController
         "https://videos.example/uploads/resources/s227/1165491/video.ogv"};
 
     string[] arrayVideoCuentosURLsForDownloadLevel2_EN = {
-        "https://videos.example/uploads/resources/s227/1168861/video.ogv", // 2_2
+        "https://videos.example/uploads/resources/s227/1168860/video.ogv", // 2_1
         "https://videos.example/uploads/resources/s227/1168862/video.ogv", // 2_3
-        "https://videos.example/uploads/resources/s227/1168860/video.ogv" // 2_1
+        "https://videos.example/uploads/resources/s227/1168861/video.ogv" // 2_2
     };
 
     void Start()
