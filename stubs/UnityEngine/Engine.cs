@@ -30,7 +30,7 @@ namespace UnityEngine {
 
 		/// <summary>Forgets every object, scene, prefab and clock state (tests start from here).</summary>
 		public static void Reset() {
-			foreach (GameObject go in objects.ToList()) go.destroyed = true;
+			foreach (GameObject go in objects.ToList()) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); coroutines.Clear(); timers.Clear(); scenes.Clear(); sceneOrder.Clear(); prefabs.Clear(); pendingAwake.Clear();
 			pendingScene = null; pendingOperation = null; deferDepth = 0; buildingAsset = false;
 			ActiveScene = ""; FrameCount = 0;
