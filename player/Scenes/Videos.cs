@@ -32,6 +32,7 @@ namespace Player {
 			scene.containerLanguageSelector = Kit.Obj("containerLanguageSelector", t, 300f, 330f);
 			LanguageSwitch sw = Kit.Script<LanguageSwitch>("languageSwitch", scene.containerLanguageSelector.transform);
 			Kit.Button(sw.gameObject, sw.gameObject, "clickChangeLanguage");
+			sw.lblIngles.text = "english";
 			scene.containerLanguageSelector.SetActive(false);
 			scene.sprMascota = Kit.Sprite("sprMascota", t, "videocontes_1a", -420f, 60f);
 			scene.sprMascota.gameObject.SetActive(false);
