@@ -223,19 +223,18 @@ public class TrazoController : MonoBehaviour {
 				// Starts at 1, so the first recorded name is never looked up.
 				for (int i = 1; i < spriteCollectionsList.Count; i++) {
 
-						GameObject.DestroyImmediate (GameObject.Find (spriteCollectionsList [i]));
+						// Looked up once: an earlier pass has already destroyed the older ones.
+						GameObject oldCollection = GameObject.Find (spriteCollectionsList [i]);
 			
-						if (GameObject.Find(spriteCollectionsList[i]).GetComponent<tk2dSpriteCollection>().spriteCollection != null) {
+						if (oldCollection != null) {
 				
-								if (GameObject.Find(spriteCollectionsList[i]).GetComponent<tk2dSpriteCollection>().spriteCollection.spriteDefinitions [0].material != null) {
-										GameObject.DestroyImmediate (GameObject.Find(spriteCollectionsList[i]).GetComponent<tk2dSpriteCollection>().spriteCollection.spriteDefinitions [0].material);
+								if (oldCollection.GetComponent<tk2dSpriteCollectionData>().spriteDefinitions [0].material != null) {
+										GameObject.DestroyImmediate (oldCollection.GetComponent<tk2dSpriteCollectionData>().spriteDefinitions [0].material);
 					
 								}
 				
 				
-								GameObject.DestroyImmediate (GameObject.Find(spriteCollectionsList[i]).GetComponent<tk2dSpriteCollection>().spriteCollection.gameObject);
-								
-								GameObject.Find(spriteCollectionsList[i]).GetComponent<tk2dSpriteCollection>().spriteCollection = null;
+								GameObject.DestroyImmediate (oldCollection);
 						}
 				}			
 			

@@ -94,6 +94,7 @@ namespace UnityEngine {
 			}
 			set { sizeValue = value; }
 		}
+		public Vector3 extents { get { return size * 0.5f; } set { size = value * 2f; } }
 		public override Bounds bounds {
 			get {
 				Vector3 s = transform.lossyScale;
