@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -10,11 +12,15 @@ namespace Tests {
 		static Texture2D Tile() { return (Texture2D)App.Find("drawTile").GetComponent<tk2dSprite>().CurrentSprite.material.mainTexture; }
 		static Color At(int x, int y) { return Tile().GetPixel(x, y); }
 
+		static string Here([CallerFilePath] string file = "") { return Path.GetDirectoryName(file); }
+
+		/// <summary>The games menu on a notebook whose one card, C00001F02, is of type Trazo; its card opens the scene.</summary>
 		static void Open() {
-			App.Start();
-			App.Wait(1f);
-			Engine.Load("Trazo");
-			App.Wait(1f);
+			App.StartAt("CardsMenu", 2, "ES", Path.Combine(Here(), "TrazoNotebook"));
+			App.Tap("cardItem(Clone)");
+			App.Wait(2f);
+			Assert.Equal("Trazo", App.Scene);
+			Assert.Equal("Trazo", GameState.Instance.CurrenCard.Type);
 		}
 
 		[Fact]
