@@ -23,7 +23,6 @@ public class tk2dSpriteCollectionData : MonoBehaviour {
 	public bool premultipliedAlpha;
 	public Texture2D[] textures;
 	public string spriteCollectionName;
-	public bool premultipliedAlpha;
 
 	public int GetSpriteIdByName(string spriteName) { return Array.FindIndex(spriteDefinitions, d => d.name == spriteName); }
 	public bool IsValidSpriteId(int id) { return id >= 0 && id < spriteDefinitions.Length; }
