@@ -20,10 +20,12 @@ namespace Tests {
 			return new[] { "yellow", "blue", "red", "green" }[(n - 1) % 4];
 		}
 
-		/// <summary>Opens a game for age 2 and closes its opening info box, as a user does.</summary>
+		/// <summary>Opens a game from its card in the games menu (age 2) and closes its opening info box, as a user does.</summary>
 		static void Open(string scene) {
-			App.StartAt(scene, 2);
-			App.Wait(0.5f);
+			App.StartAt("CardsMenu", 2);
+			App.Tap("card" + scene);
+			App.Wait(1.5f);
+			Assert.Equal(scene, App.Scene);
 			Assert.True(Get<AudioSource>("audioInstruccionesFicha").isPlaying);
 			App.Tap("Box");
 			App.Wait(1.5f);
@@ -48,7 +50,7 @@ namespace Tests {
 			Assert.True(Exito());
 			App.Tap("imageExito");
 			App.Wait(1f);
-			Assert.True(Get<FadeScript>("FadeScene").isExitingScene()); // goes to "CardsMenu"
+			Assert.Equal("CardsMenu", App.Scene);
 		}
 
 		[Fact]
