@@ -74,4 +74,46 @@ public class UtilitiesViewers
 		atlas.Apply();
 		return tk2dRuntime.SpriteCollectionGenerator.CreateFromTexture(atlas, tk2dSpriteCollectionSize.ForTk2dCamera(), names, regions, anchors);
 	}
+
+	/// <summary>
+	/// The screen size the cards are laid out for.
+	/// </summary>
+	public static float getDesignResolutionWidth()
+	{
+		return 1024f;
+	}
+
+	public static float getDesignResolutionHeight()
+	{
+		return 768f;
+	}
+
+	/// <summary>
+	/// The sprite's own pixels, cut from its atlas texture.
+	/// </summary>
+	public static Texture getTexture2D(tk2dBaseSprite sprite)
+	{
+		tk2dSpriteDefinition definition = sprite.CurrentSprite;
+		Texture2D atlas = definition.material.mainTexture as Texture2D;
+		Rect rect = definition.rect;
+		Texture2D texture = new Texture2D((int)rect.width, (int)rect.height);
+		for (int y = 0; y < texture.height; y++)
+			for (int x = 0; x < texture.width; x++)
+				texture.SetPixel(x, y, atlas.GetPixel((int)rect.x + x, (int)rect.y + y));
+		texture.Apply();
+		return texture;
+	}
+
+	/// <summary>
+	/// A colour from "RRGGBB" or "RRGGBBAA" hex digits, with or without a leading '#'.
+	/// </summary>
+	public static Color hexToColor(string hex)
+	{
+		hex = hex.TrimStart('#');
+		byte r = byte.Parse(hex.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+		byte g = byte.Parse(hex.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+		byte b = byte.Parse(hex.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+		byte a = hex.Length >= 8 ? byte.Parse(hex.Substring(6, 2), System.Globalization.NumberStyles.HexNumber) : (byte)255;
+		return new Color32(r, g, b, a);
+	}
 }

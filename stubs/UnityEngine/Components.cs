@@ -152,8 +152,11 @@ namespace UnityEngine {
 		}
 	}
 
+	public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
+
 	public class AudioClip : Object {
 		public float length;
+		public AudioDataLoadState loadState = AudioDataLoadState.Loaded;
 		public int frequency = 44100;
 		public int channels = 1;
 		public int samples { get { return (int)(length * frequency); } }

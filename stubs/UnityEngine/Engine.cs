@@ -206,7 +206,8 @@ namespace UnityEngine {
 			foreach (MonoBehaviour mb in live)
 				if (!mb.started && Alive(mb)) { mb.started = true; Messages.Call(mb, "Start", null, true); }
 			foreach (MonoBehaviour mb in live) if (Alive(mb) && mb.started) Messages.Call(mb, "Update", null, false);
-			foreach (Coroutine co in coroutines.ToList()) if (!co.done && Alive(co.owner)) Advance(co);
+			// A disabled script's coroutines go on, as Unity's; only an inactive object stops them.
+			foreach (Coroutine co in coroutines.ToList()) if (!co.done && !co.owner.destroyed && co.owner.gameObject.activeInHierarchy) Advance(co);
 			foreach (var t in timers.Where(t => t.at <= Time.time + 1e-4f).OrderBy(t => t.at).ToList()) {
 				timers.Remove(t);
 				if (t.action != null) { t.action(); continue; }

@@ -20,7 +20,8 @@ namespace UnityEngine {
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public override string ToString() { return name; }
+		/// <summary>"name (Type)", as Unity prints an object.</summary>
+		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override bool Equals(object other) { return other is Object o ? this == o : (other == null && destroyed); }
@@ -63,7 +64,10 @@ namespace UnityEngine {
 					if (type.IsAssignableFrom(typeof(GameObject))) found.Add(go);
 					found.AddRange(go.components.Where(c => type.IsInstanceOfType(c)));
 				}
-			return found.ToArray();
+			// An array of the type asked for, so that it casts to that array type as Unity's does.
+			var array = (Object[])Array.CreateInstance(type, found.Count);
+			found.CopyTo(array);
+			return array;
 		}
 		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
 	}

@@ -72,7 +72,8 @@ namespace UnityEngine {
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { Texture2D t = Texture2D.FromBytes(bytes); t.name = Path.GetFileNameWithoutExtension(url); return t; } }
 		public AudioClip audioClip { get { return GetAudioClip(false); } }
-		public AudioClip GetAudioClip(bool threeD) { return AudioClip.FromBytes(bytes, Path.GetFileNameWithoutExtension(url)); }
+		/// <summary>A request that failed gives no clip.</summary>
+		public AudioClip GetAudioClip(bool threeD) { return error != null ? null : AudioClip.FromBytes(bytes, Path.GetFileNameWithoutExtension(url)); }
 		/// <summary>The video: its sound is the file's own bytes read as a clip when they are a WAV.</summary>
 		public MovieTexture movie { get { return new MovieTexture { name = Path.GetFileNameWithoutExtension(url), audioClip = GetAudioClip(false) }; } }
 		public void Dispose() { }

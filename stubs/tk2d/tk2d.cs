@@ -129,6 +129,8 @@ public class tk2dSlicedSprite : tk2dBaseSprite {
 	/// <summary>Size in pixels; the bounds take it instead of the sprite's own size.</summary>
 	public Vector2 dimensions = new Vector2(100f, 100f);
 	public bool BorderOnly;
+	public float borderLeft, borderBottom, borderRight, borderTop;
+	public void SetBorder(float left, float bottom, float right, float top) { borderLeft = left; borderBottom = bottom; borderRight = right; borderTop = top; }
 	protected override Vector2 SpriteSize() { return dimensions; }
 }
 
