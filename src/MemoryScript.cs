@@ -182,8 +182,7 @@ public class MemoryScript : GeneralControllerScript {
             sprBackground.GetComponent<MeshRenderer>().enabled = true;
         }
 
-		if(!currentPage.Showing)
-			currentPage.PageContainer.SetActive(false);
+		currentPage.PageContainer.SetActive(currentPage.Showing);
 
 		// Set before the pairs are doubled, so it briefly counts the whole page;
 		// showMemoryTouchables later resets it to half the dealt cards.

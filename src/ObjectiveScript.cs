@@ -157,7 +157,7 @@ public class ObjectiveScript : ElementScript {
 			else if(!ext.Equals(".ogg"))
 				auidioPath += ".ogg";
 				
-			auidioPath = ("file://" + auidioPath).Replace(" ", "%20");
+			auidioPath = auidioPath.Replace(" ", "%20");
 			
 			WWW www =  new WWW(auidioPath);			
 			Debug.Log("auidioPath   -------->  " + auidioPath);

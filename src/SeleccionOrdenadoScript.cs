@@ -210,10 +210,9 @@ public class SeleccionOrdenadoScript : ViewerController
             Debug.Log("Tocables: " + currentPage.ListTouchablesPrefabs.Count + ", firstPosition.x: " + firstPosition.x);
             foreach (GameObject prefab in currentPage.ListTouchablesPrefabs)
             {
-                // The tap is correct only if no remaining touchable has a lower order. Distractors
-                // at -1 therefore always make this false, so a page that still holds one can never
-                // be completed in order.
-                if (prefab.GetComponent<TouchableScript>().Touchable.OrderSolution < touchable.GetComponent<TouchableScript>().Touchable.OrderSolution && touchable.GetComponent<TouchableScript>().Touchable.OrderSolution != -1)
+                // The tap is correct only if no remaining touchable, distractors (-1) aside, has a
+                // lower order.
+                if (prefab.GetComponent<TouchableScript>().Touchable.OrderSolution < touchable.GetComponent<TouchableScript>().Touchable.OrderSolution && prefab.GetComponent<TouchableScript>().Touchable.OrderSolution != -1)
                 {
                     correct = false;
                     Debug.Log("Error");

@@ -481,9 +481,10 @@ public class ViewerController : MonoBehaviour
             {
                 return string.Empty;
             }
-            // Builds a file URL under streaming assets and escapes spaces as %20. The folder comes
-            // from GameState's current card, not from this.card.
-            string audioPath = ("file://" + Application.streamingAssetsPath + "/Resources/" + GameState.Instance.CurrentNotebookCode + "/"
+            // Builds the file's path under streaming assets (setTitleNarration makes it a file URL)
+            // and escapes spaces as %20. The folder comes from GameState's current card, not from
+            // this.card.
+            string audioPath = (Application.streamingAssetsPath + "/Resources/" + GameState.Instance.CurrentNotebookCode + "/"
                                                    + GameState.Instance.CurrenCard.FolderName + "/" +
                                                    audiosDict[GameState.Instance.ActiveUserLanguaje].ToString()).Replace(" ", "%20");
 
