@@ -18,7 +18,7 @@ public class iTween : MonoBehaviour {
 	EaseType ease = EaseType.easeOutSine;
 	LoopType loop = LoopType.none;
 	Vector3 from, to, amount;
-	bool running, reverse;
+	bool running;
 	public string tweenName = "";
 
 	public static Hashtable Hash(params object[] pairs) {
