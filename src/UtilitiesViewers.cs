@@ -116,4 +116,25 @@ public class UtilitiesViewers
 		byte a = hex.Length >= 8 ? byte.Parse(hex.Substring(6, 2), System.Globalization.NumberStyles.HexNumber) : (byte)255;
 		return new Color32(r, g, b, a);
 	}
+
+	/// <summary>
+	/// The app language, as GameState keeps it.
+	/// </summary>
+	public static string getDefaultLanguage()
+	{
+		return GameState.Instance.Language;
+	}
+
+	public static string getPersistentDataPath()
+	{
+		return Application.persistentDataPath;
+	}
+
+	/// <summary>
+	/// The cards of a workbook, read by NotebooksController.
+	/// </summary>
+	public static List<Card> getCardsForWorkBook(Notebook workbook)
+	{
+		return NotebooksController.notebooksInWorkbooks(workbook);
+	}
 }

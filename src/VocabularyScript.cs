@@ -187,7 +187,7 @@ public class VocabularyScript : GeneralControllerScript
 				containerGameObject.GetComponent<ContainerScript>().showContainer();
 				
 				// After the loop this holds the sorting order of the last container on the page.
-				sortingOrder = containerGameObject.GetComponent<tk2dSprite>().SortingOrder;
+				ih = containerGameObject.GetComponent<tk2dSprite>().SortingOrder;
 			}
 
 			// ii gathers the start positions of this page's draggables, which
