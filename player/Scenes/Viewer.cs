@@ -32,7 +32,7 @@ namespace Player {
 			return go;
 		}
 
-		static GameObject Cell<T>(string name) where T : MonoBehaviour {
+		internal static GameObject Cell<T>(string name) where T : MonoBehaviour {
 			GameObject go = new GameObject(name);
 			go.AddComponent<BoxCollider>();
 			T cell = go.AddComponent<T>();
@@ -68,7 +68,6 @@ namespace Player {
 			});
 			Engine.RegisterPrefab("Prefabs/Viewer/CeldaMemoryPrefab", () => Cell<CeldaMemoryScript>("CeldaMemoryPrefab"));
 			Engine.RegisterPrefab("Prefabs/Viewer/CeldaAhorcadoPrefab", () => Cell<CeldaScript>("CeldaAhorcadoPrefab"));
-			Engine.RegisterPrefab("Prefabs/Viewer/CeldaSopaPrefab", () => Cell<CeldaScript>("CeldaSopaPrefab"));
 			Engine.RegisterPrefab("Prefabs/Viewer/ExitoSplashPrefab", () => {
 				ExitoScript exito = Kit.Add<ExitoScript>("ExitoSplashPrefab", null, 512f, 384f);
 				exito.exitoPrefab = exito.gameObject;
@@ -99,7 +98,7 @@ namespace Player {
 		}
 
 		/// <summary>The objects every activity uses: camera and fade, pages container, title, progress bar, pages indicator, counter, info box, sounds, info and back buttons.</summary>
-		static T Viewer<T>(string name) where T : ViewerController {
+		internal static T Viewer<T>(string name) where T : ViewerController {
 			FadeScript fade = Kit.Common();
 			Kit.Obj("ContainerPages");
 			T viewer = Kit.Add<T>(name);
