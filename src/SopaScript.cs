@@ -34,7 +34,9 @@ public class SopaScript : ViewerController {
 		foreach (GameObject prefab in currentPage.ListTouchablesPrefabs) {
 			prefab.GetComponent<TouchableScript>().showTouchable();
 			StartCoroutine(prefab.GetComponent<TouchableScript>().loadSound());
-			if (card.NumWords == 0 || listWordsSopa.Count < card.NumWords) listWordsSopa.Add(prefab.GetComponent<TouchableScript>().Touchable.getLocalizedSolution());
+			string word = prefab.GetComponent<TouchableScript>().Touchable.getLocalizedSolution();
+			if (card.MuestraTexto) prefab.transform.Find("txtDescription").GetComponent<tk2dTextMesh>().text = word;
+			if (card.NumWords == 0 || listWordsSopa.Count < card.NumWords) listWordsSopa.Add(word);
 		}
 		fillCeldas(hideWords());
 		currentPage.SuccessGoals = listWordsSopa.Count;

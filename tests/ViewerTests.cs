@@ -11,7 +11,7 @@ namespace Tests {
 	public class ViewerTests {
 
 		/// <summary>A notebook under tests/Notebooks whose card C00001F02 is of that type; null is the shipped one.</summary>
-		static string Notebook(string name) {
+		internal static string Notebook(string name) {
 			if (name == null) return null;
 			for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
 				string path = Path.Combine(dir.FullName, "tests", "Notebooks", name);
@@ -20,7 +20,7 @@ namespace Tests {
 			throw new DirectoryNotFoundException(name);
 		}
 
-		static T Open<T>(string notebook, int card = 1) where T : ViewerController {
+		internal static T Open<T>(string notebook, int card = 1) where T : ViewerController {
 			App.StartAt("CardsMenu", 2, streamingAssets: Notebook(notebook));
 			App.Tap("cardItem(Clone)#" + card);
 			App.Wait(3f);

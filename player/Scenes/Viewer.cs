@@ -48,6 +48,7 @@ namespace Player {
 			Engine.RegisterPrefab("Prefabs/Viewer/TouchablePrefab", () => {
 				GameObject go = Element<TouchableScript>("TouchablePrefab", "", "onRelease");
 				go.AddComponent<MouseOver>();
+				Kit.Text("txtDescription", go.transform).gameObject.AddComponent<MeshRenderer>().enabled = false;
 				return go;
 			});
 			Engine.RegisterPrefab("Prefabs/Viewer/TouchableTextPrefab", () => Element<TouchableScript>("TouchableTextPrefab", "", "onRelease", true));
