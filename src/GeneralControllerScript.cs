@@ -14,7 +14,7 @@ public class GeneralControllerScript : ViewerController {
 	private int fails = 0;
 
 	//30-05-14 Se comprueba si es el mínimo de fallos para obtener 3 estrellas
-	private int maxFailsFor3Stars = 0;
+	protected int maxFailsFor3Stars = 0;
 
 	//15-09-2014 Referencia a las posiciones iniciales de los ftextos con huecos
 	protected List<Vector3> ii = new List<Vector3>();
@@ -24,7 +24,7 @@ public class GeneralControllerScript : ViewerController {
 	//17-09-2014
 	private List<GameObject> listPlaceHoldersSprites = new List<GameObject>();
 
-	private void calculateMaxFails(){
+	protected void calculateMaxFails(){
 
 		int value = 0;
 
@@ -43,7 +43,27 @@ public class GeneralControllerScript : ViewerController {
 
 	}
 
+	/// <summary>
+	/// Three stars within the allowance; two within twice it (one fail per page when it is 0); one
+	/// within one and a half times that.
+	/// </summary>
+	protected int calculateStars(){
+		int maxFailsFor2Stars = (maxFailsFor3Stars > 0) ? maxFailsFor3Stars * 2 : listPages.Count;
+		if(fails <= maxFailsFor3Stars) return 3;
+		if(fails <= maxFailsFor2Stars) return 2;
+		return (fails <= maxFailsFor2Stars * 1.5f) ? 1 : 0;
+	}
+
 	protected override void showExitoSplash(){
+		StartCoroutine(showExitoSplashWithStarsAndDelay(calculateStars(), 1.5f));
+	}
+
+	/// <summary>
+	/// Once the splash is on its way the page flow stops, so it is not started again each frame.
+	/// </summary>
+	public override void Update(){
+		if(successSplashShowing) return;
+		base.Update();
 	}
 
 	public List<GameObject> getListContainersUsed()

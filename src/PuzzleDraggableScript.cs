@@ -77,7 +77,7 @@ public class PuzzleDraggableScript : MonoBehaviour
 			bool correct = false;
 			bool wrongContainer = false;
 			
-			List<GameObject> context = new List<GameObject>();
+			List<GameObject> context = viewerController.getCurrentPage().ListContainersPrefabs;
 			
 			// A piece counts as correct only if it lies inside a free container whose id is in its
 			// ListContainersIds. The first matching container ends the search, and a correct drop
@@ -108,6 +108,7 @@ public class PuzzleDraggableScript : MonoBehaviour
                         return;
                     }
 					Debug.Log("Esta en un contenedor y NOOO es el que toca");
+					wrongContainer = true;
 					break;
 				}
 			}

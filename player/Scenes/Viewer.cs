@@ -6,10 +6,10 @@ namespace Player {
 	/// <summary>The worksheet activities (ViewerController and its subclasses) and the element prefabs they load.</summary>
 	static class ViewerScenes {
 
-		static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
+		internal static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
 
 		/// <summary>Each unset AudioSource or text field of the script gets a child named after it.</summary>
-		static void Parts(Component script) {
+		internal static void Parts(Component script) {
 			foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				if ((f.FieldType == typeof(AudioSource) || f.FieldType == typeof(tk2dTextMesh)) && !(f.GetValue(script) is Object o && o))
 					f.SetValue(script, Kit.Obj(f.Name, script.transform).AddComponent(f.FieldType));
@@ -56,10 +56,14 @@ namespace Player {
 			Engine.RegisterPrefab("Prefabs/Viewer/ButtonPrefab", () => Element<ButtonScript>("ButtonPrefab", "", "onRelease"));
 			Engine.RegisterPrefab("Prefabs/Viewer/ObjectivePrefab", () => Element<ObjectiveScript>("ObjectivePrefab", "click"));
 			Engine.RegisterPrefab("Prefabs/Viewer/PositionPrefab", () => Element<PositionScript>("PositionPrefab", null));
-			Engine.RegisterPrefab("Prefabs/Viewer/DraggablePrefab", () => Element<DraggableScript>("DraggablePrefab", "", "onRelease"));
+			Engine.RegisterPrefab("Prefabs/Viewer/DraggablePrefab", () => {
+				GameObject go = Element<DraggableScript>("DraggablePrefab", "", "onRelease");
+				go.AddComponent<tk2dUIDragItem>();
+				return go;
+			});
 			Engine.RegisterPrefab("Prefabs/Viewer/ContainerPrefab", () => {
 				GameObject go = Element<ContainerScript>("ContainerPrefab", null);
-				Kit.Add<tk2dSprite>("sprImageSustitucion", go.transform);
+				Kit.Add<tk2dSprite>("sprImageSustitucion", go.transform).gameObject.AddComponent<MeshRenderer>().enabled = false;
 				return go;
 			});
 			Engine.RegisterPrefab("Prefabs/Viewer/CheckPrefab", () => {
@@ -125,7 +129,7 @@ namespace Player {
 			return viewer;
 		}
 
-		static GameObject Background(Transform parent) {
+		internal static GameObject Background(Transform parent) {
 			GameObject go = Kit.Add<tk2dSprite>("sprBackground", parent, 512f, 384f).gameObject;
 			go.AddComponent<MeshRenderer>();
 			return go;
