@@ -27,7 +27,7 @@ namespace Tests {
 			return UnityEngine.Object.FindObjectOfType<T>();
 		}
 
-		static void CloseInfoBox(float wait) {
+		internal static void CloseInfoBox(float wait) {
 			App.Tap("Box");
 			App.Wait(wait);
 		}
@@ -40,7 +40,7 @@ namespace Tests {
 
 		static void Tap(GameObject go) { Host.Tap(go); }
 
-		static void AssertSplashThenCardsMenu() {
+		internal static void AssertSplashThenCardsMenu() {
 			Assert.True(App.Find("ExitoSplashPrefab(Clone)"));
 			App.Tap("imageExito");
 			App.Wait(2f);
