@@ -64,6 +64,24 @@ namespace Player {
 			return Button(Obj(name, parent, x, y), target, click);
 		}
 
+		/// <summary>A blank clip of that length (the scene's inspector sounds).</summary>
+		public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
+
+		/// <summary>The instructions box, inactive until shown; tapping its "Box" sends the method to the target (the box itself when none).</summary>
+		public static InfoBoxScript InfoBox(GameObject target, string click) {
+			InfoBoxScript info = Add<InfoBoxScript>("InfoBox", null, 512f, 384f);
+			GameObject box = Obj("Box", info.transform, 0f, 0f, -8f);
+			box.AddComponent<BoxCollider>().size = new Vector3(600f, 400f, 0f);
+			Button(box, target ?? info.gameObject, click);
+			info.txtTitle = Text("txtTitle", box.transform, 0f, 150f);
+			info.txtDescription = Text("txtDescription", box.transform);
+			info.audioShow = Clip("infobox_show", 0.5f);
+			info.audioHide = Clip("infobox_hide", 0.5f);
+			Fill(info);
+			info.gameObject.SetActive(false);
+			return info;
+		}
+
 		/// <summary>The camera and the fade cover every scene has.</summary>
 		public static FadeScript Common() {
 			GameObject cam = Obj("Camera2dtk", null, 0f, 0f, -10f);

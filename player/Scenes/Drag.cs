@@ -34,7 +34,7 @@ namespace Player {
 				ContarScript viewer = ViewerScenes.Viewer<ContarScript>("ContarController");
 				viewer.sprBackground = ViewerScenes.Background(viewer.transform).GetComponent<tk2dSprite>();
 				ViewerScenes.Parts(viewer);
-				viewer.audioSourceDown.clip = ViewerScenes.Clip("down", 0.3f);
+				viewer.audioSourceDown.clip = Kit.Clip("down", 0.3f);
 				Transform tiles = Kit.Obj("numeros", viewer.transform, 80f, 60f).transform;
 				for (int i = 0; i <= 9; i++) {
 					ArrastreContarNumeroScript tile = Kit.Add<ArrastreContarNumeroScript>("numero" + i, tiles, 96f * i);

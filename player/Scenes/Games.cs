@@ -5,22 +5,6 @@ namespace Player {
 	/// <summary>Colores, Situacion and Sombras: the colour and drag games of the games menu.</summary>
 	static class GamesScenes {
 
-		static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
-
-		/// <summary>The instructions box (inactive until shown); tapping its "Box" closes it.</summary>
-		static InfoBoxScript InfoBox() {
-			InfoBoxScript info = Kit.Add<InfoBoxScript>("InfoBox", null, 512f, 384f);
-			GameObject box = Kit.Obj("Box", info.transform);
-			Kit.Button(box, info.gameObject, "click");
-			info.txtTitle = Kit.Text("txtTitle", box.transform, 0f, 100f);
-			info.txtDescription = Kit.Text("txtDescription", box.transform);
-			info.audioShow = Clip("infobox_show", 0.5f);
-			info.audioHide = Clip("infobox_hide", 0.5f);
-			Kit.Fill(info);
-			info.gameObject.SetActive(false);
-			return info;
-		}
-
 		/// <summary>The success splash: hidden until shown; releasing its image goes back to the games menu.</summary>
 		static ExitoScript Exito() {
 			ExitoScript exito = Kit.Add<ExitoScript>("Exito", null, 512f, 384f);
@@ -29,7 +13,7 @@ namespace Player {
 			Kit.Button(exito.imageExito, exito.gameObject, "onRelease");
 			exito.lblExito = Kit.Text("lblExito", exito.exitoPrefab.transform, 0f, -150f);
 			Kit.Fill(exito);
-			exito.audioSourceExito.clip = Clip("exito", 2f);
+			exito.audioSourceExito.clip = Kit.Clip("exito", 2f);
 			exito.exitoPrefab.SetActive(false);
 			return exito;
 		}
@@ -68,9 +52,9 @@ namespace Player {
 				page.renderer = Kit.Add<SpriteRenderer>("picture", page.transform, 512f, 420f);
 				page.renderer.gameObject.AddComponent<BoxCollider>().size = new Vector3(400f, 400f, 0f);
 				page.renderer.gameObject.AddComponent<ColoresSpriteController>();
-				page.clipError = Clip("error", 0.5f);
-				page.clipSuccess = Clip("success", 0.5f);
-				page.infoBoxController = InfoBox();
+				page.clipError = Kit.Clip("error", 0.5f);
+				page.clipSuccess = Kit.Clip("success", 0.5f);
+				page.infoBoxController = Kit.InfoBox(null, "click");
 				page.exitoController = Exito();
 				page.sprProgressBar = ProgressBar(page.transform);
 				string[] tags = { "green", "red", "yellow", "blue" }, sprites = { "verde", "rojo", "amarillo", "azul" };
@@ -107,9 +91,9 @@ namespace Player {
 				scene.listContainer.Add(Container("tobogan_encima_C", places, "tobogan_encima_C", 487f, 492f));
 				scene.listContainer.Add(Container("moto_C", places, "moto_C", 884f, 454f));
 				scene.listContainer.Add(Container("columpio_C", places, "columpio_C", 666f, 392f));
-				scene.clipError = Clip("error", 0.5f);
-				scene.clipSuccess = Clip("success", 0.5f);
-				scene.infoBoxController = InfoBox();
+				scene.clipError = Kit.Clip("error", 0.5f);
+				scene.clipSuccess = Kit.Clip("success", 0.5f);
+				scene.infoBoxController = Kit.InfoBox(null, "click");
 				scene.exitoController = Exito();
 				scene.sprProgressBar = ProgressBar(scene.transform);
 				Kit.Button("btnNarration", scene.transform, scene.gameObject, "clickBtnNarration", 960f, 620f);
@@ -127,9 +111,9 @@ namespace Player {
 				scene.draggableToInstantiate.SetActive(false);
 				scene.containerToInstantiate = Container("container", scene.transform, "", 0f, 0f).gameObject;
 				scene.containerToInstantiate.SetActive(false);
-				scene.clipError = Clip("error", 0.5f);
-				scene.clipSuccess = Clip("success", 0.5f);
-				scene.infoBoxController = InfoBox();
+				scene.clipError = Kit.Clip("error", 0.5f);
+				scene.clipSuccess = Kit.Clip("success", 0.5f);
+				scene.infoBoxController = Kit.InfoBox(null, "click");
 				scene.exitoController = Exito();
 				scene.sprProgressBar = ProgressBar(scene.transform);
 				Kit.Button("btnInfo", scene.transform, scene.gameObject, "clickBtnInfo", 960f, 720f);

@@ -6,8 +6,6 @@ namespace Player {
 	/// <summary>The worksheet activities (ViewerController and its subclasses) and the element prefabs they load.</summary>
 	static class ViewerScenes {
 
-		internal static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
-
 		/// <summary>Each unset AudioSource or text field of the script gets a child named after it.</summary>
 		internal static void Parts(Component script) {
 			foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -82,24 +80,9 @@ namespace Player {
 				exito.imageExito = Kit.Sprite("imageExito", exito.transform, "exito").gameObject;
 				Kit.Button(exito.imageExito, exito.gameObject, "onRelease");
 				Kit.Fill(exito);
-				exito.audioSourceExito.clip = Clip("exito", 2f);
+				exito.audioSourceExito.clip = Kit.Clip("exito", 2f);
 				return exito.gameObject;
 			});
-		}
-
-		/// <summary>The instructions box, inactive until shown; tapping its "Box" sends clickInfoBox to the controller.</summary>
-		static GameObject InfoBox(ViewerController viewer) {
-			InfoBoxScript info = Kit.Add<InfoBoxScript>("InfoBox", null, 512f, 384f);
-			GameObject box = Kit.Obj("Box", info.transform, 0f, 0f, -8f);
-			box.AddComponent<BoxCollider>().size = new Vector3(600f, 400f, 0f);
-			Kit.Button(box, viewer.gameObject, "clickInfoBox");
-			info.txtTitle = Kit.Text("txtTitle", box.transform, 0f, 150f);
-			info.txtDescription = Kit.Text("txtDescription", box.transform);
-			info.audioShow = Clip("infobox_show", 0.5f);
-			info.audioHide = Clip("infobox_hide", 0.5f);
-			Kit.Fill(info);
-			info.gameObject.SetActive(false);
-			return info.gameObject;
 		}
 
 		/// <summary>The objects every activity uses: camera and fade, pages container, title, progress bar, pages indicator, counter, info box, sounds, info and back buttons.</summary>
@@ -115,12 +98,12 @@ namespace Player {
 			viewer.pagesIndicator = Kit.Add<PagesIndicatorScript>("pagesIndicator", viewer.transform, 512f, 20f).gameObject;
 			viewer.counterPrefab = Kit.Add<CounterScript>("counter", viewer.transform, 900f, 740f).gameObject;
 			viewer.counterPrefab.AddComponent<tk2dTextMesh>();
-			viewer.infoBoxPrefab = InfoBox(viewer);
+			viewer.infoBoxPrefab = Kit.InfoBox(viewer.gameObject, "clickInfoBox").gameObject;
 			foreach (string source in new[] { "audioSourceSuccess", "audioSourceFail", "audioSourceBounce", "audioSourceMulti" })
 				typeof(ViewerController).GetField(source).SetValue(viewer, Kit.Add<AudioSource>(source, viewer.transform));
-			viewer.audioSourceSuccess.clip = Clip("success", 0.5f);
-			viewer.audioSourceFail.clip = Clip("fail", 0.5f);
-			viewer.audioSourceBounce.clip = Clip("bounce", 0.5f);
+			viewer.audioSourceSuccess.clip = Kit.Clip("success", 0.5f);
+			viewer.audioSourceFail.clip = Kit.Clip("fail", 0.5f);
+			viewer.audioSourceBounce.clip = Kit.Clip("bounce", 0.5f);
 			Kit.Button("btnInfo", viewer.transform, viewer.gameObject, "clickPauseButton", 960f, 720f);
 			GameObject back = Element<ButtonScript>("btnAtras", null);
 			back.transform.SetParent(viewer.transform, false);
@@ -161,15 +144,15 @@ namespace Player {
 				MemoryScript viewer = Viewer<MemoryScript>("MemoryController");
 				viewer.sprBackground = Background(viewer.transform).GetComponent<tk2dSprite>();
 				Parts(viewer);
-				viewer.audioSourceShowCards.clip = Clip("show_cards", 1f);
-				viewer.audioSourceFlipCards.clip = Clip("flip_cards", 0.5f);
+				viewer.audioSourceShowCards.clip = Kit.Clip("show_cards", 1f);
+				viewer.audioSourceFlipCards.clip = Kit.Clip("flip_cards", 0.5f);
 			});
 
 			Engine.RegisterScene("Ahorcado", () => {
 				AhorcadoScript viewer = Viewer<AhorcadoScript>("AhorcadoController");
 				Parts(viewer);
-				viewer.aciertoAudio.clip = Clip("acierto", 0.5f);
-				viewer.falloAudio.clip = Clip("fallo", 0.5f);
+				viewer.aciertoAudio.clip = Kit.Clip("acierto", 0.5f);
+				viewer.falloAudio.clip = Kit.Clip("fallo", 0.5f);
 				Transform gallows = Kit.Obj("gallows", viewer.transform, 800f, 400f).transform;
 				Kit.Sprite("horca", gallows, "horca");
 				for (int i = 1; i <= 8; i++) Kit.Sprite("ahorcado" + i, gallows, "ahorcado" + i).transform.localScale = Vector3.zero;
