@@ -300,11 +300,10 @@ public class NotebooksController
 				
 				///////OBJECTIVES
 				if(root.ContainsKey("areImages")){
-                    // The areImages value is only a starting value. For "Seleccion" cards, and
-                    // always on Android, it is overwritten below by allObjetivosVisibles or false.
-                    card.AllObjetivosVisibles = (bool)root["areImages"];
+                    // Picture cards: a Translation card shows its touchables as images.
+                    card.SonImagenes = (bool)root["areImages"];
 				} else {
-                    card.AllObjetivosVisibles = false;
+                    card.SonImagenes = false;
 				}
 			
 				if(root.ContainsKey("paddingX")){
@@ -649,9 +648,9 @@ public class NotebooksController
 			
 			///////OBJECTIVES
 			if(root.ContainsKey("areImages")){
-				card.AllObjetivosVisibles = (bool)root["areImages"];
+				card.SonImagenes = (bool)root["areImages"];
 			} else {
-				card.AllObjetivosVisibles = false;
+				card.SonImagenes = false;
 			}
 			
 			if(root.ContainsKey("paddingX")){

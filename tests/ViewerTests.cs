@@ -126,6 +126,23 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void TranslationWithPicturesKeepsThemWhereTheCardPutsThem() {
+			string copy = Path.Combine(Path.GetTempPath(), "pictures-" + Guid.NewGuid().ToString("N"));
+			foreach (string file in Directory.GetFiles(Notebook("Translation"), "*", SearchOption.AllDirectories)) {
+				string target = Path.Combine(copy, Path.GetRelativePath(Notebook("Translation"), file));
+				Directory.CreateDirectory(Path.GetDirectoryName(target));
+				File.Copy(file, target);
+			}
+			string plist = Directory.GetFiles(copy, "C00001F02.plist", SearchOption.AllDirectories)[0];
+			File.WriteAllText(plist, File.ReadAllText(plist).Replace("<key>rowSize</key>", "<key>areImages</key><true/><key>rowSize</key>"));
+			App.StartAt("CardsMenu", 2, streamingAssets: copy);
+			App.Tap("cardItem(Clone)#1");
+			App.Wait(3f);
+			Assert.True(GameState.Instance.CurrenCard.SonImagenes);
+			Assert.All(Touchables(), t => Assert.Equal(Touchables()[0].transform.position.x, t.transform.position.x, 1));
+		}
+
+		[Fact]
 		public void MemoryPreviewsThenKeepsPairsAndTurnsMismatchesBack() {
 			MemoryScript viewer = Open<MemoryScript>("Memory");
 			Assert.Equal("Memory", App.Scene);
