@@ -18,7 +18,7 @@ public class CheckScript : MonoBehaviour {
 		// Starts from zero scale so the elastic ease visibly pops the mark up to full size.
 		gameObject.transform.localScale = new Vector3( 0.0f, 0.0f, 1.0f);
 
-		iTween.ScaleTo(gameObject, iTween.Hash("x", 1f, "y", 1f, "time", 0.5f, "easeType", iTween.EaseType.easeOutElastic , "oncompletetarget", this.gameObject, "oncomplete", "OnComplete"));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 1f, "y", 1f, "time", 0.5f, "easeType", iTween.EaseType.easeOutElastic , "oncompletetarget", this.gameObject, "oncomplete", "onComplete"));
 	}
 
 	public void onComplete()
