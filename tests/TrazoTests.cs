@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -12,11 +10,9 @@ namespace Tests {
 		static Texture2D Tile() { return (Texture2D)App.Find("drawTile").GetComponent<tk2dSprite>().CurrentSprite.material.mainTexture; }
 		static Color At(int x, int y) { return Tile().GetPixel(x, y); }
 
-		static string Here([CallerFilePath] string file = "") { return Path.GetDirectoryName(file); }
-
 		/// <summary>The games menu on a notebook whose one card, C00001F02, is of type Trazo; its card opens the scene.</summary>
 		static void Open() {
-			App.StartAt("CardsMenu", 2, "ES", Path.Combine(Here(), "TrazoNotebook"));
+			App.StartAt("CardsMenu", 2, "ES", ViewerTests.Notebook("Trazo"));
 			App.Tap("cardItem(Clone)");
 			App.Wait(2f);
 			Assert.Equal("Trazo", App.Scene);
