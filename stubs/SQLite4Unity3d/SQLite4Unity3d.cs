@@ -8,7 +8,6 @@ namespace SQLite4Unity3d {
 
 	[System.Flags]
 	public enum SQLiteOpenFlags {
-		ReadOnly = SQLite.SQLiteOpenFlags.ReadOnly,
 		ReadWrite = SQLite.SQLiteOpenFlags.ReadWrite,
 		Create = SQLite.SQLiteOpenFlags.Create,
 	}

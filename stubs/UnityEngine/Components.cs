@@ -12,12 +12,6 @@ namespace UnityEngine {
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
 
 	public class Shader : Object {
 		public static Shader Find(string name) { return new Shader { name = name }; }
@@ -25,20 +19,14 @@ namespace UnityEngine {
 
 	public class Material : Object {
 		public Texture mainTexture;
-		public Color color = Color.white;
 		public Shader shader;
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; }
 	}
 
 	public class Renderer : Component {
 		public bool enabled = true;
-		public int sortingOrder;
-		public string sortingLayerName = "Default";
 		Material materialValue;
 		public Material material { get { return materialValue ?? (materialValue = new Material((Shader)null)); } set { materialValue = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		/// <summary>World bounds: the sprite's size scaled by the transform, else one unit.</summary>
 		public virtual Bounds bounds {
 			get {
@@ -59,17 +47,14 @@ namespace UnityEngine {
 	public interface ISized { Bounds LocalBounds(); }
 
 	public class MeshRenderer : Renderer { }
-	public class MeshFilter : Component { }
 
 	public class SpriteRenderer : Renderer {
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX, flipY;
 	}
 
 	public class Collider : Component {
 		public bool enabled = true;
-		public bool isTrigger;
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		/// <summary>The front-most (smallest z) enabled collider of an active object holding the point.</summary>
@@ -103,15 +88,8 @@ namespace UnityEngine {
 			}
 		}
 	}
-	public class BoxCollider2D : BoxCollider { }
-
-	public enum CameraClearFlags { Skybox, SolidColor, Depth, Nothing }
 
 	public class Camera : Behaviour {
-		public float orthographicSize = 384f;
-		public bool orthographic = true;
-		public float depth;
-		public Color backgroundColor = Color.black;
 		public static Camera main {
 			get {
 				GameObject go = GameObject.FindGameObjectWithTag("MainCamera");
@@ -120,17 +98,12 @@ namespace UnityEngine {
 		}
 		/// <summary>The stand-in screen is the world seen from the front, one unit a pixel.</summary>
 		public Vector3 ScreenToWorldPoint(Vector3 p) { return new Vector3(p.x, p.y, p.z); }
-		public Vector3 WorldToScreenPoint(Vector3 p) { return new Vector3(p.x, p.y, p.z); }
 		public Ray ScreenPointToRay(Vector3 p) { return new Ray(new Vector3(p.x, p.y, -1000f), Vector3.forward); }
 	}
 
 	public class Animator : Behaviour {
 		public readonly List<string> Triggers = new List<string>();
 		public void SetTrigger(string name) { Triggers.Add(name); }
-		public void ResetTrigger(string name) { Triggers.Remove(name); }
-		public void SetBool(string name, bool value) { }
-		public void Play(string state) { Triggers.Add(state); }
-		public float speed = 1f;
 	}
 
 	public class ParticleSystem : Component {
@@ -139,29 +112,21 @@ namespace UnityEngine {
 		internal MinMaxCurve rate;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Clear() { }
 		public struct MinMaxCurve {
 			public float constantMax;
-			public float constant;
-			public MinMaxCurve(float value) { constant = value; constantMax = value; }
 		}
 		public struct EmissionModule {
 			internal ParticleSystem system;
-			public bool enabled;
-			public MinMaxCurve rateOverTime { get { return system.rate; } set { system.rate = value; } }
 			public MinMaxCurve rate { get { return system.rate; } set { system.rate = value; } }
 		}
 	}
 
-	public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
+	public enum AudioDataLoadState { Unloaded, Loaded }
 
 	public class AudioClip : Object {
 		public float length;
 		public AudioDataLoadState loadState = AudioDataLoadState.Loaded;
 		public int frequency = 44100;
-		public int channels = 1;
-		public int samples { get { return (int)(length * frequency); } }
-		public bool isReady = true;
 
 		/// <summary>A clip whose length comes from the file: the WAV header, else one second.</summary>
 		internal static AudioClip FromFile(string path, string name) { return FromBytes(File.ReadAllBytes(path), name); }
@@ -188,17 +153,12 @@ namespace UnityEngine {
 		public AudioClip clip;
 		public bool loop;
 		public bool playOnAwake = true;
-		public bool mute;
-		public float volume = 1f;
-		public float pitch = 1f;
 		bool playing;
 		float position;
 		float lastFrameTime;
-		public readonly List<string> OneShots = new List<string>();
 
 		public bool isPlaying { get { Catch(); return playing; } }
 		public float time { get { Catch(); return position; } set { Catch(); position = value; } }
-		public int timeSamples { get { return (int)(time * (clip == null ? 44100 : clip.frequency)); } }
 
 		/// <summary>Brings the play position up to the clock (no Update needed, so a disabled source keeps time too).</summary>
 		void Catch() {
@@ -215,27 +175,20 @@ namespace UnityEngine {
 
 		public void Play() { Catch(); if (clip == null) return; playing = true; if (position >= clip.length) position = 0f; }
 		public void PlayDelayed(float delay) { Catch(); if (clip == null) return; Engine.After(delay, () => { if (this) Play(); }); }
-		public void PlayOneShot(AudioClip c) { if (c != null) OneShots.Add(c.name); }
-		public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
 		public void Pause() { Catch(); playing = false; }
-		public void UnPause() { Catch(); if (clip != null) playing = true; }
 		public void Stop() { Catch(); playing = false; position = 0f; }
 	}
 
 	public class Texture : Object {
 		public int width, height;
 		public FilterMode filterMode;
-		public TextureWrapMode wrapMode;
 	}
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
-	public enum TextureFormat { ARGB32, RGBA32, RGB24, Alpha8 }
+	public enum FilterMode { Point }
 
 	/// <summary>Keeps real pixels; PNG sizes are read from the file's header.</summary>
 	public class Texture2D : Texture {
 		Color[] pixels;
 		public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 
 		internal static Texture2D FromFile(string path, string name) {
 			var tex = FromBytes(File.ReadAllBytes(path));
@@ -268,10 +221,7 @@ namespace UnityEngine {
 		public void SetPixel(int x, int y, Color c) { if (InRange(x, y)) pixels[y * width + x] = c; }
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public void SetPixels(Color[] colors) { pixels = (Color[])colors.Clone(); }
-		public Color32[] GetPixels32() { return pixels.Select(c => (Color32)c).ToArray(); }
-		public void SetPixels32(Color32[] colors) { pixels = colors.Select(c => (Color)c).ToArray(); }
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
 		bool InRange(int x, int y) { return x >= 0 && y >= 0 && x < width && y < height; }
 	}
 
@@ -281,7 +231,6 @@ namespace UnityEngine {
 		public Vector2 pivot;
 		public float pixelsPerUnit = 100f;
 		public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f)); } }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot, pixelsPerUnit, texture == null ? "" : texture.name); }
 		internal static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, string name) {
 			return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = name };
@@ -291,9 +240,7 @@ namespace UnityEngine {
 	/// <summary>A video: keeps play, pause and stop state and its sound clip.</summary>
 	public class MovieTexture : Texture {
 		public bool isPlaying;
-		public bool loop;
 		public AudioClip audioClip;
-		public float duration = 1f;
 		public bool isReadyToPlay = true;
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }

@@ -41,7 +41,6 @@ namespace UnityEngine {
 		}
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; if (!sceneOrder.Contains(name)) sceneOrder.Add(name); }
-		public static bool HasScene(string name) { return scenes.ContainsKey(name); }
 
 		/// <summary>Builds a prefab, stored under its Resources path; it is not part of any scene.</summary>
 		public static GameObject RegisterPrefab(string path, Func<GameObject> build) {
@@ -148,17 +147,6 @@ namespace UnityEngine {
 			return co;
 		}
 
-		internal static void StopCoroutine(MonoBehaviour owner, Coroutine co, IEnumerator routine, string method) {
-			foreach (Coroutine c in coroutines.Where(c => c.owner == owner && (c == co || (routine != null && c.routine == routine)
-				|| (method != null && c.routine != null && c.routine.GetType().Name.Contains("<" + method + ">")))).ToList()) {
-				c.done = true;
-				coroutines.Remove(c);
-			}
-		}
-		internal static void StopAllCoroutines(MonoBehaviour owner) {
-			foreach (Coroutine c in coroutines.Where(c => c.owner == owner).ToList()) { c.done = true; coroutines.Remove(c); }
-		}
-
 		/// <summary>Runs the coroutine until it yields something to wait for, or ends.</summary>
 		static void Advance(Coroutine co) {
 			while (!co.done) {
@@ -189,8 +177,6 @@ namespace UnityEngine {
 		internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat) {
 			timers.Add((Time.time + time, null, owner, method, repeat));
 		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method) { timers.RemoveAll(t => t.owner == owner && t.method != null && (method == null || t.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour owner, string method) { return timers.Any(t => t.owner == owner && t.method == method); }
 		/// <summary>Runs an action after the given simulated seconds (used by the stand-ins).</summary>
 		public static void After(float seconds, Action action) { timers.Add((Time.time + seconds, action, null, null, -1f)); }
 
@@ -238,7 +224,6 @@ namespace UnityEngine {
 			pendingOperation = new AsyncOperation();
 			return pendingOperation;
 		}
-		internal static string SceneName(int index) { return index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : null; }
 
 		/// <summary>Loads a scene at once, as the editor's play button does.</summary>
 		public static void Load(string name) {

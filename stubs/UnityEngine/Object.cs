@@ -10,19 +10,16 @@ using System.Reflection;
 namespace UnityEngine {
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum HideFlags { None, HideAndDontSave }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum PrimitiveType { Cube }
 
 	public class Object {
 		internal bool destroyed;
 		string objectName;
-		public HideFlags hideFlags;
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
 		/// <summary>"name (Type)", as Unity prints an object.</summary>
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-		public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override bool Equals(object other) { return other is Object o ? this == o : (other == null && destroyed); }
 
@@ -47,14 +44,12 @@ namespace UnityEngine {
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, parent); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
 			Object copy = Engine.Clone(original, null);
 			GameObject go = copy is Component c ? c.gameObject : copy as GameObject;
 			if (go != null) { go.transform.position = position; go.transform.rotation = rotation; }
 			return (T)copy;
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Instantiate<Object>(original, position, rotation); }
 
 		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 		public static Object[] FindObjectsOfType(Type type) {
@@ -95,7 +90,6 @@ namespace UnityEngine {
 		public bool activeInHierarchy {
 			get { return !destroyed && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeSelf; } set { SetActive(value); } }
 
 		public void SetActive(bool value) {
 			if (activeSelfValue == value) return;
@@ -103,8 +97,6 @@ namespace UnityEngine {
 			activeSelfValue = value;
 			Engine.ActiveChanged(this, before);
 		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type) {
@@ -118,10 +110,7 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
 		public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) {
 			var list = new List<T>();
@@ -130,10 +119,6 @@ namespace UnityEngine {
 			foreach (Transform child in transform.children.ToList())
 				list.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
 			return list.ToArray();
-		}
-		public T GetComponentInParent<T>() {
-			for (Transform t = transform; t != null; t = t.parent) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-			return default(T);
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -145,10 +130,6 @@ namespace UnityEngine {
 				if (!c.destroyed && c is MonoBehaviour mb) received |= Messages.Call(mb, methodName, value, true);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			foreach (GameObject go in transform.SelfAndDescendants().Select(t => t.gameObject).ToList())
-				go.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
 		}
 
 		public static GameObject Find(string name) {
@@ -162,7 +143,6 @@ namespace UnityEngine {
 			}
 			return Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 		public static GameObject CreatePrimitive(PrimitiveType type) {
@@ -182,18 +162,7 @@ namespace UnityEngine {
 		public bool CompareTag(string t) { return owner.tag == t; }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return owner.GetComponentInChildren<T>(includeInactive); }
-		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.BroadcastMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component {
@@ -212,31 +181,14 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		internal bool awoken, started;
-		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value) {
-			object r = Messages.Invoke(this, methodName, value);
-			return r is IEnumerator e ? StartCoroutine(e) : null;
-		}
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(this, routine, null, null); }
-		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(this, null, routine, null); }
-		public void StopCoroutine(string methodName) { Engine.StopCoroutine(this, null, null, methodName); }
-		public void StopAllCoroutines() { Engine.StopAllCoroutines(this); }
 
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Coroutine : YieldInstruction {
 		internal IEnumerator routine;
-		internal string methodName;
 		internal MonoBehaviour owner;
 		internal bool done;
 		internal Stack<object> stack = new Stack<object>();
@@ -251,7 +203,6 @@ namespace UnityEngine {
 	public class AsyncOperation : YieldInstruction {
 		public bool isDone;
 		public float progress;
-		public bool allowSceneActivation = true;
 	}
 
 	/// <summary>Calls a script's method by name, public or not, with or without the argument, as Unity's messages do.</summary>

@@ -7,8 +7,6 @@ using System.Linq;
 
 namespace UnityEngine {
 
-	public enum Space { World, Self }
-
 	public class Transform : Component, IEnumerable {
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentValue;
@@ -39,14 +37,7 @@ namespace UnityEngine {
 		static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
 		public Transform root { get { Transform t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public int GetSiblingIndex() { return parentValue == null ? 0 : parentValue.children.IndexOf(this); }
-		public void SetAsLastSibling() { if (parentValue != null) { parentValue.children.Remove(this); parentValue.children.Add(this); } }
-		public void SetAsFirstSibling() { if (parentValue != null) { parentValue.children.Remove(this); parentValue.children.Insert(0, this); } }
-		public void DetachChildren() { foreach (Transform c in children.ToList()) c.SetParent(null); }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-		public bool IsChildOf(Transform other) { for (Transform t = this; t != null; t = t.parentValue) if (t == other) return true; return false; }
 
 		/// <summary>A child by name, or a path of names separated by '/'; inactive children included, as Unity.</summary>
 		public Transform Find(string path) {
@@ -73,7 +64,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public Vector3 TransformPoint(Vector3 local) { return position + Vector3.Scale(local, lossyScale); }
 		public Vector3 InverseTransformPoint(Vector3 world) {
 			Vector3 s = lossyScale;
 			Vector3 d = world - position;
@@ -95,17 +85,8 @@ namespace UnityEngine {
 			get { return parentValue == null ? localRotation : parentValue.rotation * localRotation; }
 			set { localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 up { get { return Vector3.up; } }
-		public Vector3 right { get { return Vector3.right; } }
-		public Vector3 forward { get { return Vector3.forward; } }
 
-		public void Translate(Vector3 translation) { position += translation; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Translate(Vector3 translation, Space relativeTo) { Translate(translation); }
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 eulers, Space relativeTo) { Rotate(eulers); }
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for iTween: tweens of position, scale and rotation, shakes, delays, easing, loops,
-// oncomplete messages and named stops, run as a component on the simulated clock. The arguments
+// oncomplete messages, run as a component on the simulated clock. The arguments
 // come as iTween.Hash pairs (keys are not case-sensitive) or as the short forms the scripts call.
 using System;
 using System.Collections;
@@ -7,7 +7,7 @@ using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
-	public enum EaseType { linear, easeInSine, easeOutSine, easeInOutSine, easeOutBack, easeInBack, easeInOutBack, easeOutElastic, easeInElastic, easeInOutElastic, easeOutBounce, easeInBounce, easeInOutBounce, easeInQuad, easeOutQuad, easeInOutQuad, spring, punch }
+	public enum EaseType { linear, easeInSine, easeOutSine, easeInOutSine, easeOutBack, easeInBack, easeInOutBack, easeOutElastic, easeInElastic, easeInOutElastic, easeOutBounce, easeInQuad, easeOutQuad }
 	public enum LoopType { none, loop, pingPong }
 
 	enum Kind { MoveTo, MoveBy, ScaleTo, RotateBy, RotateTo, ShakePosition, ShakeScale }
@@ -30,23 +30,12 @@ public class iTween : MonoBehaviour {
 	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, Kind.MoveTo, args); }
 	public static void MoveTo(GameObject target, Vector3 position, float time) { Launch(target, Kind.MoveTo, Hash("position", position, "time", time)); }
 	public static void MoveBy(GameObject target, Hashtable args) { Launch(target, Kind.MoveBy, args); }
-	public static void MoveBy(GameObject target, Vector3 amount, float time) { Launch(target, Kind.MoveBy, Hash("amount", amount, "time", time)); }
 	public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, Kind.ScaleTo, args); }
-	public static void ScaleTo(GameObject target, Vector3 scale, float time) { Launch(target, Kind.ScaleTo, Hash("scale", scale, "time", time)); }
 	public static void RotateBy(GameObject target, Hashtable args) { Launch(target, Kind.RotateBy, args); }
-	public static void RotateBy(GameObject target, Vector3 amount, float time) { Launch(target, Kind.RotateBy, Hash("amount", amount, "time", time)); }
-	public static void RotateTo(GameObject target, Hashtable args) { Launch(target, Kind.RotateTo, args); }
 	public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, Kind.ShakePosition, args); }
-	public static void ShakePosition(GameObject target, Vector3 amount, float time) { Launch(target, Kind.ShakePosition, Hash("amount", amount, "time", time)); }
 	public static void ShakeScale(GameObject target, Hashtable args) { Launch(target, Kind.ShakeScale, args); }
-	public static void ShakeScale(GameObject target, Vector3 amount, float time) { Launch(target, Kind.ShakeScale, Hash("amount", amount, "time", time)); }
 
 	/// <summary>Stops the tweens of the object, or every tween of that name anywhere.</summary>
-	public static void Stop(GameObject target) { foreach (iTween t in target.GetComponents<iTween>()) Destroy(t); }
-	public static void Stop() { foreach (iTween t in FindObjectsOfType<iTween>()) Destroy(t); }
-	public static void StopByName(string name) { foreach (iTween t in FindObjectsOfType<iTween>().Where(t => t.tweenName == name)) Destroy(t); }
-	public static void Stop(GameObject target, bool includeChildren) { foreach (iTween t in target.GetComponentsInChildren<iTween>(true)) Destroy(t); }
-	public static int Count(GameObject target) { return target.GetComponents<iTween>().Length; }
 
 	static void Launch(GameObject target, Kind kind, Hashtable args) {
 		if (target == null) return;

@@ -21,8 +21,6 @@ public class tk2dSpriteCollectionData : MonoBehaviour {
 	public Material material;
 	public Material[] materials;
 	public bool premultipliedAlpha;
-	public Texture2D[] textures;
-	public string spriteCollectionName;
 
 	public int GetSpriteIdByName(string spriteName) { return Array.FindIndex(spriteDefinitions, d => d.name == spriteName); }
 	public bool IsValidSpriteId(int id) { return id >= 0 && id < spriteDefinitions.Length; }
@@ -31,23 +29,13 @@ public class tk2dSpriteCollectionData : MonoBehaviour {
 	public static tk2dSpriteCollectionData Make(string name, IEnumerable<KeyValuePair<string, Vector2>> sprites) {
 		var go = new GameObject(name);
 		var data = go.AddComponent<tk2dSpriteCollectionData>();
-		data.spriteCollectionName = name;
 		data.spriteDefinitions = sprites.Select(p => new tk2dSpriteDefinition { name = p.Key, size = p.Value }).ToArray();
 		return data;
 	}
 }
 
-/// <summary>The editor-side collection asset; the scripts read its built data.</summary>
-public class tk2dSpriteCollection : MonoBehaviour {
-	public tk2dSpriteCollectionData spriteCollection;
-}
-
 public class tk2dSpriteCollectionSize {
-	public float orthoSize = 384f;
-	public float targetHeight = 768f;
 	public static tk2dSpriteCollectionSize ForTk2dCamera() { return new tk2dSpriteCollectionSize(); }
-	public static tk2dSpriteCollectionSize ForTk2dCamera(tk2dCamera camera) { return new tk2dSpriteCollectionSize(); }
-	public static tk2dSpriteCollectionSize Default() { return new tk2dSpriteCollectionSize(); }
 }
 
 public static class tk2dSystem {
@@ -67,7 +55,6 @@ namespace tk2dRuntime {
 			var material = new Material((Shader)null) { mainTexture = texture };
 			data.material = material;
 			data.materials = new[] { material };
-			data.textures = new[] { texture };
 			data.spriteDefinitions = names.Select((n, i) => new tk2dSpriteDefinition {
 				name = n, rect = regions[i], size = new Vector2(regions[i].width, regions[i].height), material = material, materials = new[] { material }
 			}).ToArray();
@@ -76,16 +63,14 @@ namespace tk2dRuntime {
 	}
 }
 
-public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+public enum TextAnchor { MiddleLeft, MiddleCenter, MiddleRight }
 
 public class tk2dBaseSprite : MonoBehaviour, ISized {
-	public enum Anchor { LowerLeft, LowerCenter, LowerRight, MiddleLeft, MiddleCenter, MiddleRight, UpperLeft, UpperCenter, UpperRight }
 	public tk2dSpriteCollectionData Collection;
 	[SerializeField] string spriteName = "";
 	public Color color = Color.white;
 	public Vector3 scale = Vector3.one;
 	public int SortingOrder;
-	public bool FlipX, FlipY;
 
 	public string CurrentSpriteName { get { return spriteName; } }
 	public int spriteId {
@@ -113,22 +98,14 @@ public class tk2dBaseSprite : MonoBehaviour, ISized {
 	public Bounds GetBounds() { Vector2 s = SpriteSize(); return new Bounds(Vector3.zero, new Vector3(Math.Abs(s.x * scale.x), Math.Abs(s.y * scale.y), 0f)); }
 	public Bounds GetUntrimmedBounds() { return GetBounds(); }
 	public Bounds LocalBounds() { return GetBounds(); }
-	public void ForceBuild() { }
-	public void Build() { }
 }
 
 public class tk2dSprite : tk2dBaseSprite {
-	public static tk2dSprite AddComponent(GameObject go, tk2dSpriteCollectionData collection, string name) {
-		var s = go.AddComponent<tk2dSprite>();
-		s.SetSprite(collection, name);
-		return s;
-	}
 }
 
 public class tk2dSlicedSprite : tk2dBaseSprite {
 	/// <summary>Size in pixels; the bounds take it instead of the sprite's own size.</summary>
 	public Vector2 dimensions = new Vector2(100f, 100f);
-	public bool BorderOnly;
 	public float borderLeft, borderBottom, borderRight, borderTop;
 	public void SetBorder(float left, float bottom, float right, float top) { borderLeft = left; borderBottom = bottom; borderRight = right; borderTop = top; }
 	protected override Vector2 SpriteSize() { return dimensions; }
@@ -139,26 +116,18 @@ public class tk2dTiledSprite : tk2dBaseSprite {
 	protected override Vector2 SpriteSize() { return dimensions; }
 }
 
-public class tk2dClippedSprite : tk2dBaseSprite { }
-
 public class tk2dTextMesh : MonoBehaviour, ISized {
 	public string text = "";
 	public Color color = Color.white;
 	public Vector3 scale = Vector3.one;
 	public TextAnchor anchor = TextAnchor.MiddleCenter;
 	public int SortingOrder;
-	public int maxChars = 256;
-	public float lineSpacing;
-	public bool inlineStyling;
-	public float wordWrapWidth;
 	/// <summary>Glyphs are taken as 20 by 40 pixels.</summary>
 	public Bounds GetEstimatedMeshBoundsForString(string str) {
 		string[] lines = (str ?? "").Split('\n');
 		return new Bounds(Vector3.zero, new Vector3(lines.Max(l => l.Length) * 20f * scale.x, lines.Length * 40f * scale.y, 0f));
 	}
 	public Bounds LocalBounds() { return GetEstimatedMeshBoundsForString(text); }
-	public void Commit() { }
-	public void ForceBuild() { }
 }
 
 public class tk2dCamera : MonoBehaviour {
@@ -169,7 +138,6 @@ public class tk2dCamera : MonoBehaviour {
 
 public class tk2dCameraAnchor : MonoBehaviour {
 	public Camera AnchorCamera;
-	public tk2dBaseSprite.Anchor AnchorPoint;
 }
 
 /// <summary>
@@ -182,13 +150,9 @@ public class tk2dUIItem : MonoBehaviour {
 	public string SendMessageOnUpMethodName = "";
 	public string SendMessageOnClickMethodName = "";
 	public string SendMessageOnReleaseMethodName = "";
-	public bool isChildOfAnotherUIItem;
-	public bool registerPressFromChildren;
-	public bool isHoverEnabled;
 	bool pressed;
 
-	public event Action OnDown, OnUp, OnClick, OnRelease;
-	public event Action<tk2dUIItem> OnDownUIItem, OnUpUIItem, OnClickUIItem, OnReleaseUIItem;
+	public event Action OnDown, OnRelease;
 
 	public bool IsPressed { get { return pressed; } }
 
@@ -210,7 +174,6 @@ public class tk2dUIItem : MonoBehaviour {
 	public void Press() {
 		pressed = true;
 		OnDown?.Invoke();
-		OnDownUIItem?.Invoke(this);
 		Send(SendMessageOnDownMethodName);
 		foreach (tk2dUIBaseItemControl c in GetComponents<tk2dUIBaseItemControl>()) c.ItemDown();
 	}
@@ -220,22 +183,14 @@ public class tk2dUIItem : MonoBehaviour {
 		pressed = false;
 		foreach (tk2dUIBaseItemControl c in GetComponents<tk2dUIBaseItemControl>()) c.ItemRelease();
 		OnRelease?.Invoke();
-		OnReleaseUIItem?.Invoke(this);
 		Send(SendMessageOnReleaseMethodName);
 		if (!over) return;
-		OnUp?.Invoke();
-		OnUpUIItem?.Invoke(this);
 		Send(SendMessageOnUpMethodName);
-		OnClick?.Invoke();
-		OnClickUIItem?.Invoke(this);
 		Send(SendMessageOnClickMethodName);
 	}
-
-	public void SimulateClick() { Press(); Release(true); }
 }
 
 public class tk2dUIBaseItemControl : MonoBehaviour {
-	public tk2dUIItem uiItem;
 	internal virtual void ItemDown() { }
 	internal virtual void ItemRelease() { }
 }
@@ -253,7 +208,6 @@ public class tk2dUIDragItem : tk2dUIBaseItemControl {
 		Vector3 p = Camera.main != null ? Camera.main.ScreenToWorldPoint(Input.mousePosition) : Input.mousePosition;
 		offset = transform.position - new Vector3(p.x, p.y, transform.position.z);
 	}
-	public void ButtonRelease() { dragging = false; }
 
 	void Update() {
 		if (!dragging) return;
@@ -264,9 +218,7 @@ public class tk2dUIDragItem : tk2dUIBaseItemControl {
 
 public class tk2dUIScrollbar : MonoBehaviour {
 	float valueField;
-	public float Value { get { return valueField; } set { valueField = Mathf.Clamp01(value); OnScroll?.Invoke(this); } }
-	public event Action<tk2dUIScrollbar> OnScroll;
-	public void SetScrollPercentWithoutEvent(float percent) { valueField = Mathf.Clamp01(percent); }
+	public float Value { get { return valueField; } set { valueField = Mathf.Clamp01(value); } }
 	public tk2dUIItem barUIItem;
 	public float scrollBarLength = 100f;
 
@@ -279,6 +231,5 @@ public class tk2dUIScrollbar : MonoBehaviour {
 public class tk2dButton : MonoBehaviour {
 	public delegate void ButtonHandlerDelegate(tk2dButton source);
 	public event ButtonHandlerDelegate ButtonPressedEvent;
-	public event ButtonHandlerDelegate ButtonReleasedEvent;
-	public void Press() { ButtonPressedEvent?.Invoke(this); ButtonReleasedEvent?.Invoke(this); }
+	public void Press() { ButtonPressedEvent?.Invoke(this); }
 }
