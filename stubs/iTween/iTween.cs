@@ -10,7 +10,7 @@ public class iTween : MonoBehaviour {
 	public enum EaseType { linear, easeInSine, easeOutSine, easeInOutSine, easeOutBack, easeInBack, easeInOutBack, easeOutElastic, easeInElastic, easeInOutElastic, easeOutBounce, easeInQuad, easeOutQuad }
 	public enum LoopType { none, loop, pingPong }
 
-	enum Kind { MoveTo, MoveBy, ScaleTo, RotateBy, RotateTo, ShakePosition, ShakeScale }
+	enum Kind { MoveTo, MoveBy, ScaleTo, RotateBy, ShakePosition, ShakeScale }
 
 	Kind kind;
 	Hashtable args;
@@ -72,10 +72,6 @@ public class iTween : MonoBehaviour {
 				from = t.localEulerAngles;
 				to = from + Target(Vector3.zero, args.ContainsKey("amount") ? (Vector3)args["amount"] : Vector3.zero) * 360f;
 				break;
-			case Kind.RotateTo:
-				from = t.localEulerAngles;
-				to = Target(from, args.ContainsKey("rotation") ? (Vector3)args["rotation"] : from);
-				break;
 			case Kind.ShakePosition:
 				from = t.localPosition;
 				amount = Target(Vector3.zero, args.ContainsKey("amount") ? (Vector3)args["amount"] : Vector3.zero);
@@ -123,8 +119,7 @@ public class iTween : MonoBehaviour {
 				break;
 			case Kind.MoveBy: t.localPosition = Vector3.LerpUnclamped(from, to, e); break;
 			case Kind.ScaleTo: t.localScale = Vector3.LerpUnclamped(from, to, e); break;
-			case Kind.RotateBy:
-			case Kind.RotateTo: t.localEulerAngles = Vector3.LerpUnclamped(from, to, e); break;
+			case Kind.RotateBy: t.localEulerAngles = Vector3.LerpUnclamped(from, to, e); break;
 			case Kind.ShakePosition:
 				t.localPosition = p >= 1f ? from : from + Vector3.Scale(amount, new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f))) * (1f - p);
 				break;
