@@ -24,9 +24,7 @@ namespace Tests {
 		static void SplashWithStarsThenCardsMenu(int stars) {
 			App.Wait(2f);
 			Assert.Equal(stars, App.Find("ExitoSplashPrefab(Clone)").GetComponent<ExitoScript>().starts);
-			App.Tap("imageExito");
-			App.Wait(2f);
-			Assert.Equal("CardsMenu", App.Scene);
+			ViewerTests.AssertSplashThenCardsMenu();
 		}
 
 		[Fact]
