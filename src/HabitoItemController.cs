@@ -164,6 +164,7 @@ public class HabitoItemController : MonoBehaviour {
 		Debug.Log("Stop en el player...");
 		
 		timePlaying = 0f;
+		lastKey = 0f;
 
 		playing = false;
 

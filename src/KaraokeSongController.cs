@@ -133,6 +133,7 @@ public class KaraokeSongController : MonoBehaviour {
 	void onPlayerStop() {
 		Debug.Log("Stop en el player...");
 		timePlaying = 0;
+		lastKey = 0;
 		playing = false;
 
 		// Notify lyric lines 

@@ -366,6 +366,8 @@ public class OracionesSceneController : SceneController
         {
             dictSongLyrics = OracionesLyrics.getLyricsDictionaryForCurrentAgeAndThisLanguage("EN");
             arraySongsTitles = OracionesLyrics.getSongTitlesForAgeAndLanguage(GameState.Instance.ActiveUserAge, "EN");
+
+            relocateMascota();
         }
         // Si es usuario EN + Búho se pasa directamente a inglés.
         else if (GameState.Instance.ActiveUserLanguaje.Equals("EN") && GameState.Instance.ActiveUserAge == 2)

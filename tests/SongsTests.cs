@@ -122,17 +122,19 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void AnEnglishUserOfAgeTwoStartsInEnglish() {
-			App.StartAt("Menu", 2);
-			GameState.Instance.ActiveUserLanguaje = "EN";
-			Engine.Load("Oraciones");
-			App.Wait(1f);
-			Assert.Equal(5, App.Count("songItem(Clone)"));
-			Assert.Equal(new Vector3(0f, 106f, 0f), App.Find("mascota2").transform.localPosition);
+		public void AtAgeOneTheStoredEnglishChoiceReopensTheSongsInEnglish() {
+			App.StartAt("Oraciones", 1);
 			App.Tap("languageSwitch");
 			App.Wait(1f);
-			Assert.Equal(24, App.Count("songItem(Clone)"));
-			Assert.Equal(new Vector3(-361f, 196f, 0f), App.Find("mascota2").transform.localPosition);
+			App.Tap("btnAtras");
+			App.Wait(1.5f);
+			Engine.Load("Oraciones");
+			App.Wait(1f);
+			Assert.Equal("Show me!", App.Text("songItem(Clone)/lblSongTitle"));
+			Assert.Equal(new Vector3(0f, 118f, 0f), App.Find("mascota1").transform.localPosition);
+			App.Tap("languageSwitch");
+			App.Wait(1f);
+			Assert.Equal("ES", PlayerPrefs.GetString("LanguageSelected"));
 		}
 
 		[Fact]
@@ -169,6 +171,19 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void AHabitPlayedAgainChangesItsPictureAtTheSameKey() {
+			App.StartAt("Habitos", 2);
+			App.Wait(2f);
+			for (int i = 0; i < 2; i++) {
+				App.Tap("btnPlay");
+				App.Wait(3.75f); // the key at 3.44 s
+				Assert.Equal("P2_1_1", Picture("renderer"));
+				App.Wait(0.6f); // the song's end stops the player
+				Assert.Equal("P2_1_0-ESP", Picture("renderer"));
+			}
+		}
+
+		[Fact]
 		public void KaraokeLinesFollowTheSongsTime() {
 			App.StartAt("Karaoke");
 			App.Wait(0.5f);
@@ -189,6 +204,20 @@ namespace Tests {
 			App.Wait(0.5f);
 			Assert.Equal("", App.Text("lblLyricLine1"));
 			Assert.False(Shown("sprHighLightLyricLine"));
+		}
+
+		[Fact]
+		public void AKaraokeSongStoppedAndPlayedAgainShowsItsFirstLineAgain() {
+			App.StartAt("Karaoke");
+			App.Tap("songItem(Clone)");
+			App.Wait(1f);
+			App.Tap("btnPlay");
+			App.Wait(1.5f); // between the keys at 1 s and 2 s
+			App.Tap("btnStop");
+			App.Wait(0.5f);
+			App.Tap("btnPlay");
+			App.Wait(1.5f);
+			Assert.Equal("Tu Palabra me da vida", App.Text("lblLyricLine1"));
 		}
 	}
 }

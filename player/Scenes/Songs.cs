@@ -10,8 +10,10 @@ namespace Player {
 		static void Register() {
 			Engine.RegisterScene("Oraciones", () => {
 				Kit.Common();
+				// The switch starts first (Unity's script execution order), so the controller reads the stored choice.
+				LanguageSwitch sw = Kit.Script<LanguageSwitch>("languageSwitch");
 				OracionesSceneController c = Kit.Add<OracionesSceneController>("OracionesSceneController");
-				LanguageSwitch sw = Kit.Script<LanguageSwitch>("languageSwitch", c.transform);
+				sw.transform.SetParent(c.transform, false);
 				Kit.Button(sw.gameObject, sw.gameObject, "clickChangeLanguage");
 				sw.lblIngles.text = "english";
 				c.languageSwitch = sw.gameObject;
