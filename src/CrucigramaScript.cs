@@ -77,9 +77,9 @@ public class CrucigramaScript : ViewerController {
 	public void letterPressed(tk2dUIItem item) {
 		if (selectedElement == null) return;
 		List<GameObject> celdas = getCeldas(selectedElement);
-		CeldaCrucigrama empty = celdas.Find(c => c.GetComponent<CeldaCrucigrama>().txtLetter.text.Length == 0)?.GetComponent<CeldaCrucigrama>();
+		GameObject empty = celdas.Find(c => c.GetComponent<CeldaCrucigrama>().txtLetter.text.Length == 0);
 		if (empty == null) return;
-		empty.txtLetter.text = item.transform.FindChild("TextMesh").GetComponent<tk2dTextMesh>().text;
+		empty.GetComponent<CeldaCrucigrama>().txtLetter.text = item.transform.FindChild("TextMesh").GetComponent<tk2dTextMesh>().text;
 		if (celdas.Exists(c => c.GetComponent<CeldaCrucigrama>().txtLetter.text.Length == 0)) return;
 		if (celdas.TrueForAll(c => c.GetComponent<CeldaCrucigrama>().isLetterCorrect())) {
 			celdas[0].GetComponent<CeldaCrucigrama>().hideMarcador();

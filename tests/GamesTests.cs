@@ -21,8 +21,8 @@ namespace Tests {
 		}
 
 		/// <summary>Opens a game from its card in the games menu (age 2) and closes its opening info box, as a user does.</summary>
-		static void Open(string scene) {
-			App.StartAt("CardsMenu", 2);
+		static void Open(string scene, string language = "ES") {
+			App.StartAt("CardsMenu", 2, language);
 			App.Tap("card" + scene);
 			App.Wait(1.5f);
 			Assert.Equal(scene, App.Scene);
@@ -88,6 +88,16 @@ namespace Tests {
 			App.Wait(1f);
 			Assert.Equal("Elige el color que se indica para colorear el elemento.", App.Text("txtDescription"));
 			Assert.Equal("colores_audio_2_info_ES", Get<AudioSource>("audioInstruccionesFicha").clip.name);
+		}
+
+		/// <summary>Open fails unless the opening info box plays its sound; the pictures' own narration is checked where there is one.</summary>
+		[Theory]
+		[InlineData("Colores", "audioSourceNarration")]
+		[InlineData("Situacion", "audioSourceNarration")]
+		[InlineData("Sombras", null)]
+		public void InValencianTheGamesSpeakTheCardsCatalan(string scene, string narration) {
+			Open(scene, "VAL");
+			if (narration != null) Assert.EndsWith("_CAT", Get<AudioSource>(narration).clip.name);
 		}
 
 		static Objective Current() {

@@ -206,6 +206,19 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void AhorcadoOpenedAgainPlaysItsOtherWord() {
+			Open<AhorcadoScript>(null, 2);
+			CloseInfoBox(2f);
+			string first = Face(App.Find("ObjectivePrefab(Clone)"));
+			App.Tap("btnAtras");
+			App.Wait(2f);
+			App.Tap("cardItem(Clone)#2");
+			App.Wait(3f);
+			CloseInfoBox(2f);
+			Assert.NotEqual(first, Face(App.Find("ObjectivePrefab(Clone)")));
+		}
+
+		[Fact]
 		public void AhorcadoEndsAfterSevenMisses() {
 			Open<AhorcadoScript>(null, 2);
 			CloseInfoBox(2f);
