@@ -185,7 +185,7 @@ public class NotebooksController
 	/// <summary>
 	/// This reads one card per "C*" subfolder of the notebook folder. Only the plist named after
 	/// its own folder is read, e.g. folder C00001F02 gives C00001F02.plist. Card order follows the
-	/// folder name (F02, F03, ...), as on Android.
+	/// folder name (F02, F03, ...).
 	/// </summary>
 	public static List<Card> notebooksInWorkbooks(Notebook workbook){
 		List<Card> cards = new List<Card>();
