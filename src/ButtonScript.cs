@@ -322,6 +322,7 @@ public class ButtonScript : ElementScript
             }
 
             audioSourceButton.clip = www.GetAudioClip(false);
+            www.Dispose();
             audioSourceButton.Play();
         }
     }

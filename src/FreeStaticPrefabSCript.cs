@@ -92,6 +92,7 @@ public class FreeStaticPrefabScript : MonoBehaviour {
 			
 	
 			audioSourceStatic.clip = www.GetAudioClip(false);
+			www.Dispose();
 		}
 	}
 	
@@ -114,6 +115,7 @@ public class FreeStaticPrefabScript : MonoBehaviour {
 			
 			
 			audioSourceStatic.clip = www.GetAudioClip(false);
+			www.Dispose();
 			audioSourceStatic.Play();
 		}
 	}

@@ -350,6 +350,7 @@ public class StaticScript : ElementScript {
 			}
 		
 			audioSourceStatic.clip = www.GetAudioClip (false);
+			www.Dispose ();
 		}
 	}
 	
@@ -365,6 +366,7 @@ public class StaticScript : ElementScript {
 			}
 		
 			audioSourceStatic.clip = www.GetAudioClip (false);
+			www.Dispose ();
 			audioSourceStatic.Play ();
 		}
 	}

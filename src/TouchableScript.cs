@@ -633,6 +633,7 @@ public class TouchableScript : ElementScript {
 				yield return null;
 			}
 			audioSourceShowHint.clip=www.GetAudioClip(false);
+			www.Dispose();
 		}
 	}
 	void playSoundReverseCard(){

@@ -103,6 +103,7 @@ public class VocabularyPrefabScript : MonoBehaviour
 			WWW www = new WWW ("file://" + card.FolderLocation + "/" + strAudio);
 			while (!www.isDone) yield return null;
 			audioSourceStatic.clip = www.GetAudioClip (false);
+			www.Dispose ();
 		}
 	}
 
@@ -117,6 +118,7 @@ public class VocabularyPrefabScript : MonoBehaviour
 			while (!www.isDone) yield return null;
 			
 			audioSourceStatic.clip = www.GetAudioClip (false);
+			www.Dispose ();
 			audioSourceStatic.Play ();
 		}
 	}
