@@ -611,20 +611,19 @@ public class TouchableScript : ElementScript {
 		}
 		
 		string strAudio=eTouchable.getSoundForLanguage(GameState.Instance.ActiveUserLanguaje);
-		int indexOfExtensionPoint=strAudio.IndexOf(".");
+		int indexOfExtensionPoint=strAudio.LastIndexOf(".");
 		Debug.Log("Posicion del punto: "+indexOfExtensionPoint);
 
 		if(indexOfExtensionPoint!=-1){
-			// Everything from the first dot is dropped before .ogg is added, so "a.b.mp3" becomes
-			// "a.ogg".
+			// The extension is dropped before .ogg is added, so "a.b.mp3" becomes "a.b.ogg".
 			strAudio=strAudio.Substring(0,indexOfExtensionPoint);
 			Debug.Log("Sonido sin extension: "+strAudio);
 		}
-		strAudio+=".ogg";
 
 
 		Debug.Log("Hay audio..."+strAudio);
 		if(strAudio.Length>0){
+			strAudio+=".ogg";
 			// The file is read from the card's folder. The loop yields one frame at a time until
 			// loading finishes.
 			WWW www=new WWW("file://"+Card.FolderLocation+"/"+strAudio);
