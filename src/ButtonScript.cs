@@ -285,14 +285,8 @@ public class ButtonScript : ElementScript
             return;
         }
 
-        if (!audioSourceButton.clip)
-        {
-            StartCoroutine(loadSoundAndPlay());
-        }
-        else
-        {
-            audioSourceButton.Play();
-        }
+        // audioSourceButton keeps the touch sound, so the automatic one is loaded by the viewer.
+        StartCoroutine(MainController.GetComponent<ViewerController>().loadSoundType(eButton, eButton.AutoSound));
 
     }
 
