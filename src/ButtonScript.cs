@@ -198,22 +198,21 @@ public class ButtonScript : ElementScript
         {
             // Preparamos el AudioSource para reproducir
             audioSourceClick = this.gameObject.AddComponent<AudioSource>();
-            audioSourceClick.clip = (AudioClip)Resources.Load(audioClipClick) as AudioClip;
         }
+        audioSourceClick.clip = (AudioClip)Resources.Load(audioClipClick) as AudioClip;
 
         audioSourceClick.Play();
     }
 
     public void playSound(string soundName)
     {
-        // The clip is loaded only when the source is first created, so later calls replay the
-        // first sound whatever soundName is passed.
+        // The source is shared with the click sound, so the clip is set on every call.
         if (audioSourceClick == null)
         {
             // Preparamos el AudioSource para reproducir
             audioSourceClick = this.gameObject.AddComponent<AudioSource>();
-            audioSourceClick.clip = (AudioClip)Resources.Load(soundName) as AudioClip;
         }
+        audioSourceClick.clip = (AudioClip)Resources.Load(soundName) as AudioClip;
 
         audioSourceClick.Play();
     }
