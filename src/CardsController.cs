@@ -47,7 +47,7 @@ public class CardsController : MonoBehaviour
 
 	/// <summary>
 	/// Reads GameState.Instance.ListCards, not listCards, and needs createAtlas to have run first
-	/// so spriteCollectionData is set.
+	/// so spriteCollectionData is set, and createCards so each card knows its notebook.
 	/// </summary>
 	public void createCardsPrefabs()
 	{
@@ -62,6 +62,8 @@ public class CardsController : MonoBehaviour
 			gameObject.transform.localScale = new Vector2(0f, 0f);
 			listCardsPrefabs.Add(gameObject);
 			CardItemController component2 = gameObject.GetComponent<CardItemController>();
+			component2.parentNotebook = currentNotebook;
+			component2.notebook = listCard;
 			component2.Card = listCard;
 		}
 	}
