@@ -149,15 +149,17 @@ public class NotebooksController
             while (!fileInfo.isDone)
             {
             }
-            // The error is only logged. Parsing below still runs on whatever text came back, so
-            // one unreadable notebook is not skipped.
+            // An unreadable notebook is logged and skipped.
             if (fileInfo.error != null)
             {
                 Debug.Log("*** ATENCION. ESTO ES UN ERROR. Error leyendo el cuaderno para Android: " + fileInfo.error);
+                fileInfo.Dispose();
+                continue;
             }
 
             PList root = new PList();
             root.LoadFromString(fileInfo.text);
+            fileInfo.Dispose();
 
 			if(root["Miniatura"] != null){
 				string imageLocation = (string)root["Miniatura"];
@@ -367,10 +369,9 @@ public class NotebooksController
 					/////////////////
 					//TOUCHABLES - "TEXT PLACEHOLDER"
 					if(root.ContainsKey("txtPlaceholder")){
-						// txtPlaceholder must be stored as a string. float.Parse uses the current
-						// culture, so "0.5" can fail or change value where the decimal separator
-						// is a comma.
-						card.CreatePlaceholderDraggableElements = float.Parse((string)root["txtPlaceholder"]);
+						// txtPlaceholder must be stored as a string, with a dot for decimals
+						// whatever the device's locale.
+						card.CreatePlaceholderDraggableElements = float.Parse((string)root["txtPlaceholder"], System.Globalization.CultureInfo.InvariantCulture);
 					} else {
 						card.CreatePlaceholderDraggableElements = 0f;
 					}
@@ -456,7 +457,7 @@ public class NotebooksController
 				} else if(card.Type.Equals("Arrastre")) {
 					//TOUCHABLES - "TEXT PLACEHOLDER"
 					if(root.ContainsKey("txtPlaceholder")){
-						card.CreatePlaceholderDraggableElements = float.Parse((string)root["txtPlaceholder"]);
+						card.CreatePlaceholderDraggableElements = float.Parse((string)root["txtPlaceholder"], System.Globalization.CultureInfo.InvariantCulture);
 					} else {
 						card.CreatePlaceholderDraggableElements = 0f;
 					}
@@ -555,6 +556,12 @@ public class NotebooksController
 			while (!fileInfo.isDone)
 				{
 				}
+			// A notebook with fewer cards has no plist for the last numbers: those are skipped.
+			if (fileInfo.error != null)
+			{
+				fileInfo.Dispose();
+				continue;
+			}
 			
 			Card card = new Card();
 			card.FolderName = tmp_ficha;
@@ -563,9 +570,8 @@ public class NotebooksController
 			PList root = new PList();
 			// This uses PListFromString, while the notebook loader uses LoadFromString.
 			root.PListFromString(fileInfo.text);
+			fileInfo.Dispose();
 			
-			// A failed fetch leaves no "Cabecera", so prefs is null and the first ContainsKey
-			// below throws.
 			PList prefs = (PList)root["Cabecera"];
 			
 			if(prefs.ContainsKey("Miniatura")){
@@ -713,7 +719,7 @@ public class NotebooksController
 			
 			if(root.ContainsKey("txtPlaceholder")){
 				
-				card.CreatePlaceholderDraggableElements = float.Parse((string)root["txtPlaceholder"]);
+				card.CreatePlaceholderDraggableElements = float.Parse((string)root["txtPlaceholder"], System.Globalization.CultureInfo.InvariantCulture);
 			} else {
 				card.CreatePlaceholderDraggableElements = 0f;
 			}
