@@ -80,8 +80,8 @@ public class ButtonUIScript : MonoBehaviour {
 		if ( audioSourceClick == null ) {
 			audioSourceClick = gameObject.AddComponent<AudioSource>();
 			audioSourceClick.playOnAwake = false;
-			audioSourceClick.clip = Resources.Load( audioClipClick ) as AudioClip;
 		}
+		audioSourceClick.clip = Resources.Load( audioClipClick ) as AudioClip;
 		audioSourceClick.Play();
 	}
 
@@ -89,8 +89,8 @@ public class ButtonUIScript : MonoBehaviour {
 		if ( audioSourceClick == null ) {
 			audioSourceClick = gameObject.AddComponent<AudioSource>();
 			audioSourceClick.playOnAwake = false;
-			audioSourceClick.clip = Resources.Load( audioClipClick2 ) as AudioClip;
 		}
+		audioSourceClick.clip = Resources.Load( audioClipClick2 ) as AudioClip;
 		audioSourceClick.Play();
 	}
 
@@ -98,8 +98,8 @@ public class ButtonUIScript : MonoBehaviour {
 		if ( audioSourceClick == null ) {
 			audioSourceClick = gameObject.AddComponent<AudioSource>();
 			audioSourceClick.playOnAwake = false;
-			audioSourceClick.clip = Resources.Load(soundName) as AudioClip;
 		}
+		audioSourceClick.clip = Resources.Load(soundName) as AudioClip;
 		audioSourceClick.Play();
 	}
 	
