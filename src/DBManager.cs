@@ -26,6 +26,10 @@ public class DBManager: MonoBehaviour {
 		
 	}
 
+	void OnDestroy() {
+		_connection.Close();
+	}
+
 	private static string GetDatabaseName(){
 		return "tempDatabase.db";
 	}
