@@ -429,7 +429,7 @@ public class LocalizedMessages {
 		}},
 		{ kImagenes, new Dictionary<string, string>() {
 			{"ES", "Imágenes"},
-			{"VAL", "VA"}, 
+			{"VAL", "Imatges"}, 
 			{"GAL", "GA"}, 
 			{"EU", "EU"}, 
 			{"EN", "EN"}, 
@@ -1542,7 +1542,7 @@ public class LocalizedMessages {
 		}},
 		{ kColoresInfoItem6, new Dictionary<string, string>() {
 			{"ES", "Elige el azul para colorear los calcetines."},
-			{"VAL", "Tria el blau per acolorir els mitjons.VA"}, 
+			{"VAL", "Tria el blau per acolorir els mitjons."}, 
 			{"GAL", "GA"}, 
 			{"EU", "EU"},
 			{"EN", "Pick the blue crayon to colour the socks."}, 
@@ -1647,7 +1647,7 @@ public class LocalizedMessages {
 		}},
 		{ kColoresInfoItem21, new Dictionary<string, string>() {
 			{"ES", "Elige el amarillo para colorear el pollito."},
-			{"VAL", "VA"}, 
+			{"VAL", "Tria el groc per acolorir el pollet."}, 
 			{"GAL", "GA"}, 
 			{"EU", "EU"},
 			{"EN", "Pick the yellow crayon to colour the chick."}, 

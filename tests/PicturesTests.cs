@@ -44,7 +44,8 @@ namespace Tests {
 
 		[Fact]
 		public void PagingStopsAtTheFirstAndLastPicture() {
-			App.StartAt("Imagenes", 2);
+			App.StartAt("Imagenes", 2, "VAL");
+			Assert.Equal("IMATGES", App.Text("lblTitle"));
 			App.Tap("imageItem(Clone)#7");
 			App.Wait(0.5f);
 			App.Tap("btnNext");
