@@ -85,7 +85,7 @@ public class DraggableScript : ElementScript
 		float yValue = this.draggable.PosInitialY;
 		float zValue = this.draggable.PosInitialZ;
 		
-		iTween.MoveTo(this.gameObject, iTween.Hash("x", xValue, "y", yValue, "z", zValue, "time", time, "easeType", iTween.EaseType.easeOutElastic));
+		iTween.MoveTo(this.gameObject, iTween.Hash("x", xValue, "y", yValue, "z", zValue, "islocal", true, "time", time, "easeType", iTween.EaseType.easeOutElastic));
 	}
 
 	public void effectMoveToPositionWithSine(Vector3 position, float time){
@@ -233,7 +233,7 @@ public class DraggableScript : ElementScript
 			if(!MainController.GetComponent<SeleccionArrastreScript>().Card.DraggablesConsumibles){
 				
 				var draggInstance = (GameObject)Instantiate(gameObject);
-				draggInstance.transform.localPosition = gameObject.transform.localPosition;
+				draggInstance.transform.position = gameObject.transform.position;
 				
 				//DEVOLVEMOS LA ESCALA
 				draggInstance.transform.localScale = new Vector2(kSmallScale, kSmallScale);
@@ -252,7 +252,7 @@ public class DraggableScript : ElementScript
 				gameObject.GetComponent<tk2dSprite>().SetSprite( UtilitiesViewers.stringWithoutExtension(gameObject.GetComponent<DraggableScript>().Draggable.ImageName));
 				Vector3 currentPosition = new Vector3(gameObject.GetComponent<DraggableScript>().Draggable.PosInitialX, gameObject.GetComponent<DraggableScript>().Draggable.PosInitialY, 0);
 				// Z is forced to 0 here, unlike moveToInitialPosition which uses PosInitialZ.
-				gameObject.transform.position = currentPosition; 
+				gameObject.transform.localPosition = currentPosition; 
 			}
 		}
 
@@ -284,6 +284,7 @@ public class DraggableScript : ElementScript
 			}
 
 			this.audioSourceSound.clip = www.GetAudioClip(false);
+			www.Dispose();
 		}
 		
 	}
@@ -302,6 +303,7 @@ public class DraggableScript : ElementScript
 			}
 			
 			this.audioSourceSound.clip = www.GetAudioClip(false);
+			www.Dispose();
 			this.audioSourceSound.Play();
 		}
 		
@@ -388,9 +390,7 @@ public class DraggableScript : ElementScript
 		float yMax = containerPrefab.transform.position.y + spritePrefab.GetUntrimmedBounds( ).size.y * 0.5f;
 		float yMin = containerPrefab.transform.position.y - spritePrefab.GetUntrimmedBounds( ).size.y * 0.5f;
 
-			// The X upper bound uses the local position while the other three tests use the world
-			// position.
-			if (this.Prefab.transform.localPosition.x <= xMax && this.Prefab.transform.position.x >= xMin) {
+			if (this.Prefab.transform.position.x <= xMax && this.Prefab.transform.position.x >= xMin) {
 				if (this.Prefab.transform.position.y <= yMax && this.Prefab.transform.position.y >= yMin) {
 
 					foreach (GameObject selectedCont in this.MainController.GetComponent<SeleccionArrastreScript>().getListContainersUsed()) {
@@ -470,16 +470,17 @@ public class DraggableScript : ElementScript
 		//HACER EL EFECTO DE QUE DESAPRECIEREN LOS ELEMENTOS ENCONTRADOS
 
 		Debug.Log("onCompleteEffectScaleDownAndDissapear ");
-		// For reusable pieces the vanished piece is restored at its start at full size and made
-		// draggable again.
+		// For reusable pieces the vanished piece is restored at its start at its resting size and
+		// made draggable again.
 		if(!MainController.GetComponent<SeleccionArrastreScript>().Card.DraggablesConsumibles){
 			//REEMPLAZAMOS LA IMAGEN DEL DRAGGIBLE ENCONTRADO
 			
 			gameObject.transform.parent = gameObject.transform.parent;
 			gameObject.GetComponent<tk2dSprite>().SetSprite( UtilitiesViewers.stringWithoutExtension(gameObject.GetComponent<DraggableScript>().Draggable.ImageName));
 			Vector3 currentPosition = new Vector3(gameObject.GetComponent<DraggableScript>().Draggable.PosInitialX, gameObject.GetComponent<DraggableScript>().Draggable.PosInitialY, 0);
-			gameObject.transform.position = currentPosition;
-			gameObject.transform.localScale = new Vector3(1f,1f,1f);
+			gameObject.transform.localPosition = currentPosition;
+			gameObject.transform.localScale = new Vector3(kSmallScale,kSmallScale,1f);
+			gameObject.GetComponent<tk2dSprite>().scale = new Vector2(kOriginalScale, kOriginalScale);
 			gameObject.GetComponent<tk2dUIDragItem>().enabled = true;
 		}
 	}
