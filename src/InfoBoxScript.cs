@@ -161,7 +161,11 @@ public class InfoBoxScript : MonoBehaviour {
 
 		Debug.Log("showInfoBox");
 
-		StartCoroutine(showInfoBoxWithGeneralInfo ());
+		// The hidden box is inactive and can start no coroutine: the opening's first step shows it
+		// here, then the shown box waits out the rest.
+		IEnumerator opening = showInfoBoxWithGeneralInfo ();
+		if(opening.MoveNext())
+			StartCoroutine(new object[]{opening.Current, opening}.GetEnumerator());
 	}
 
 	//Nueva función para mostrar la infoBox con una descripción diferente a la que usan todas, para evitar hacer el push y pop de propiedades cada vez que muestra el infoBox
