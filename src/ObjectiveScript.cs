@@ -103,7 +103,7 @@ public class ObjectiveScript : ElementScript {
 	public void playSound()
 	{
 
-		if(eObjective.getSoundForLanguage(GameState.Instance.ActiveUserLanguaje).Length == 0)
+		if(eObjective.getSoundForLanguage(GameState.Instance.ActiveUserLanguaje).Length == 0 && eObjective.getAutoSoundForLanguage(GameState.Instance.ActiveUserLanguaje).Length == 0)
 		{	
 			Debug.Log("no tiene audio");
 			return;
