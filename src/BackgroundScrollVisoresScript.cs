@@ -69,6 +69,8 @@ public class BackgroundScrollVisoresScript : MonoBehaviour
                 break;
 
             case TouchPhase.Canceled:
+                previusPos = Vector2.zero;
+                desp = 0;
                 break;
 
             case TouchPhase.Ended:
