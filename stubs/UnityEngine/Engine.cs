@@ -95,7 +95,7 @@ namespace UnityEngine {
 						if (deferDepth > 0 && !mb.awoken) { if (!pendingAwake.Contains(mb)) pendingAwake.Add(mb); }
 						else if (!mb.destroyed) Wake(mb);
 				}
-				else if (before && !go.activeInHierarchy && g.activeSelf) {
+				else if (before && !go.activeInHierarchy && (g == go || g.activeSelf)) {
 					foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToList()) {
 						coroutines.RemoveAll(c => c.owner == mb);
 						if (mb.awoken && mb.enabledValue) Messages.Call(mb, "OnDisable", null, false);
