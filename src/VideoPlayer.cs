@@ -69,6 +69,7 @@ public class VideoPlayer : MonoBehaviour {
 			movie.Stop();
 		}
 		screenBackGround.SetActive(true);
+		btnPlay.SetActive(false);
 		btnPause.SetActive(false);
 		btnRestart.SetActive(false);
 		btnClose.SetActive(true);
@@ -110,7 +111,7 @@ public class VideoPlayer : MonoBehaviour {
 
 	/// <summary>
 	/// Waits for the request to finish and then for the movie to be ready before handing it to the
-	/// callback.
+	/// callback. A failed request only stops the spinner.
 	/// </summary>
 	IEnumerator prepareVideo(string pathToVideo, System.Action<MovieTexture> _movie){
 		Debug.Log("Prepara Video...");
@@ -118,6 +119,10 @@ public class VideoPlayer : MonoBehaviour {
 		while (!www.isDone)
 		{
 			yield return null;
+		}
+		if(www.error != null){
+			spinner.SetActive(false);
+			yield break;
 		}
 
 		movie = www.movie;
@@ -237,8 +242,8 @@ public class VideoPlayer : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stops and releases the movie, then hides the player. Setting movie to null means setUpVideo
-	/// skips its Stop call the next time it runs.
+	/// Stops and releases the movie, if it has loaded, then hides the player. Setting movie to null
+	/// means setUpVideo skips its Stop call the next time it runs.
 	/// </summary>
 	IEnumerator clickBtnClose(tk2dUIItem item)
 	{
@@ -251,7 +256,9 @@ public class VideoPlayer : MonoBehaviour {
 		yield return new WaitForSeconds(.3f);
 		item.GetComponent<ButtonUIScript>().setBlocked(false);
 		spinner.SetActive(false);
-		movie.Stop();
+		if(movie != null){
+			movie.Stop();
+		}
 		audioSource.Stop();
 		movie = null;
 		btnClose.SetActive(false);

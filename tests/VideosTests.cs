@@ -129,7 +129,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void ADownloadedVideoPlaysWithItsSoundPausesRestartsAndCloses() {
+		public void ADownloadedVideoPlaysWithItsSoundPausesRestartsAndClosesAndOneStillLoadingCloses() {
 			Enter("Videos", 2, "ES", Video2_1);
 			App.Tap("videoItem(Clone)/btnPlay");
 			App.Wait(1f);
@@ -155,6 +155,15 @@ namespace Tests {
 			App.Wait(0.5f);
 			Assert.False(GameObject.Find("VideoPlayer"));
 			Assert.False(sound.isPlaying || movie.isPlaying);
+			using (var server = new VideoServer()) {
+				server.Gate.Reset();
+				App.Tap("videoItem(Clone)/btnPlay#2"); // streamed: its film still loading
+				WaitFor(() => server.Asked("/uploads/resources/s226/1160716/video.ogv"));
+				Assert.False(GameObject.Find("VideoPlayer/btnPlay")); // nothing to play yet
+				App.Tap("VideoPlayer/btnClose");
+				App.Wait(0.5f);
+				Assert.False(GameObject.Find("VideoPlayer"));
+			}
 		}
 
 		[Fact]
@@ -196,7 +205,7 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void AFailedDownloadSaysTheConnectionWasLostAndWritesNothing() {
+		public void AFailedDownloadSaysTheConnectionWasLostAndWritesNothingAndAFailedStreamPlaysNothing() {
 			using (var server = new VideoServer { Missing = true }) {
 				Enter("Videos", 2);
 				App.Tap("videoItem(Clone)/topBar/containerDescargar");
@@ -204,6 +213,11 @@ namespace Tests {
 				Assert.Equal("Se ha perdido la conexión.", App.Text("ModalController/background/lblModal"));
 				Assert.False(File.Exists(Saved(Video2_1)));
 				Assert.True(On(1, "btnPlay") && On(1, "topBar/containerDescargar") && !On(1, "topBar/containerProgreso"));
+				App.Tap("ModalController/background");
+				App.Wait(0.3f);
+				App.Tap("videoItem(Clone)/btnPlay"); // streaming fails as well: the spinner stops, nothing plays
+				WaitFor(() => GameObject.Find("VideoPlayer") && !GameObject.Find("VideoPlayer/spinner"));
+				Assert.True(GameObject.Find("VideoPlayer/screenBackGround") && !GameObject.Find("VideoPlayer/btnPause"));
 			}
 		}
 
