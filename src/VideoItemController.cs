@@ -291,7 +291,7 @@ public class VideoItemController : MonoBehaviour {
 
 		if(isDownloaded){
 			string pathToVideo = "file://" + Path.Combine(Application.persistentDataPath,videoFileName);
-			pathToVideo.Replace(" ","%20");
+			pathToVideo = pathToVideo.Replace(" ","%20");
 			videoPlayer.SetActive(true);
 			videoPlayer.GetComponent<VideoPlayer>().setUpVideo(pathToVideo,lblTitle.text,audioFileName);
 			Debug.Log("Path al video en local: " + pathToVideo);
@@ -300,7 +300,7 @@ public class VideoItemController : MonoBehaviour {
 			StartCoroutine(Downloader.checkInternetConnection((action)=>{
 			if(action){
 				string videoURL = videoURLForDownload;
-				videoURL.Replace(" ","%20");
+				videoURL = videoURL.Replace(" ","%20");
 				videoPlayer.SetActive(true);
 
 				videoPlayer.GetComponent<VideoPlayer>().setUpVideo(videoURL,lblTitle.text,audioFileName);
@@ -319,7 +319,7 @@ public class VideoItemController : MonoBehaviour {
 
 	/// <summary>
 	/// The event is static and shared, so results for other items' files are ignored. The handler
-	/// unsubscribes only after its own result arrives.
+	/// unsubscribes after its own result arrives, or when the item is destroyed.
 	/// </summary>
 	void onDownloaderTaskComplete(Downloader.DownloadedItemInfo info){
 		if(!info.fileName.Equals(videoFileName)){
@@ -345,6 +345,10 @@ public class VideoItemController : MonoBehaviour {
 			containerProgreso.SetActive(false);	
 			showPlayButton();
 		}
+		Downloader.onTaskFinished -= onDownloaderTaskComplete;
+	}
+
+	void OnDestroy(){
 		Downloader.onTaskFinished -= onDownloaderTaskComplete;
 	}
 
