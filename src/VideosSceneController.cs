@@ -378,8 +378,13 @@ public class VideosSceneController : SceneController
                 posX += offsetX;
             }
 
-            // A 0.05 s pause between cards staggers their entrance animations.
+            // A 0.05 s pause between cards staggers their entrance animations. A language switch
+            // meanwhile destroys this card, and the cards of the new language take over.
             yield return new WaitForSeconds(0.05f);
+            if (videoItem == null)
+            {
+                yield break;
+            }
         }
     }
 
