@@ -57,7 +57,8 @@ public class Downloader : MonoBehaviour
 			if(timeElapsed > kTimeOut){
 				// On a stall the event is raised with error set and the localized no-connection
 				// text, and no file is written.
-				onTaskFinished(DownloadedItemInfo.initWithInfo(true,LocalizedMessages.getLocalizedMessageForKey("kSinConexion"),fileName));
+				if(onTaskFinished != null)
+					onTaskFinished(DownloadedItemInfo.initWithInfo(true,LocalizedMessages.getLocalizedMessageForKey("kSinConexion"),fileName));
 				www.Dispose();
 				yield break;
 			}
@@ -78,6 +79,7 @@ public class Downloader : MonoBehaviour
 		}
 		else 
 			File.WriteAllBytes(Path.Combine(savePath, fileName), www.bytes);
+		www.Dispose();
 
 			if(onTaskFinished != null)
 				onTaskFinished(DownloadedItemInfo.initWithInfo(error,errorInfo,fileName));
@@ -117,6 +119,7 @@ public class Downloader : MonoBehaviour
 		} else {
 			action(true);
 		}
+		www.Dispose();
 	}
 	
 	/// <summary>
