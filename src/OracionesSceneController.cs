@@ -617,8 +617,9 @@ public class OracionesSceneController : SceneController
 
     void loadNextSongAndPlay()
     {
-        // The next song is the one after the current item in creation order.
-        int nextSongItemIndex = listSongControllers.IndexOf(songItemCurrentlySelected.GetComponent<SongItemController>()) + 1;
+        // The next song is the one after the current item in creation order, or the first one when
+        // that item is gone (a language change rebuilt the list).
+        int nextSongItemIndex = songItemCurrentlySelected != null ? listSongControllers.IndexOf(songItemCurrentlySelected.GetComponent<SongItemController>()) + 1 : 0;
 
         if (songItemCurrentlySelected != null)
         {
@@ -1038,6 +1039,7 @@ public class Background_MenuItem : MonoBehaviour
 		spriteData.premultipliedAlpha = true;
 		spriteData.material = new Material( Shader.Find("tk2d/PremulVertexColor"));
 		BackgroundImage.SetSprite (spriteData, 0);
+		componentFile.Dispose();
 		float scale = BackgroundImage.GetBounds().size.y;
 		
 		BackgroundImage.gameObject.SetActive (true);
