@@ -101,7 +101,7 @@ public struct KaraokeLyrics
                 { 98f, "Sé que Dios está" },
                 { 99f, "aquí, allí y allá." },
                 { 105.5f, "Él es siempre el centro." },
-                { 18f, "¡Lo siento aquí dentro!" }
+                { 108f, "¡Lo siento aquí dentro!" }
             }
         },
         { "Karaoke1_5", new Dictionary<float, string>()

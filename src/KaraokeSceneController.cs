@@ -114,7 +114,7 @@ public class KaraokeSceneController : SceneController {
 			songItem.GetComponent<SongItemController>().setSongItem(arraySongTitles[counter], key, null, colorScheme.colorFont, colorScheme.colorBottomBar);
 
 			// Select the initial item
-			if(counter == 1) {
+			if(counter == 0) {
 				songItem.GetComponent<SongItemController>().selectItem();
 				songItemCurrentlySelected = songItem;
 				keySongToLoad = key;

@@ -188,10 +188,8 @@ namespace Tests {
 			App.StartAt("Karaoke");
 			App.Wait(0.5f);
 			Assert.Equal(16, App.Count("songItem(Clone)"));
-			Assert.Equal("Sol y luna, bendecid al Señor.", App.Text("lblLyricLine1"));
-			App.Tap("songItem(Clone)");
 			App.Wait(1f);
-			Assert.Equal("Tu Palabra me da vida", App.Text("lblLyricLine1"));
+			Assert.Equal("Tu Palabra me da vida", App.Text("lblLyricLine1")); // the first song is selected
 			Assert.Equal("confío en ti Señor", App.Text("lblLyricLine2"));
 			App.Tap("btnPlay");
 			App.Wait(2.5f); // 2.2 s into the song: the key at 2 s
@@ -204,6 +202,28 @@ namespace Tests {
 			App.Wait(0.5f);
 			Assert.Equal("", App.Text("lblLyricLine1"));
 			Assert.False(Shown("sprHighLightLyricLine"));
+		}
+
+		[Fact]
+		public void TheLastLinesOfAKaraokeSongComeInTheirOrder() {
+			App.StartAt("Karaoke");
+			App.Tap("songItem(Clone)#4");
+			App.Wait(1f);
+			App.Tap("btnPlay");
+			App.Wait(106.5f); // 106.2 s into the song: the key at 105.5 s
+			Assert.Equal("Él es siempre el centro.", App.Text("lblLyricLine1"));
+			App.Wait(2f);
+			Assert.Equal("¡Lo siento aquí dentro!", App.Text("lblLyricLine1"));
+		}
+
+		[Fact]
+		public void ContinuousPlayGoesOnAfterTheLanguageSwitchRebuiltTheList() {
+			OpenSongs();
+			App.Tap("songItem(Clone)");
+			App.Wait(1.2f);
+			App.Tap("languageSwitch");
+			App.Wait(5f); // the 4 s song ends; the list now holds the English songs
+			Assert.Equal("Cancion2_1_EN", Playing);
 		}
 
 		[Fact]
