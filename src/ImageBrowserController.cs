@@ -133,7 +133,10 @@ public class ImageBrowserController : MonoBehaviour {
 		Sprite mysprite = new Sprite ();
 		// A pixels-per-unit of 1 makes one texture pixel equal to one world unit.
 		mysprite = Sprite.Create (www.texture, new Rect (0, 0, www.texture.width, www.texture.height), new Vector2 (0.5f, 0.5f), 1);
+		www.Dispose ();
 		sprRenderer.sprite = mysprite;
+		// The picture shown before is no longer referenced: its texture and sprite are freed.
+		Resources.UnloadUnusedAssets ();
 		finished (true);
 	}
 
