@@ -12,8 +12,8 @@ using System;
 public class SeleccionObjetivosScript : ViewerController
 {
     /// <summary>
-    /// Target count per page when several objectives exist; calculateGoals overwrites it on
-    /// single-objective pages with the objective's touchable count, or 1.
+    /// Target count per page when several objectives exist, capped by calculateGoals at the
+    /// page's objective count; single-objective pages use the objective's touchable count, or 1.
     /// </summary>
     public int kNumObjetivosToShow = 4;
 	
@@ -28,6 +28,7 @@ public class SeleccionObjetivosScript : ViewerController
     List<Vector3> listAvailablePositions = new List<Vector3>();
     List<GameObject> listPlaceHoldersSprites = new List<GameObject>();
 	int countCorrect;
+	int numObjetivosPage;
     /// <summary>
     /// Starts at 1, and calculateMaxFails adds each page's allowance to it, so the total is always
     /// at least one fail above the per-page sum.
@@ -82,17 +83,15 @@ public class SeleccionObjetivosScript : ViewerController
         }
 
         base.Update();
-		// Runs every frame, so SuccessGoals is reset to the current target count each frame and
-		// cannot drift from kNumObjetivosToShow.
+		// Runs every frame, so SuccessGoals is reset to the page's target count each frame.
 		calculateGoals ();
 
     }
     #region METODOS PRIVADOS
 	protected override void clickAtPauseButton ()
 	{
-		// Uses objetivoPrefab, so this expects an objective to have been shown before pause is
-		// pressed; before that the field is unset.
-		objetivoPrefab.GetComponent<ObjectiveScript>().audioSourceNarration.Stop();
+		// Before the first objective is shown there is no narration to stop.
+		if (objetivoPrefab) objetivoPrefab.GetComponent<ObjectiveScript>().audioSourceNarration.Stop();
 		StartCoroutine(infoBoxPrefab.GetComponent<InfoBoxScript>().showInfoBoxWithGeneralInfo ());
 	}
 	void calculateGoals()
@@ -102,13 +101,12 @@ public class SeleccionObjetivosScript : ViewerController
             objetivo = currentPage.ListObjectivesPrefabs[0].GetComponent<ObjectiveScript>().Objective;			
             // With MarkAllObjectives every linked touchable must be found, e.g. an objective
             // linked to 3 touchables gives 3 goals.
-            if (card.MarkAllObjectives) kNumObjetivosToShow = objetivo.ListTouchablesIds.Count;
-            else kNumObjetivosToShow = 1;
-            currentPage.SuccessGoals = kNumObjetivosToShow;
+            if (card.MarkAllObjectives) currentPage.SuccessGoals = objetivo.ListTouchablesIds.Count;
+            else currentPage.SuccessGoals = 1;
 		}
 		else
 		{
-			currentPage.SuccessGoals = kNumObjetivosToShow;
+			currentPage.SuccessGoals = Math.Min(kNumObjetivosToShow, numObjetivosPage);
 		}
 	
     }
@@ -294,6 +292,7 @@ public class SeleccionObjetivosScript : ViewerController
 		// Must run first, because HasObjetivoUnico below and in the tap handlers depends on the
 		// page's objective count.
 		setSelectionType();
+		numObjetivosPage = currentPage.ListObjectivesPrefabs.Count;
 		// Cleared so each page's random placement only draws from its own positions.
 		listAvailablePositions.Clear();
 		showTouchables();			
@@ -386,7 +385,7 @@ public class SeleccionObjetivosScript : ViewerController
         //**** CORRECTO! Sumamos punto
         playAudioSuccess();
         // Resets the goal to the target count before the counter comparison below.
-        currentPage.SuccessGoals = kNumObjetivosToShow;
+        calculateGoals();
 
         if (!HasObjetivoUnico)
         {
@@ -498,7 +497,7 @@ public class SeleccionObjetivosScript : ViewerController
 
         objetivoPrefab.GetComponent<ObjectiveScript>().playSound();
         // Removes the drawn objective so it cannot be drawn again on this page.
-        currentPage.ListObjectivesPrefabs.Remove(currentPage.ListObjectivesPrefabs[randomIndex]);
+        currentPage.ListObjectivesPrefabs.Remove(objetivoPrefab);
         yield return 0;
     }
 
@@ -508,10 +507,9 @@ public class SeleccionObjetivosScript : ViewerController
         
         foreach (GameObject prefab in currentPage.ListTouchablesPrefabs)
         {
-            // Maximum is exclusive, so the last pool entry is never picked while others remain;
-            // with one entry left, index 0 is used. The pool must hold at least as many positions
-            // as touchables.
-            random = UnityEngine.Random.Range(0, listAvailablePositions.Count - 1);
+            // Maximum is exclusive, so any pool entry can be picked. The pool must hold at least as
+            // many positions as touchables.
+            random = UnityEngine.Random.Range(0, listAvailablePositions.Count);
             prefab.transform.position = new Vector3(listAvailablePositions[random].x, listAvailablePositions[random].y, listAvailablePositions[random].z);
             listAvailablePositions.RemoveAt(random);
         }
@@ -589,6 +587,7 @@ public class SeleccionObjetivosScript : ViewerController
 		if (base.HasObjetivoUnico)
 		{			
             showObjective();
+            activateContainers();
 		}
 		else
 		{

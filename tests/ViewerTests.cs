@@ -10,9 +10,9 @@ namespace Tests {
 	/// <summary>The worksheet activities, each opened from CardsMenu by tapping its card.</summary>
 	public class ViewerTests {
 
-		/// <summary>A notebook under tests/Notebooks whose card C00001F02 is of that type; null is the shipped one.</summary>
+		/// <summary>A notebook under tests/Notebooks whose card C00001F02 is of that type; null is the shipped one, a full path itself.</summary>
 		internal static string Notebook(string name) {
-			if (name == null) return null;
+			if (name == null || Path.IsPathRooted(name)) return name;
 			for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent) {
 				string path = Path.Combine(dir.FullName, "tests", "Notebooks", name);
 				if (Directory.Exists(path)) return path;
@@ -25,6 +25,19 @@ namespace Tests {
 			App.Tap("cardItem(Clone)#" + card);
 			App.Wait(3f);
 			return UnityEngine.Object.FindObjectOfType<T>();
+		}
+
+		/// <summary>A copy of that test notebook with one text of its card plist replaced.</summary>
+		static string Edited(string notebook, string text, string by) {
+			string copy = Path.Combine(Path.GetTempPath(), notebook + "-" + Guid.NewGuid().ToString("N"));
+			foreach (string file in Directory.GetFiles(Notebook(notebook), "*", SearchOption.AllDirectories)) {
+				string target = Path.Combine(copy, Path.GetRelativePath(Notebook(notebook), file));
+				Directory.CreateDirectory(Path.GetDirectoryName(target));
+				File.Copy(file, target);
+			}
+			string plist = Directory.GetFiles(copy, "C00001F02.plist", SearchOption.AllDirectories)[0];
+			File.WriteAllText(plist, File.ReadAllText(plist).Replace(text, by));
+			return copy;
 		}
 
 		internal static void CloseInfoBox(float wait) {
@@ -88,6 +101,23 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void SeleccionPageWithTwoObjectivesAfterASingleOneAsksBoth() {
+			string luna = "<dict><key>imageName</key><string>luna.png</string><key>initialX</key><integer>900</integer><key>initialY</key><integer>650</integer><key>initialZ</key><integer>1</integer><key>touchableIds</key><array><string>luna</string></array></dict>";
+			SeleccionObjetivosScript viewer = Open<SeleccionObjetivosScript>(Edited("Seleccion", "<string>estrella</string></dict></dict></array>", "<string>estrella</string></dict></dict>" + luna + "</array>"));
+			CloseInfoBox(1f);
+			Tap(Touchable("sol"));
+			App.Wait(4f);
+			Assert.Equal(2, viewer.getCurrentPage().NumPage);
+			Tap(Touchable(Face(App.Find("ObjectivePrefab(Clone)"))));
+			App.Wait(2f);
+			Assert.False(GameObject.Find("ExitoSplashPrefab(Clone)"));
+			Tap(Touchable(Face(App.Find("ObjectivePrefab(Clone)"))));
+			Assert.Equal(2, viewer.getCurrentPage().SuccessCounter);
+			App.Wait(2f);
+			AssertSplashThenCardsMenu();
+		}
+
+		[Fact]
 		public void SeleccionBackButtonLeavesForCardsMenu() {
 			Open<SeleccionObjetivosScript>("Seleccion");
 			CloseInfoBox(1f);
@@ -127,17 +157,7 @@ namespace Tests {
 
 		[Fact]
 		public void TranslationWithPicturesKeepsThemWhereTheCardPutsThem() {
-			string copy = Path.Combine(Path.GetTempPath(), "pictures-" + Guid.NewGuid().ToString("N"));
-			foreach (string file in Directory.GetFiles(Notebook("Translation"), "*", SearchOption.AllDirectories)) {
-				string target = Path.Combine(copy, Path.GetRelativePath(Notebook("Translation"), file));
-				Directory.CreateDirectory(Path.GetDirectoryName(target));
-				File.Copy(file, target);
-			}
-			string plist = Directory.GetFiles(copy, "C00001F02.plist", SearchOption.AllDirectories)[0];
-			File.WriteAllText(plist, File.ReadAllText(plist).Replace("<key>rowSize</key>", "<key>areImages</key><true/><key>rowSize</key>"));
-			App.StartAt("CardsMenu", 2, streamingAssets: copy);
-			App.Tap("cardItem(Clone)#1");
-			App.Wait(3f);
+			Open<SeleccionOrdenadoScript>(Edited("Translation", "<key>rowSize</key>", "<key>areImages</key><true/><key>rowSize</key>"));
 			Assert.True(GameState.Instance.CurrenCard.SonImagenes);
 			Assert.All(Touchables(), t => Assert.Equal(Touchables()[0].transform.position.x, t.transform.position.x, 1));
 		}
