@@ -137,7 +137,7 @@ public class SeleccionOrdenadoScript : ViewerController
         // 3 hago un bucle sobre la lista completa
         do
         {
-            int randomIndex = UnityEngine.Random.Range(0, originalTouchablesPrefabs.Count - 1);
+            int randomIndex = UnityEngine.Random.Range(0, originalTouchablesPrefabs.Count);
             // 4 cojo un elemento aleatorio de la lista original
             // 5 lo añado a la lista clonada
             clonedListTouchablesPrefabs.Add(originalTouchablesPrefabs[randomIndex]);
@@ -162,11 +162,11 @@ public class SeleccionOrdenadoScript : ViewerController
             if (!card.SonImagenes)
             {
                 
-                // Wraps to the next row when the item would go past RowSize. yAux is set, not
-                // added, so the shift is the same on every wrapped row.
+                // Wraps to the next row when the item would go past RowSize; each wrap adds one
+                // row's height to yAux.
                 if (prefab.GetComponent<BoxCollider>().size.x + maxX + card.PaddingX > card.RowSize + card.PaddingX)
                 {
-                    yAux = prefab.GetComponent<BoxCollider>().size.y + card.PaddingY;
+                    yAux += prefab.GetComponent<BoxCollider>().size.y + card.PaddingY;
                     maxX = 0;
                 }
                 prefab.transform.position = new Vector3(prefab.GetComponent<BoxCollider>().size.x * 0.5f + maxX + card.PaddingX, prefab.transform.position.y - yAux, prefab.transform.position.z);
@@ -182,6 +182,7 @@ public class SeleccionOrdenadoScript : ViewerController
     }
     void showButtons()
     {
+        elementAutoSound = null;
         foreach (GameObject prefab in currentPage.ListButtonsPrefabs)
         {
             prefab.GetComponent<ButtonScript>().MainController = base.controller;
@@ -254,9 +255,8 @@ public class SeleccionOrdenadoScript : ViewerController
         foreach (Page pagina in listPages)
         {
             tempMaxFails = (int)(pagina.SuccessGoals * 0.2f); // Si es el 20% o más damos de margen de error 1 fallo por pagina
-            // Uses the draggable count, not the touchable count, for the minimum one-fail
-            // allowance.
-            if (tempMaxFails == 0 && pagina.ListDraggablesPrefabs.Count > 3)
+            // Pages with more than 3 touchables get one allowed fail even when 20% gives none.
+            if (tempMaxFails == 0 && pagina.ListTouchablesPrefabs.Count > 3)
             {
                 tempMaxFails = 1;
             }

@@ -156,6 +156,12 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void TranslationWrapsEachRowBelowTheLast() {
+			Open<SeleccionOrdenadoScript>(Edited("Translation", "<integer>800</integer>", "<integer>150</integer>"));
+			Assert.Equal(4, Touchables().Select(t => t.transform.position.y).Distinct().Count());
+		}
+
+		[Fact]
 		public void TranslationWithPicturesKeepsThemWhereTheCardPutsThem() {
 			Open<SeleccionOrdenadoScript>(Edited("Translation", "<key>rowSize</key>", "<key>areImages</key><true/><key>rowSize</key>"));
 			Assert.True(GameState.Instance.CurrenCard.SonImagenes);
