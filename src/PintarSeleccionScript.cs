@@ -130,9 +130,6 @@ public class PintarSeleccionScript : ViewerController {
                 paletaList.Add(button);
             }
         }
-        if (card.TouchablesRandom) {
-            showTouchablesAtRandomPositionsAtPage();
-        }
     }
 
     void showTouchables () {
@@ -344,7 +341,7 @@ public class PintarSeleccionScript : ViewerController {
         }
 
         // Removing the objective here means it is never drawn again on this page.
-        currentPage.ListObjectivesPrefabs.Remove( currentPage.ListObjectivesPrefabs[randomIndex] );
+        currentPage.ListObjectivesPrefabs.Remove( objetivoPrefab );
         
         
         yield return 0;
@@ -360,7 +357,7 @@ public class PintarSeleccionScript : ViewerController {
 		foreach (GameObject touchable in currentPage.ListTouchablesPrefabs){
         
 			// Recalculo cada vez la posicion aleatoria
-			randomPos = UnityEngine.Random.Range(0, listAvailablePositions.Count-1);
+			randomPos = UnityEngine.Random.Range(0, listAvailablePositions.Count);
 
 			touchable.transform.position =  new Vector3(listAvailablePositions[randomPos].x, listAvailablePositions[randomPos].y, listAvailablePositions[randomPos].z);
 			
