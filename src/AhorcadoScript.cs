@@ -88,9 +88,8 @@ public class AhorcadoScript : ViewerController
         fallos = 0;
         aciertos = 0;
 
-        // Loops over parts 1 to 8, one more than kMaxFails, so every part is reset, including any
-        // part that is never shown.
-        for (int i = 1; i <= 8; i++)
+        // Loops over parts 1 to kMaxFails, the parts that failAction can show.
+        for (int i = 1; i <= kMaxFails; i++)
         {
             GameObject ahorc = GameObject.Find("ahorcado" + i);
 

@@ -186,6 +186,7 @@ namespace Tests {
 		public void AhorcadoRevealsRightLettersAndHangsWrongOnes() {
 			Open<AhorcadoScript>(null, 2);
 			Assert.Equal("Ahorcado", App.Scene);
+			UnityEngine.Object.Destroy(App.Find("ahorcado8")); // parts 1 to kMaxFails only, as the script documents
 			CloseInfoBox(2f);
 			Assert.Equal("sol", Face(App.Find("ObjectivePrefab(Clone)")));
 			Assert.Equal(3, App.Count("CeldaAhorcadoPrefab(Clone)"));
