@@ -128,10 +128,10 @@ public class AhorcadoScript : ViewerController
 
     protected override void showElements()
     {
-        // Random.Range(int, int) excludes its upper bound, and one is subtracted here as well. For
-        // example, with 10 prefabs and 3 words, rangeMax = 6 and the start index is 0 to 5, so
-        // GetRange never runs past the list end.
-        int rangeMax = currentPage.ListObjectivesPrefabs.Count - wordsToShowAhorcado - 1;
+        // Random.Range(int, int) excludes its upper bound. For example, with 10 prefabs and 3
+        // words, rangeMax = 8 and the start index is 0 to 7, so GetRange never runs past the list
+        // end.
+        int rangeMax = currentPage.ListObjectivesPrefabs.Count - wordsToShowAhorcado + 1;
         int indexRandom = UnityEngine.Random.Range(0, rangeMax);             
 
         randomList = currentPage.ListObjectivesPrefabs.GetRange(indexRandom, wordsToShowAhorcado);

@@ -220,6 +220,24 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void AhorcadoDealsTheLastWordsOfThePageToo() {
+			Open<AhorcadoScript>("Ahorcado");
+			var words = new System.Collections.Generic.HashSet<string>();
+			for (int i = 0; i < 5 && !words.Contains("estrella"); i++) {
+				CloseInfoBox(2f);
+				words.Add(Face(App.Find("ObjectivePrefab(Clone)")));
+				foreach (char key in Face(App.Find("ObjectivePrefab(Clone)")).ToUpper().Distinct()) App.Tap("key_" + key);
+				App.Wait(2f);
+				words.Add(Face(App.Find("ObjectivePrefab(Clone)")));
+				App.Tap("btnAtras");
+				App.Wait(2f);
+				App.Tap("cardItem(Clone)#1");
+				App.Wait(3f);
+			}
+			Assert.Contains("estrella", words);
+		}
+
+		[Fact]
 		public void AhorcadoEndsAfterSevenMisses() {
 			Open<AhorcadoScript>(null, 2);
 			CloseInfoBox(2f);
