@@ -78,6 +78,8 @@ public class AhorcadoScript : ViewerController
 
         foreach (GameObject palabra in contenedoresPalabras)
         {
+            // The row that getNewPalabra made for the old word goes with its cells.
+            Destroy(palabra.transform.parent.gameObject);
             // DestroyImmediate is used so the old cells are gone before getNewPalabra creates the
             // new ones in the same frame.
             DestroyImmediate(palabra);
