@@ -175,9 +175,9 @@ public class ViewerController : MonoBehaviour
             // last page.
             if (checkCompletedCard())
             {
-                // Raising the index to the page count fills the bar to full width before game over
-                // is set.
-                currentPageIndex++;
+                // Setting the index to the page count fills the bar to full width before game over
+                // is set, however many frames wait for the next button.
+                currentPageIndex = listPages.Count;
                 updateProgressBar();
                 if (buttonNextPage != null)
                 {

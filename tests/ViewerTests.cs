@@ -20,6 +20,19 @@ namespace Tests {
 			throw new DirectoryNotFoundException(name);
 		}
 
+		/// <summary>A copy of a test notebook whose card plist has one text replaced.</summary>
+		static string Edited(string notebook, string from, string to) {
+			string copy = Path.Combine(Path.GetTempPath(), "notebook-" + Guid.NewGuid().ToString("N"));
+			foreach (string file in Directory.GetFiles(Notebook(notebook), "*", SearchOption.AllDirectories)) {
+				string target = Path.Combine(copy, Path.GetRelativePath(Notebook(notebook), file));
+				Directory.CreateDirectory(Path.GetDirectoryName(target));
+				File.Copy(file, target);
+			}
+			string plist = Directory.GetFiles(copy, "C00001F02.plist", SearchOption.AllDirectories)[0];
+			File.WriteAllText(plist, File.ReadAllText(plist).Replace(from, to));
+			return copy;
+		}
+
 		internal static T Open<T>(string notebook, int card = 1) where T : ViewerController {
 			App.StartAt("CardsMenu", 2, streamingAssets: Notebook(notebook));
 			App.Tap("cardItem(Clone)#" + card);
@@ -88,6 +101,25 @@ namespace Tests {
 		}
 
 		[Fact]
+		public void SeleccionNextButtonOnTheLastPageWaitsWithTheBarFull() {
+			App.StartAt("CardsMenu", 2, streamingAssets: Edited("Seleccion", "<string>2</string><key>ContainerElements</key>",
+				"<string>2</string><key>ButtonElements</key><array><dict><key>imageName</key><string>sol.png</string><key>actionsButton</key><array><string>Forward</string></array></dict></array><key>ContainerElements</key>"));
+			App.Tap("cardItem(Clone)#1");
+			App.Wait(3f);
+			SeleccionObjetivosScript viewer = UnityEngine.Object.FindObjectOfType<SeleccionObjetivosScript>();
+			CloseInfoBox(1f);
+			Tap(Touchable("sol"));
+			App.Wait(2.5f);
+			Tap(Touchable("estrella"));
+			App.Wait(2f);
+			Assert.Equal(211f, viewer.sprProgressBar.dimensions.x, 1);
+			Assert.Equal(0, App.Count("ExitoSplashPrefab(Clone)"));
+			App.Tap("ButtonPrefab(Clone)");
+			App.Wait(2f);
+			AssertSplashThenCardsMenu();
+		}
+
+		[Fact]
 		public void SeleccionBackButtonLeavesForCardsMenu() {
 			Open<SeleccionObjetivosScript>("Seleccion");
 			CloseInfoBox(1f);
@@ -127,15 +159,7 @@ namespace Tests {
 
 		[Fact]
 		public void TranslationWithPicturesKeepsThemWhereTheCardPutsThem() {
-			string copy = Path.Combine(Path.GetTempPath(), "pictures-" + Guid.NewGuid().ToString("N"));
-			foreach (string file in Directory.GetFiles(Notebook("Translation"), "*", SearchOption.AllDirectories)) {
-				string target = Path.Combine(copy, Path.GetRelativePath(Notebook("Translation"), file));
-				Directory.CreateDirectory(Path.GetDirectoryName(target));
-				File.Copy(file, target);
-			}
-			string plist = Directory.GetFiles(copy, "C00001F02.plist", SearchOption.AllDirectories)[0];
-			File.WriteAllText(plist, File.ReadAllText(plist).Replace("<key>rowSize</key>", "<key>areImages</key><true/><key>rowSize</key>"));
-			App.StartAt("CardsMenu", 2, streamingAssets: copy);
+			App.StartAt("CardsMenu", 2, streamingAssets: Edited("Translation", "<key>rowSize</key>", "<key>areImages</key><true/><key>rowSize</key>"));
 			App.Tap("cardItem(Clone)#1");
 			App.Wait(3f);
 			Assert.True(GameState.Instance.CurrenCard.SonImagenes);
