@@ -44,9 +44,10 @@ public class MemoryObjectiveScript : ViewerController
 		initPages();
 		couples = card.NumCouples;
 
-		// Order matters: the countdown is created before calculateMaxSuccess, and the info box
-		// opens before ReverseCards starts the reverse timer.
+		// Order matters: the cards are dealt and the countdown is created before
+		// calculateMaxSuccess, and the info box opens before ReverseCards starts the reverse timer.
 		showBackground();
+		showElements();
 		initCounter(60, true, false);
 		calculateMaxSuccess();
 		showInfoBox();
@@ -368,9 +369,8 @@ public class MemoryObjectiveScript : ViewerController
 	public void DeleteRandomCards(Page page)
 	{
 		while(page.ListTouchablesPrefabs.Count > couples){
-			// Random.Range with ints excludes the maximum, so the last element is never the one
-			// removed.
-			int indexToDelete = Random.Range(0,page.ListTouchablesPrefabs.Count -1);
+			// Random.Range with ints excludes the maximum, so any element can be the one removed.
+			int indexToDelete = Random.Range(0,page.ListTouchablesPrefabs.Count);
 			Debug.Log("indexToDelete: " + indexToDelete + ", page.ListTouchables.: " + page.ListTouchablesPrefabs.Count);
 			page.ListTouchablesPrefabs.RemoveAt(indexToDelete);
 		}
@@ -393,10 +393,11 @@ public class MemoryObjectiveScript : ViewerController
 
 	public IEnumerator ReverseCards()
 	{
-		// A zero wait still defers the reverse to the next frame.
+		// A zero wait still defers the reveal to the next frame.
 		yield return new WaitForSeconds(0); // TIEMPO QUE MUESTRA LAS IMAGENES ANTES DE DARLA VUELTAS
 		initCounterToReverse(kTimeToReverse, false); // start timer to reverse after kTimetoReverse seconds
-		showReverseCards();
+		// Faces are shown now; Update flips them back when the reverse timer expires.
+		showRealImageCards();
 	}
 
 	#region Overrides
