@@ -373,7 +373,7 @@ public class MemoryScript : GeneralControllerScript {
 	public void DeleteRandomCards(Page page)
 	{
 		while(page.ListTouchablesPrefabs.Count > couples){
-			int indexToDelete = Random.Range(0,page.ListTouchablesPrefabs.Count -1);
+			int indexToDelete = Random.Range(0,page.ListTouchablesPrefabs.Count);
 			page.ListTouchablesPrefabs.RemoveAt(indexToDelete);
 		}
 
@@ -415,13 +415,12 @@ public class MemoryScript : GeneralControllerScript {
 	#region Sound
 	void playSoundShowCards(float delay)
 	{
-		// Both sounds play the same source, so show and reverse share one clip.
 		audioSourceShowCards.PlayDelayed(delay);
 	}
 	
 	void playSoundReverseCards(float delay)
 	{
-		audioSourceShowCards.PlayDelayed(delay);
+		audioSourceFlipCards.PlayDelayed(delay);
 	}
 
 	public void playAudioCountDown()
