@@ -133,8 +133,8 @@ public class VocabularyScript : GeneralControllerScript
 				
 				if (strCuadernoId.Equals (GameState.Instance.CurrentNotebookCode))
 				{
-					// Entries with no text for the active language are skipped, so list positions
-					// can shift relative to the statics that use them.
+					// Entries with no text for the active language keep their place with an empty
+					// text, so list positions match the statics that use them.
 					List <object> foneticas =(List<object>) nb["Fonetica"];
 					List <object> traducciones =(List<object>) nb["Traduccion"];
 					
@@ -145,6 +145,10 @@ public class VocabularyScript : GeneralControllerScript
 						{
 							listFonetics.Add ((string)fonetica[GameState.Instance.ActiveUserLanguaje]);
 						}
+						else
+						{
+							listFonetics.Add (string.Empty);
+						}
 						
 					}
 					
@@ -153,6 +157,10 @@ public class VocabularyScript : GeneralControllerScript
 						if (traduccion.ContainsKey (GameState.Instance.ActiveUserLanguaje)) 
 						{
 							listTranslations.Add ((string)traduccion[GameState.Instance.ActiveUserLanguaje]);
+						}
+						else
+						{
+							listTranslations.Add (string.Empty);
 						}
 						
 					}
