@@ -78,6 +78,8 @@ public class AhorcadoScript : ViewerController
 
         foreach (GameObject palabra in contenedoresPalabras)
         {
+            // The row that getNewPalabra made for the old word goes with its cells.
+            Destroy(palabra.transform.parent.gameObject);
             // DestroyImmediate is used so the old cells are gone before getNewPalabra creates the
             // new ones in the same frame.
             DestroyImmediate(palabra);
@@ -88,9 +90,8 @@ public class AhorcadoScript : ViewerController
         fallos = 0;
         aciertos = 0;
 
-        // Loops over parts 1 to 8, one more than kMaxFails, so every part is reset, including any
-        // part that is never shown.
-        for (int i = 1; i <= 8; i++)
+        // Loops over parts 1 to kMaxFails, the parts that failAction can show.
+        for (int i = 1; i <= kMaxFails; i++)
         {
             GameObject ahorc = GameObject.Find("ahorcado" + i);
 
@@ -129,10 +130,10 @@ public class AhorcadoScript : ViewerController
 
     protected override void showElements()
     {
-        // Random.Range(int, int) excludes its upper bound, and one is subtracted here as well. For
-        // example, with 10 prefabs and 3 words, rangeMax = 6 and the start index is 0 to 5, so
-        // GetRange never runs past the list end.
-        int rangeMax = currentPage.ListObjectivesPrefabs.Count - wordsToShowAhorcado - 1;
+        // Random.Range(int, int) excludes its upper bound. For example, with 10 prefabs and 3
+        // words, rangeMax = 8 and the start index is 0 to 7, so GetRange never runs past the list
+        // end.
+        int rangeMax = currentPage.ListObjectivesPrefabs.Count - wordsToShowAhorcado + 1;
         int indexRandom = UnityEngine.Random.Range(0, rangeMax);             
 
         randomList = currentPage.ListObjectivesPrefabs.GetRange(indexRandom, wordsToShowAhorcado);

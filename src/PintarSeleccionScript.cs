@@ -130,6 +130,9 @@ public class PintarSeleccionScript : ViewerController {
                 paletaList.Add(button);
             }
         }
+        if (card.TouchablesRandom) {
+            showTouchablesAtRandomPositionsAtPage();
+        }
     }
 
     void showTouchables () {

@@ -20,24 +20,24 @@ namespace Tests {
 			throw new DirectoryNotFoundException(name);
 		}
 
-		internal static T Open<T>(string notebook, int card = 1) where T : ViewerController {
-			App.StartAt("CardsMenu", 2, streamingAssets: Notebook(notebook));
-			App.Tap("cardItem(Clone)#" + card);
-			App.Wait(3f);
-			return UnityEngine.Object.FindObjectOfType<T>();
-		}
-
-		/// <summary>A copy of that test notebook with one text of its card plist replaced.</summary>
-		static string Edited(string notebook, string text, string by) {
-			string copy = Path.Combine(Path.GetTempPath(), notebook + "-" + Guid.NewGuid().ToString("N"));
+		/// <summary>A copy of a test notebook whose card plist has one text replaced.</summary>
+		static string Edited(string notebook, string from, string to) {
+			string copy = Path.Combine(Path.GetTempPath(), "notebook-" + Guid.NewGuid().ToString("N"));
 			foreach (string file in Directory.GetFiles(Notebook(notebook), "*", SearchOption.AllDirectories)) {
 				string target = Path.Combine(copy, Path.GetRelativePath(Notebook(notebook), file));
 				Directory.CreateDirectory(Path.GetDirectoryName(target));
 				File.Copy(file, target);
 			}
 			string plist = Directory.GetFiles(copy, "C00001F02.plist", SearchOption.AllDirectories)[0];
-			File.WriteAllText(plist, File.ReadAllText(plist).Replace(text, by));
+			File.WriteAllText(plist, File.ReadAllText(plist).Replace(from, to));
 			return copy;
+		}
+
+		internal static T Open<T>(string notebook, int card = 1) where T : ViewerController {
+			App.StartAt("CardsMenu", 2, streamingAssets: Notebook(notebook));
+			App.Tap("cardItem(Clone)#" + card);
+			App.Wait(3f);
+			return UnityEngine.Object.FindObjectOfType<T>();
 		}
 
 		internal static void CloseInfoBox(float wait) {
@@ -113,6 +113,22 @@ namespace Tests {
 			Assert.False(GameObject.Find("ExitoSplashPrefab(Clone)"));
 			Tap(Touchable(Face(App.Find("ObjectivePrefab(Clone)"))));
 			Assert.Equal(2, viewer.getCurrentPage().SuccessCounter);
+			App.Wait(2f);
+			AssertSplashThenCardsMenu();
+		}
+
+		[Fact]
+		public void SeleccionNextButtonOnTheLastPageWaitsWithTheBarFull() {
+			SeleccionObjetivosScript viewer = Open<SeleccionObjetivosScript>(Edited("Seleccion", "<string>2</string><key>ContainerElements</key>",
+				"<string>2</string><key>ButtonElements</key><array><dict><key>imageName</key><string>sol.png</string><key>actionsButton</key><array><string>Forward</string></array></dict></array><key>ContainerElements</key>"));
+			CloseInfoBox(1f);
+			Tap(Touchable("sol"));
+			App.Wait(2.5f);
+			Tap(Touchable("estrella"));
+			App.Wait(2f);
+			Assert.Equal(211f, viewer.sprProgressBar.dimensions.x, 1);
+			Assert.Equal(0, App.Count("ExitoSplashPrefab(Clone)"));
+			App.Tap("ButtonPrefab(Clone)");
 			App.Wait(2f);
 			AssertSplashThenCardsMenu();
 		}
@@ -212,6 +228,7 @@ namespace Tests {
 		public void AhorcadoRevealsRightLettersAndHangsWrongOnes() {
 			Open<AhorcadoScript>(null, 2);
 			Assert.Equal("Ahorcado", App.Scene);
+			UnityEngine.Object.Destroy(App.Find("ahorcado8")); // parts 1 to kMaxFails only, as the script documents
 			CloseInfoBox(2f);
 			Assert.Equal("sol", Face(App.Find("ObjectivePrefab(Clone)")));
 			Assert.Equal(3, App.Count("CeldaAhorcadoPrefab(Clone)"));
@@ -242,6 +259,24 @@ namespace Tests {
 			App.Wait(3f);
 			CloseInfoBox(2f);
 			Assert.NotEqual(first, Face(App.Find("ObjectivePrefab(Clone)")));
+		}
+
+		[Fact]
+		public void AhorcadoDealsTheLastWordsOfThePageToo() {
+			Open<AhorcadoScript>("Ahorcado");
+			var words = new System.Collections.Generic.HashSet<string>();
+			for (int i = 0; i < 5 && !words.Contains("estrella"); i++) {
+				CloseInfoBox(2f);
+				words.Add(Face(App.Find("ObjectivePrefab(Clone)")));
+				foreach (char key in Face(App.Find("ObjectivePrefab(Clone)")).ToUpper().Distinct()) App.Tap("key_" + key);
+				App.Wait(2f);
+				words.Add(Face(App.Find("ObjectivePrefab(Clone)")));
+				App.Tap("btnAtras");
+				App.Wait(2f);
+				App.Tap("cardItem(Clone)#1");
+				App.Wait(3f);
+			}
+			Assert.Contains("estrella", words);
 		}
 
 		[Fact]
