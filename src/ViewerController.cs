@@ -2346,18 +2346,18 @@ public class ViewerController : MonoBehaviour
 	{
         string strAudio = element.getSoundForAudioType(dict);
         Debug.Log("Sound File: " + strAudio);
-        int indexOfExtensionPoint = strAudio.IndexOf(".");
+        int indexOfExtensionPoint = strAudio.LastIndexOf(".");
         Debug.Log("Posicion del punto: " + indexOfExtensionPoint);
         if (indexOfExtensionPoint != -1)
         {
             strAudio = strAudio.Substring(0, indexOfExtensionPoint);
             Debug.Log("Sonido sin extension: " + strAudio);
         }
-        strAudio = strAudio + ".ogg";
-        Debug.Log("Sonido con la extension correcta: " + strAudio);
         GarbenorDebug.Log("loadSoundType..." + strAudio);
         if (strAudio.Length > 0)
         {
+            strAudio = strAudio + ".ogg";
+            Debug.Log("Sonido con la extension correcta: " + strAudio);
             WWW www = new WWW("file://" + card.FolderLocation + "/" + strAudio);
             // Yields once per frame until the file has loaded, so playback starts only after that.
             while (!www.isDone)
@@ -2365,6 +2365,7 @@ public class ViewerController : MonoBehaviour
                 yield return null;
             }
             audioSourceMulti.clip = www.GetAudioClip(false);
+            www.Dispose();
             audioSourceMulti.Play();
             GarbenorDebug.Log("reproduce el audio..." + strAudio);
         }
