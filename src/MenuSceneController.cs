@@ -125,7 +125,7 @@ public class MenuSceneController : SceneController {
 
 		for (int i = 0; i <= listMenuItems.Count - 1; i++) {
 			
-			GameObject menuItem = Instantiate(menuItemToInstantiate) as GameObject;
+			GameObject menuItem = Instantiate(menuItemToInstantiate);
 			menuItem.transform.parent = parent;
 			menuItem.GetComponent<MenuItemController>().initWithItem(listMenuItems[i]);
 			menuItem.transform.localScale = Vector3.zero;
