@@ -205,8 +205,7 @@ public class MainController : SceneController {
 		blockedButtons = false;
 
 		// Esta URL solo esta en español o inglés
-		string url = kPoliticaURL_ES;
-		openUrl(url);
+		openUrl(kPoliticaURL_ES);
 	}
 
 	void gotoMenu() {
