@@ -220,9 +220,9 @@ public class DBManager: MonoBehaviour {
 		int userAge = 0;
 		
 		string queryComprobarInsertar = "SELECT * FROM ActiveUser;";
-		int numLessonsFavorites = _connection.Query<ActiveUser>(queryComprobarInsertar).Count;
+		int numActiveUsers = _connection.Query<ActiveUser>(queryComprobarInsertar).Count;
 		
-		if (numLessonsFavorites > 0) {
+		if (numActiveUsers > 0) {
 			var userQueryResult = _connection.Query<ActiveUser>(queryComprobarInsertar);						
 			
 			foreach ( var user in userQueryResult )
@@ -248,9 +248,9 @@ public class DBManager: MonoBehaviour {
 		// Workbook and sheet are bound as parameters. The user ID and level are inserted as
 		// numbers.
 		string queryCheckTableMarcadores = "SELECT * FROM Marcadores where usuario = "+ GameState.Instance.ActiveUserID.ToString()+ " and cuaderno = ? and ficha = ? and level = "+rec.Level;
-		int numRecordsFavorites = _connection.Query<Marcadores>(queryCheckTableMarcadores, rec.Workbook, rec.Sheet).Count;
+		int numRecords = _connection.Query<Marcadores>(queryCheckTableMarcadores, rec.Workbook, rec.Sheet).Count;
 		
-		if (numRecordsFavorites > 0) {
+		if (numRecords > 0) {
 			var recordQueryResult = _connection.Query<Marcadores>(queryCheckTableMarcadores, rec.Workbook, rec.Sheet);						
 			
 			int puntuacion = 0;
@@ -281,12 +281,12 @@ public class DBManager: MonoBehaviour {
 		bool result = false;
 		
 		string queryComprobarInsertar = "SELECT * FROM ActiveUser;";
-		int numLessonsFavorites = _connection.Query<ActiveUser>(queryComprobarInsertar).Count;
+		int numActiveUsers = _connection.Query<ActiveUser>(queryComprobarInsertar).Count;
 		
-		if (numLessonsFavorites > 0) {
+		if (numActiveUsers > 0) {
 			// The UPDATE has no WHERE clause, so every row takes the current GameState values.
-			string queryDelete = "UPDATE ActiveUser SET age=" 	+ GameState.Instance.ActiveUserAge + ", trimestre=" +GameState.Instance.ActiveUserTrimestre+ ", unidad=" + GameState.Instance.ActiveUserUnit + " ;";
-			_connection.Execute(queryDelete);
+			string queryUpdate = "UPDATE ActiveUser SET age=" 	+ GameState.Instance.ActiveUserAge + ", trimestre=" +GameState.Instance.ActiveUserTrimestre+ ", unidad=" + GameState.Instance.ActiveUserUnit + " ;";
+			_connection.Execute(queryUpdate);
 			result = true;
 		} 
 		else {
