@@ -24,8 +24,8 @@ public class Utils
 	public const string kResourcesFolderForBits = "Bits";
 	public const string kResourcesFolderForSongs = "Canciones";
 	public const string kResourcesFolderForColores = "Colores";
-	public const string kResourcesFolrderForSituacion = "Situacion";
-	public const string kResourcesFolrderForSombras = "Sombras";
+	public const string kResourcesFolderForSituacion = "Situacion";
+	public const string kResourcesFolderForSombras = "Sombras";
 
 	public const string kSceneBits = "Bits";
 	public const string kSceneHabitos = "Habitos";
