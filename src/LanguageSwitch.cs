@@ -14,7 +14,7 @@ public class LanguageSwitch : MonoBehaviour {
 
 	public static LanguageSwitch instance;
 
-	private bool enabled = true;
+	private bool switchEnabled = true;
 
 	void Awake() {
 		// Only the first LanguageSwitch to wake becomes the shared instance.
@@ -81,12 +81,12 @@ public class LanguageSwitch : MonoBehaviour {
 	}
 
 	public void setEnabled (bool _enabled) {
-		enabled = _enabled;
+		switchEnabled = _enabled;
 	}
 
 	private void clickChangeLanguage(tk2dUIItem item)  {
 		// While disabled, clicks change nothing and play no sound.
-		if (!enabled) {
+		if (!switchEnabled) {
 			return;
 		}
 		
