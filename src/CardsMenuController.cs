@@ -50,7 +50,7 @@ public class CardsMenuController : MonoBehaviour
 	/// Index matches the position counter in createCardsForLanguage, and it must stay parallel to
 	/// the localized-key array.
 	/// </summary>
-	private string[] arraySpriteNamesForCards = new string[6]
+	private string[] arraySpriteNamesForCards = new string[kNumCards]
 	{
 		"01_colores",
 		"02_formas",
@@ -64,7 +64,7 @@ public class CardsMenuController : MonoBehaviour
 	/// updateCardsForLanguage indexes this by controller order, so the order in
 	/// listCardsControllers must match these keys.
 	/// </summary>
-	private string[] arrayKeysForLocalizedNamesForCards = new string[6]
+	private string[] arrayKeysForLocalizedNamesForCards = new string[kNumCards]
 	{
 		"kMenuJuegosColores",
 		"kMenuJuegosFormas",
@@ -111,13 +111,13 @@ public class CardsMenuController : MonoBehaviour
 		switch (GameState.Instance.Language)
 		{
 		case "ES":
-			sprAge.SetSprite("2anos_esp");
+			sprAge.SetSprite(kSpriteNameAgeES);
 			break;
 		case "VAL":
-			sprAge.SetSprite("2anos_cat");
+			sprAge.SetSprite(kSpriteNameAgeCAT);
 			break;
 		default:
-			sprAge.SetSprite("2anos_esp");
+			sprAge.SetSprite(kSpriteNameAgeES);
 			break;
 		}
 	}
