@@ -269,8 +269,8 @@ public class CardsMenuController : MonoBehaviour
 	private void onSwitchLanguageChanged(bool englishOn)
 	{
 		// Turning English off goes back to the app language, never to the previous card language.
-		string text = ((!englishOn) ? GameState.Instance.Language : "EN");
-		setLanguageForFichas(text);
-		updateCardsForLanguage(text);
+		string language = ((!englishOn) ? GameState.Instance.Language : "EN");
+		setLanguageForFichas(language);
+		updateCardsForLanguage(language);
 	}
 }
