@@ -59,14 +59,11 @@ public class CardItemController : MonoBehaviour
 			Debug.Log("***ESTO ES UN ERROR *** No se encuentra la card para extraer el titulo del infobox.");
 			return string.Empty;
 		}
-		Dictionary<object, object> dictionary = new Dictionary<object, object>();
-		dictionary = notebook.Title;
-		GameState instance = GameState.Instance;
+		Dictionary<object, object> titles = notebook.Title;
 		// Missing translations give an empty title instead of a KeyNotFoundException.
-		if (dictionary.ContainsKey(instance.ActiveUserLanguaje))
+		if (titles.ContainsKey(GameState.Instance.ActiveUserLanguaje))
 		{
-			GameState instance2 = GameState.Instance;
-			return dictionary[instance2.ActiveUserLanguaje].ToString();
+			return titles[GameState.Instance.ActiveUserLanguaje].ToString();
 		}
 		return string.Empty;
 	}
@@ -88,10 +85,9 @@ public class CardItemController : MonoBehaviour
 		// coroutine.
 		if (notebook.ImageLocation.Length > 2)
 		{
-			GameState instance = GameState.Instance;
 			// The per-card atlas path is notebook code, then folder name, then "atlas", e.g.
 			// "C00001/<folder>/atlas".
-			tk2dSpriteCollectionData atlasFromPersistentPathFichas = UtilitiesViewers.getAtlasFromPersistentPathFichas(instance.CurrentNotebookCode + "/" + notebook.FolderName + "/atlas");
+			tk2dSpriteCollectionData atlasFromPersistentPathFichas = UtilitiesViewers.getAtlasFromPersistentPathFichas(GameState.Instance.CurrentNotebookCode + "/" + notebook.FolderName + "/atlas");
 			cardSprite.SetSprite(atlasFromPersistentPathFichas, UtilitiesViewers.stringWithoutExtension(notebook.ImageLocation));
 		}
 		yield return 0;
@@ -105,12 +101,10 @@ public class CardItemController : MonoBehaviour
 		{
 			blocked = true;
 			item.GetComponent<ButtonUIScript>().effectScale(item.gameObject, true);
-			GameState instance = GameState.Instance;
 			// Both values must be in GameState before the scene loads, since the next scene reads
 			// them from there.
-			instance.CurrentNotebookCode = parentNotebook.NotebookID;
-			GameState instance2 = GameState.Instance;
-			instance2.CurrenCard = notebook;
+			GameState.Instance.CurrentNotebookCode = parentNotebook.NotebookID;
+			GameState.Instance.CurrenCard = notebook;
 			StartCoroutine(loadCard());
 		}
 	}
