@@ -28,8 +28,7 @@ public class CardsController : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("SpriteCollection"));
 		}
-		GameState instance = GameState.Instance;
-		spriteCollectionData = UtilitiesViewers.getAtlasFromPersistentPathFichas(instance.CurrentNotebookCode + "/atlas");
+		spriteCollectionData = UtilitiesViewers.getAtlasFromPersistentPathFichas(GameState.Instance.CurrentNotebookCode + "/atlas");
 	}
 
 	/// <summary>
@@ -38,8 +37,7 @@ public class CardsController : MonoBehaviour
 	/// </summary>
 	public void createCards()
 	{
-		GameState instance = GameState.Instance;
-		currentNotebook = NotebooksController.getNotebookByID(instance.CurrentNotebookCode);
+		currentNotebook = NotebooksController.getNotebookByID(GameState.Instance.CurrentNotebookCode);
 		Debug.Log("CurrenNoteBook:" + currentNotebook.NotebookID);
 		listCards = UtilitiesViewers.getCardsForWorkBook(currentNotebook);
 		Debug.Log("Se han creado " + listCards.Count + " fichas.");
