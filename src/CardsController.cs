@@ -49,20 +49,20 @@ public class CardsController : MonoBehaviour
 	/// </summary>
 	public void createCardsPrefabs()
 	{
-		foreach (Card listCard in GameState.Instance.ListCards)
+		foreach (Card card in GameState.Instance.ListCards)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Cards/CardPrefab", typeof(GameObject))) as GameObject;
-			tk2dSprite component = gameObject.transform.Find("sprBackground").GetComponent<tk2dSprite>();
-			component.SetSprite(spriteCollectionData, UtilitiesViewers.stringWithoutExtension(listCard.Image));
+			GameObject cardPrefab = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Cards/CardPrefab", typeof(GameObject))) as GameObject;
+			tk2dSprite sprBackground = cardPrefab.transform.Find("sprBackground").GetComponent<tk2dSprite>();
+			sprBackground.SetSprite(spriteCollectionData, UtilitiesViewers.stringWithoutExtension(card.Image));
 			// Sizes the collider to the sprite bounds so the whole image takes taps.
-			component.GetComponent<BoxCollider>().size = new Vector3(component.GetBounds().size.x, component.GetBounds().size.y, component.GetBounds().size.z);
+			sprBackground.GetComponent<BoxCollider>().size = new Vector3(sprBackground.GetBounds().size.x, sprBackground.GetBounds().size.y, sprBackground.GetBounds().size.z);
 			// Starts at zero scale, so the card is invisible until something scales it up.
-			gameObject.transform.localScale = new Vector2(0f, 0f);
-			listCardsPrefabs.Add(gameObject);
-			CardItemController component2 = gameObject.GetComponent<CardItemController>();
-			component2.parentNotebook = currentNotebook;
-			component2.notebook = listCard;
-			component2.Card = listCard;
+			cardPrefab.transform.localScale = new Vector2(0f, 0f);
+			listCardsPrefabs.Add(cardPrefab);
+			CardItemController cardItem = cardPrefab.GetComponent<CardItemController>();
+			cardItem.parentNotebook = currentNotebook;
+			cardItem.notebook = card;
+			cardItem.Card = card;
 		}
 	}
 
