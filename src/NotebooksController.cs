@@ -82,8 +82,7 @@ public class NotebooksController
 				// ContainsKey. Whether a missing key returns null or throws depends on PList.
 				if(root["Miniatura"] != null){
 					string imageLocation = (string)root["Miniatura"];
-					string thumbnailImage = imageLocation;
-					tmpObjNotebook.ImageLocation = thumbnailImage;
+					tmpObjNotebook.ImageLocation = imageLocation;
 				}
 
 				if(root.ContainsKey("Titulo")){
@@ -163,8 +162,7 @@ public class NotebooksController
 
 			if(root["Miniatura"] != null){
 				string imageLocation = (string)root["Miniatura"];
-				string thumbnailImage = imageLocation;
-				objNotebook.ImageLocation = thumbnailImage;
+				objNotebook.ImageLocation = imageLocation;
 			}
 			
 			if(root.ContainsKey("Titulo")){
@@ -222,8 +220,7 @@ public class NotebooksController
 				if(prefs.ContainsKey("Miniatura")){
 					string ImagenMiniatura = (string)prefs["Miniatura"];
 					if(ImagenMiniatura.Length > 0){
-						string image = ImagenMiniatura;
-						card.ImageLocation = image;
+						card.ImageLocation = ImagenMiniatura;
 						card.Image = ImagenMiniatura;
 					}
 				}
@@ -577,8 +574,7 @@ public class NotebooksController
 			if(prefs.ContainsKey("Miniatura")){
 				string ImagenMiniatura = (string)prefs["Miniatura"];
 				if(ImagenMiniatura.Length > 0){
-					string image = ImagenMiniatura;
-					card.ImageLocation = image;
+					card.ImageLocation = ImagenMiniatura;
 					card.Image = ImagenMiniatura;
 				}
 			}
