@@ -7,7 +7,7 @@ using System.Collections.Generic;
 public class ColoresPageController : MonoBehaviour {
 
 	private const string kSpriteNameIndicatorOff = "bolo_blanco";
-	private const string kSpriteNameInidicatorOn = "bolo_resaltado";
+	private const string kSpriteNameIndicatorOn = "bolo_resaltado";
 	private const string kSpriteNameGreenDeactivated = "verde";
 	private const string kSpriteNameRedDeactivated = "rojo";
 	private const string kSpriteNameYellowDeactivated = "amarillo";
@@ -313,7 +313,7 @@ public class ColoresPageController : MonoBehaviour {
 		{
 			if(i == index)
 			{
-				listIndicators[i].SetSprite(kSpriteNameInidicatorOn);
+				listIndicators[i].SetSprite(kSpriteNameIndicatorOn);
 			}
 			else 
 			{
