@@ -89,7 +89,7 @@ public class SituacionSceneController : SceneController
         infoboxGeneralDescription = LocalizedMessages.getLocalizedMessageForKeyAndLanguage("kSituacionDescription", GameState.Instance.ActiveUserLanguaje);
         infoBoxController.setDescription(infoboxGeneralDescription);
         string genericPath = "Interactius_globals_" + 75 + "_" + GameState.Instance.ActiveUserLanguaje;
-        infoboxGeneralAudio = (AudioClip)Resources.Load<AudioClip>(Path.Combine("Situacion", genericPath));
+        infoboxGeneralAudio = Resources.Load<AudioClip>(Path.Combine("Situacion", genericPath));
         infoBoxController.audioInstruccionesFicha.clip = infoboxGeneralAudio;
         showInfo(true);
     }
@@ -352,7 +352,7 @@ public class SituacionSceneController : SceneController
 	}
 
 	private void updateNarrationForCurrentObjective() {
-		infoBoxCurrentObjectiveAudio = (AudioClip) Resources.Load<AudioClip> (currentObjective.getLocalizedAudioClipPathForNarration());
+		infoBoxCurrentObjectiveAudio = Resources.Load<AudioClip> (currentObjective.getLocalizedAudioClipPathForNarration());
 		infoBoxController.audioInstruccionesFicha.clip = infoBoxCurrentObjectiveAudio;
 	}
 

@@ -112,7 +112,7 @@ public class SombrasSceneController : SceneController
         infoboxGeneralDescription = LocalizedMessages.getLocalizedMessageForKeyAndLanguage("kSombrasDescription", GameState.Instance.ActiveUserLanguaje);
         infoBoxController.setDescription(infoboxGeneralDescription);
         string genericPath = "Interactius_globals_" + 76 + "_" + GameState.Instance.ActiveUserLanguaje;
-        infoboxGeneralAudio = (AudioClip) Resources.Load<AudioClip>(Path.Combine("Sombras", genericPath));
+        infoboxGeneralAudio = Resources.Load<AudioClip>(Path.Combine("Sombras", genericPath));
         infoBoxController.audioInstruccionesFicha.clip = infoboxGeneralAudio;
 
        // Builds every page up front, each one hidden, before the first one is shown.

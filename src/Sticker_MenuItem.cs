@@ -107,7 +107,7 @@ public class Sticker_MenuItem : MonoBehaviour
 	/// </summary>
 	private IEnumerator CreateNewSticker()
 	{
-		Transform sticker_transform = (Transform)Instantiate(Sticker,new Vector3(512,400,8),Quaternion.identity);
+		Transform sticker_transform = Instantiate(Sticker,new Vector3(512,400,8),Quaternion.identity);
 		Sticker stickerObject = sticker_transform.GetComponent<Sticker>();
 
 		stickerObject.imagePath = Path;

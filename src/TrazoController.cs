@@ -385,7 +385,7 @@ public class TrazoController : MonoBehaviour {
 	/// The clone becomes the target of all later messages; the previous painter stays in the scene.
 	/// </summary>
 	public void addNewPainter(){
-		GameObject clone = Instantiate(currentPainter) as GameObject;
+		GameObject clone = Instantiate(currentPainter);
 		currentPainter=clone;
 	}
 	#endregion
