@@ -219,11 +219,11 @@ public class SombrasSceneController : SceneController
 
 		// Starting x: for 2 items it is -150, giving -150 and 150; for 3 it is -300, giving -300,
 		// 0 and 300; for 4 (deltaX 250) it is -125 - 250 = -375, giving -375, -125, 125 and 375.
-		float auxTest = ((numDraggables % 2) > 0) ? (deltaX * (-1f)) : (deltaX * (-0.5f));
+		float posX = ((numDraggables % 2) > 0) ? (deltaX * (-1f)) : (deltaX * (-0.5f));
 
         if (numDraggables > 3)
         {
-            auxTest -= deltaX * ((numDraggables - 1) / 2);
+            posX -= deltaX * ((numDraggables - 1) / 2);
         }
 
         while (objectivesLeft > 0) {
@@ -270,7 +270,7 @@ public class SombrasSceneController : SceneController
 						
 			draggableInstantiated.transform.SetParent (containerDraggables.transform);			
 
-			draggableInstantiated.transform.localPosition = new Vector2 (auxTest, 0);
+			draggableInstantiated.transform.localPosition = new Vector2 (posX, 0);
 
             GameObject containerInstantiated = Instantiate(containerToInstantiate);
 
@@ -278,7 +278,7 @@ public class SombrasSceneController : SceneController
             containerInstantiated.GetComponent<Container>().id = listSpriteNamesLeftToChoose[index];
             containerInstantiated.transform.SetParent(containerContainers.transform);
 
-            containerInstantiated.transform.localPosition = new Vector2(auxTest, 0);
+            containerInstantiated.transform.localPosition = new Vector2(posX, 0);
             
             listResultDraggables.Add(draggableInstantiated);
             listResultContainers.Add(containerInstantiated);
@@ -288,7 +288,7 @@ public class SombrasSceneController : SceneController
             listSpriteNamesLeftToChoose.RemoveAt(index);
 
             objectivesLeft--;
-            auxTest += deltaX;
+            posX += deltaX;
         }
     }
 
