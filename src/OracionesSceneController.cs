@@ -255,7 +255,7 @@ public class OracionesSceneController : SceneController
         // VALORES DEL CONTENEDOR
 
         float _BG_SPRITE_SLICED_height;
-        float _BG_SPRITE_SLICED_posY;
+        float _LBL_lyrics_X;
 
         float _CONTAINER_LYRICS_posY;
         float _CONTAINER_posY;
@@ -273,7 +273,7 @@ public class OracionesSceneController : SceneController
         // Para que no salga fuera de la pantalla...
         float secondColumn_posX;
 
-        float _SONG_SPRITE_height;
+        float _SONG_SPRITE_posX;
         float _SONG_SPRITE_posY;
 
         // Change sizes for isHigFlotante:
@@ -289,14 +289,14 @@ public class OracionesSceneController : SceneController
         FIELD_x = isSuperWidthFlotante ? 1000 : 810;
 
         FIELD_title_posX = isSuperWidthFlotante ? -480 : -370;
-        _BG_SPRITE_SLICED_posY = isSuperWidthFlotante ? -480 : -370;
+        _LBL_lyrics_X = isSuperWidthFlotante ? -480 : -370;
 
         _CLOSE_flotante_posX = isSuperWidthFlotante ? 460 : 370.5f;
 
         // Para que no salga fuera de la pantalla...
         secondColumn_posX = isSuperWidthFlotante ? -165 : -176;
 
-        _SONG_SPRITE_height = isSuperWidthFlotante ? 297f : 217f;
+        _SONG_SPRITE_posX = isSuperWidthFlotante ? 297f : 217f;
         _SONG_SPRITE_posY = isHighFlotante ? 36 : 8;
 
         //Aplicar cambios:
@@ -314,7 +314,7 @@ public class OracionesSceneController : SceneController
         closeFlotanteObject.transform.localPosition = new Vector3(_CLOSE_flotante_posX, closeFlotanteObject.transform.localPosition.y, closeFlotanteObject.transform.localPosition.z);
 
         lblLyrics.transform.localPosition = new Vector3(lblLyrics.transform.localPosition.x, _LBL_lyrics_Y, lblLyrics.transform.localPosition.z);
-        lblLyricsPro.transform.localPosition = new Vector3(_BG_SPRITE_SLICED_posY, _LBL_lyrics_Y, lblLyricsPro.transform.localPosition.z);
+        lblLyricsPro.transform.localPosition = new Vector3(_LBL_lyrics_X, _LBL_lyrics_Y, lblLyricsPro.transform.localPosition.z);
 
         // The second column always takes the same Y as the lyrics label, so both columns start on
         // the same line.
@@ -339,7 +339,7 @@ public class OracionesSceneController : SceneController
             this.secondColumn.SetActive(false);
         }
 
-        sprSong.transform.localPosition = new Vector3(_SONG_SPRITE_height, _SONG_SPRITE_posY, sprSong.transform.localPosition.z);
+        sprSong.transform.localPosition = new Vector3(_SONG_SPRITE_posX, _SONG_SPRITE_posY, sprSong.transform.localPosition.z);
     }
 
     /// <summary>
