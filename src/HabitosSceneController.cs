@@ -178,18 +178,18 @@ public class HabitosSceneController : SceneController {
 		string songName = songItemCurrentlySelected.GetComponent<SongItemController> ().getSongFileName ();
 		// Example: age 2 and song "cancion_habitos_2_4_VAL" give the path
 		// "Habitos/2/cancion_habitos_2_4_VAL" on forward-slash platforms.
-		string pathToCheck = System.IO.Path.Combine("Habitos", GameState.Instance.ActiveUserAge.ToString());
-		pathToCheck = System.IO.Path.Combine(pathToCheck, songName);
-		Debug.Log ("Path: " + pathToCheck);
+		string songPath = System.IO.Path.Combine("Habitos", GameState.Instance.ActiveUserAge.ToString());
+		songPath = System.IO.Path.Combine(songPath, songName);
+		Debug.Log ("Path: " + songPath);
 
 		// Throws KeyNotFoundException if the song name has no timeline entry for the current
 		// language.
-		HabitoItemInfo habitoItemInfo = new HabitoItemInfo (HabitosTimeLine.getTimeLineForSongAndLanguage(songName, GameState.Instance.Language), pathToCheck);
+		HabitoItemInfo habitoItemInfo = new HabitoItemInfo (HabitosTimeLine.getTimeLineForSongAndLanguage(songName, GameState.Instance.Language), songPath);
 		StartCoroutine (habitoItemController.loadHabito (habitoItemInfo));
 
 		// Playback starts only after SetSong reports it has finished loading, and only when
 		// playOnLoad is set.
-		StartCoroutine(audioPlayer.GetComponent<KaraokePlayerController> ().SetSong (pathToCheck, (bool finished) => {
+		StartCoroutine(audioPlayer.GetComponent<KaraokePlayerController> ().SetSong (songPath, (bool finished) => {
 			if (playOnLoad) {
 				audioPlayer.Play ();
 			}
