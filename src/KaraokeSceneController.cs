@@ -204,7 +204,7 @@ public class KaraokeSceneController : SceneController {
 		}
 
 		float offset_y = 65f;
-		float scaleLyric3 = 1.05f;
+		float scaleLyric1 = 1.05f;
 
 		lblLyricLine1.text = listLyricLines[0];
 		lblLyricLine2.text = listLyricLines[1];
@@ -220,7 +220,7 @@ public class KaraokeSceneController : SceneController {
 		lblLyricLine3.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
 
 		iTween.MoveTo(lblLyricLine1.gameObject, iTween.Hash("x", initialPositionLyricLine1.x, "y", initialPositionLyricLine1.y, "z", initialPositionLyricLine1.z, "easetype", iTween.EaseType.easeInSine, "time", 0.3f));
-		iTween.ScaleTo(lblLyricLine1.gameObject, iTween.Hash("x", scaleLyric3 ,"y", scaleLyric3, "z", 0.0f, "easetype", iTween.EaseType.easeInSine, "time", 0.3f));
+		iTween.ScaleTo(lblLyricLine1.gameObject, iTween.Hash("x", scaleLyric1 ,"y", scaleLyric1, "z", 0.0f, "easetype", iTween.EaseType.easeInSine, "time", 0.3f));
 
 		iTween.MoveTo(lblLyricLine2.gameObject, iTween.Hash("x", initialPositionLyricLine2.x, "y", initialPositionLyricLine2.y, "z", initialPositionLyricLine2.z, "easetype", iTween.EaseType.easeInSine, "time", 0.3f));
 
