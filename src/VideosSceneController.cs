@@ -34,7 +34,7 @@ public class VideosSceneController : SceneController
     private string[] arrayVideoURLsForStreaming;
     private string[] arrayVideoURLsForDownload;
     private bool atVideoCuentosScene;
-    List<GameObject> listVideoITems = new List<GameObject>();
+    List<GameObject> listVideoItems = new List<GameObject>();
 
     // VIDEOS RAMON A TU LADO
     string[] arrayVideoTitlesLevel1 = {"kVideoTitle1_1", "kVideoTitle1_2", "kVideoTitle1_3", "kVideoTitle1_4", "kVideoTitle1_5", "kVideoTitle1_6"};
@@ -363,7 +363,7 @@ public class VideosSceneController : SceneController
             videoItem.SetActive(true);
             iTween.ScaleTo(videoItem, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "easetype", iTween.EaseType.easeOutSine, "time", 0.2f));
 
-            listVideoITems.Add(videoItem);
+            listVideoItems.Add(videoItem);
 
             // This is a grid of three columns. After every third card, x resets and y drops by
             // 300. Ramon cards start at y 146, so positions run (-300,146), (0,146), (300,146),
@@ -389,12 +389,12 @@ public class VideosSceneController : SceneController
     }
 
     /// <summary>
-    /// This only affects cards already in listVideoITems. Cards created afterwards keep the status
+    /// This only affects cards already in listVideoItems. Cards created afterwards keep the status
     /// they were given when set up.
     /// </summary>
     void setVideoItemsStatus(bool deleteModeOn)
     {
-        foreach (GameObject videoItem in listVideoITems)
+        foreach (GameObject videoItem in listVideoItems)
         {
             if (deleteModeOn == true)
             {
@@ -722,11 +722,11 @@ public class VideosSceneController : SceneController
             targetLanguage = GameState.Instance.Language;
         }
         // Eliminar los videoITems ciclicamente
-        foreach (GameObject videoItem in listVideoITems)
+        foreach (GameObject videoItem in listVideoItems)
         {
             Destroy(videoItem);
         }
-        listVideoITems.Clear();
+        listVideoItems.Clear();
         // Generar los nuevos videoItems en función del idioma actualmente seleccionado
         StartCoroutine(createVideoItemsForLanguage(targetLanguage));
 
