@@ -184,8 +184,8 @@ public class VideoItemController : MonoBehaviour {
 	/// not queued.
 	/// </summary>
 	void sendVideoInfoToServer(string videoURL){
-		StartCoroutine(Downloader.checkInternetConnection((action)=>{
-			if(action){
+		StartCoroutine(Downloader.checkInternetConnection((connected)=>{
+			if(connected){
                 StartCoroutine(Downloader.server_sendVideoInfo(getIdVideoFromUrl(videoURL)));
 			}
 		}));
@@ -257,8 +257,8 @@ public class VideoItemController : MonoBehaviour {
 			item.GetComponent<ButtonUIScript>().setBlocked(false);
 			yield return new WaitForSeconds(.2f);
 			
-			StartCoroutine(Downloader.checkInternetConnection((action)=>{
-				if(action){
+			StartCoroutine(Downloader.checkInternetConnection((connected)=>{
+				if(connected){
 					downloadVideo();
 				} else {
 					Debug.Log("Sin internet!!!");
@@ -297,8 +297,8 @@ public class VideoItemController : MonoBehaviour {
 			Debug.Log("Path al video en local: " + pathToVideo);
 			Debug.Log("Reproduce video en local: " + pathToVideo);
 		} else {
-			StartCoroutine(Downloader.checkInternetConnection((action)=>{
-			if(action){
+			StartCoroutine(Downloader.checkInternetConnection((connected)=>{
+			if(connected){
 				string videoURL = videoURLForDownload;
 				videoURL = videoURL.Replace(" ","%20");
 				videoPlayer.SetActive(true);
