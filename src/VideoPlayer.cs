@@ -19,7 +19,7 @@ public class VideoPlayer : MonoBehaviour {
 	AudioSource audioSource;
 
 	bool firstTimePlayVideo = true;
-	bool firstimePauseVideo;
+	bool firstTimePauseVideo;
 
 	// Use this for initialization
 	void Start () {
@@ -73,7 +73,7 @@ public class VideoPlayer : MonoBehaviour {
 		btnPause.SetActive(false);
 		btnRestart.SetActive(false);
 		btnClose.SetActive(true);
-		firstimePauseVideo = true;
+		firstTimePauseVideo = true;
         lblVideoTitle.text = title;
 		// A full turn of 180 degrees over 300 seconds, looped, keeps the spinner turning until it
 		// is hidden.
