@@ -113,7 +113,7 @@ public class VideoPlayer : MonoBehaviour {
 	/// Waits for the request to finish and then for the movie to be ready before handing it to the
 	/// callback. A failed request only stops the spinner.
 	/// </summary>
-	IEnumerator prepareVideo(string pathToVideo, System.Action<MovieTexture> _movie){
+	IEnumerator prepareVideo(string pathToVideo, System.Action<MovieTexture> callback){
 		Debug.Log("Prepara Video...");
 		WWW www = new WWW(pathToVideo);
 		while (!www.isDone)
@@ -130,7 +130,7 @@ public class VideoPlayer : MonoBehaviour {
 		{
 			yield return null;
 		}
-		_movie(movie);
+		callback(movie);
 	}
 
 
