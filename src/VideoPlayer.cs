@@ -91,8 +91,7 @@ public class VideoPlayer : MonoBehaviour {
 				if(audioFileName.Equals(string.Empty)){
 					audioSource.clip = movie.audioClip;
 				} else {
-					AudioClip audioClip = (AudioClip)Resources.Load("VideoAudios/" + audioFileName);
-					audioSource.clip = audioClip;
+					audioSource.clip = (AudioClip)Resources.Load("VideoAudios/" + audioFileName);
 				}
 				// The clip is stopped and the movie texture is assigned before playVideo starts
 				// both, so they begin from the same point.
