@@ -12,7 +12,7 @@ public class Downloader : MonoBehaviour
 
 	private const float kTimeOut = 100f;
 	
-	private const float maxTimeDownlading = 60f;
+	private const float maxTimeDownloading = 60f;
 	
 	private float timeElapsed = 0f;
 
@@ -45,7 +45,7 @@ public class Downloader : MonoBehaviour
 		bool error = false;
 		float timeElapsed = 0f;
 		// This local shadows the class constant, so the stall timeout here is 60 seconds, not 100.
-		float kTimeOut = maxTimeDownlading;
+		float kTimeOut = maxTimeDownloading;
 		string errorInfo = string.Empty;
 		float lastProgress = -1f;
 		
