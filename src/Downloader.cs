@@ -131,9 +131,9 @@ public class Downloader : MonoBehaviour
 		string url = kUrlServerGaldanix + idVideo + "/";
 		url += "app_windows";
 		string origen = "app_windows";
-		WWW hs_post = new WWW(url);
+		WWW www = new WWW(url);
         
-        while (!hs_post.isDone)
+        while (!www.isDone)
             {
                 if (timer > kTimeOut)
                 {
@@ -143,14 +143,14 @@ public class Downloader : MonoBehaviour
                 yield return null;
             }
         
- 		yield return hs_post;
+ 		yield return www;
 		
-		JSONObject response = new JSONObject(hs_post.text, -2, false, false);
+		JSONObject response = new JSONObject(www.text, -2, false, false);
         //Comprueba si hay errores
-        if (hs_post.error != null)
+        if (www.error != null)
         {
             Debug.Log("Se ha producido un error enviado la info al server de Galdanix...");
-            Debug.Log("Error: " + hs_post.error);
+            Debug.Log("Error: " + www.error);
 			yield break;
         }
 		
