@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public class ImageBrowserController : MonoBehaviour {
 
 	const string kSpriteNameIndicatorOff = "bolo_blanco";
-	const string kSpriteNameInidicatorOn = "bolo_resaltado";
+	const string kSpriteNameIndicatorOn = "bolo_resaltado";
 
 	public bool withSwipeEffect = false;
 	public tk2dSprite sprItem;
@@ -109,7 +109,7 @@ public class ImageBrowserController : MonoBehaviour {
 	void turnIndicatorOn (int index) {
 		for (int i = 0; i < listIndicators.Count; i++) {
 			if (i == index) {
-				listIndicators [i].SetSprite (kSpriteNameInidicatorOn);
+				listIndicators [i].SetSprite (kSpriteNameIndicatorOn);
 			} else {
 				listIndicators [i].SetSprite (kSpriteNameIndicatorOff);
 			}
