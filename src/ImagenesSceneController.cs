@@ -67,7 +67,7 @@ public class ImagenesSceneController : SceneController {
 		for (int i = 0; i < (arraySpriteNamesLevel1.Length); i++) 
 		{
 
-			GameObject imageItem = Instantiate (itemToInstantiate) as GameObject;
+			GameObject imageItem = Instantiate (itemToInstantiate);
 			imageItem.transform.SetParent (imageItemsContainer);
 
 			imageItem.transform.localPosition = new Vector3(posX, posY,0);
