@@ -12,7 +12,7 @@ public class Downloader : MonoBehaviour
 
 	private const float kTimeOut = 100f;
 	
-	private const float maxTimeDownlading = 60f;
+	private const float maxTimeDownloading = 60f;
 	
 	private float timeElapsed = 0f;
 
@@ -45,7 +45,7 @@ public class Downloader : MonoBehaviour
 		bool error = false;
 		float timeElapsed = 0f;
 		// This local shadows the class constant, so the stall timeout here is 60 seconds, not 100.
-		float kTimeOut = maxTimeDownlading;
+		float kTimeOut = maxTimeDownloading;
 		string errorInfo = string.Empty;
 		float lastProgress = -1f;
 		
@@ -131,9 +131,9 @@ public class Downloader : MonoBehaviour
 		string url = kUrlServerGaldanix + idVideo + "/";
 		url += "app_windows";
 		string origen = "app_windows";
-		WWW hs_post = new WWW(url);
+		WWW www = new WWW(url);
         
-        while (!hs_post.isDone)
+        while (!www.isDone)
             {
                 if (timer > kTimeOut)
                 {
@@ -143,14 +143,14 @@ public class Downloader : MonoBehaviour
                 yield return null;
             }
         
- 		yield return hs_post;
+ 		yield return www;
 		
-		JSONObject response = new JSONObject(hs_post.text, -2, false, false);
+		JSONObject response = new JSONObject(www.text, -2, false, false);
         //Comprueba si hay errores
-        if (hs_post.error != null)
+        if (www.error != null)
         {
             Debug.Log("Se ha producido un error enviado la info al server de Galdanix...");
-            Debug.Log("Error: " + hs_post.error);
+            Debug.Log("Error: " + www.error);
 			yield break;
         }
 		

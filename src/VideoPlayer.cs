@@ -19,7 +19,7 @@ public class VideoPlayer : MonoBehaviour {
 	AudioSource audioSource;
 
 	bool firstTimePlayVideo = true;
-	bool firstimePauseVideo;
+	bool firstTimePauseVideo;
 
 	// Use this for initialization
 	void Start () {
@@ -73,7 +73,7 @@ public class VideoPlayer : MonoBehaviour {
 		btnPause.SetActive(false);
 		btnRestart.SetActive(false);
 		btnClose.SetActive(true);
-		firstimePauseVideo = true;
+		firstTimePauseVideo = true;
         lblVideoTitle.text = title;
 		// A full turn of 180 degrees over 300 seconds, looped, keeps the spinner turning until it
 		// is hidden.
@@ -91,8 +91,7 @@ public class VideoPlayer : MonoBehaviour {
 				if(audioFileName.Equals(string.Empty)){
 					audioSource.clip = movie.audioClip;
 				} else {
-					AudioClip audioClip = (AudioClip)Resources.Load("VideoAudios/" + audioFileName);
-					audioSource.clip = audioClip;
+					audioSource.clip = (AudioClip)Resources.Load("VideoAudios/" + audioFileName);
 				}
 				// The clip is stopped and the movie texture is assigned before playVideo starts
 				// both, so they begin from the same point.
@@ -113,7 +112,7 @@ public class VideoPlayer : MonoBehaviour {
 	/// Waits for the request to finish and then for the movie to be ready before handing it to the
 	/// callback. A failed request only stops the spinner.
 	/// </summary>
-	IEnumerator prepareVideo(string pathToVideo, System.Action<MovieTexture> _movie){
+	IEnumerator prepareVideo(string pathToVideo, System.Action<MovieTexture> callback){
 		Debug.Log("Prepara Video...");
 		WWW www = new WWW(pathToVideo);
 		while (!www.isDone)
@@ -130,7 +129,7 @@ public class VideoPlayer : MonoBehaviour {
 		{
 			yield return null;
 		}
-		_movie(movie);
+		callback(movie);
 	}
 
 
