@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class Element
 {
 	protected string imageName;
-	protected string ig;
+	protected string imageSustitucionName;
 	
 	protected float posInitialX;
 	protected float posInitialY;
@@ -39,8 +39,8 @@ public class Element
 	}
 	
 	public string ImageSustitucionName{
-		get{ return this.ig; }
-		set{ this.ig = value; }
+		get{ return this.imageSustitucionName; }
+		set{ this.imageSustitucionName = value; }
 	}
 	
 	public float PosInitialX{
