@@ -35,23 +35,23 @@ public class ElementScript : MonoBehaviour {
 
 		txtLabel.SortingOrder=9;
 
-		string endsAlign = element.LabelAlign;
-		string endsPosition = element.LabelPosition;
+		string labelAlign = element.LabelAlign;
+		string labelPosition = element.LabelPosition;
 
 		// NINGUNO is laid out exactly like CENTRO, on the vertical middle of the prefab.
-		if(endsPosition.ToUpper().Equals(kLabelPositionCenter) || endsPosition.ToUpper().Equals(kLabelPositionNONE)) {
+		if(labelPosition.ToUpper().Equals(kLabelPositionCenter) || labelPosition.ToUpper().Equals(kLabelPositionNONE)) {
 			
-			if(endsAlign.ToUpper().Equals(kLabelAlignCenter)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignCenter)) {
 				txtLabel.anchor = TextAnchor.MiddleCenter;
 				txtLabel.transform.localPosition = new Vector3(0,0,txtLabel.transform.localPosition.z);
 			}
-			if(endsAlign.ToUpper().Equals(kLabelAlignLeft)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignLeft)) {
 				txtLabel.anchor = TextAnchor.MiddleLeft;
 				// With a collider 200 wide the label anchors its left edge at x = -100, the left
 				// side of the box.
 				txtLabel.transform.localPosition = new Vector3(prefab.GetComponent<BoxCollider>().size.x*-0.5f,0,txtLabel.transform.localPosition.z);
 			}
-			if(endsAlign.ToUpper().Equals(kLabelAlignRight)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignRight)) {
 				txtLabel.anchor = TextAnchor.MiddleRight;
 				txtLabel.transform.localPosition = new Vector3(prefab.GetComponent<BoxCollider>().size.x*0.5f,0,txtLabel.transform.localPosition.z);
 			}
@@ -59,36 +59,36 @@ public class ElementScript : MonoBehaviour {
 
 		// Header and footer keep the current x and add the offset, so repeated calls keep shifting
 		// left or right aligned labels.
-		if(endsPosition.ToUpper().Equals(kLabelPositionUp)) {
+		if(labelPosition.ToUpper().Equals(kLabelPositionUp)) {
 
-			if(endsAlign.ToUpper().Equals(kLabelAlignCenter)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignCenter)) {
 				txtLabel.anchor = TextAnchor.MiddleCenter;
 				// Sits on the top edge: image y plus half the collider height, for example 0 + 80
 				// * 0.5 = 40.
 				txtLabel.transform.localPosition = new Vector3(txtLabel.transform.localPosition.x,tk2d_Image.transform.localPosition.y+prefab.GetComponent<BoxCollider>().size.y*0.5f,txtLabel.transform.localPosition.z);
 			}
-			if(endsAlign.ToUpper().Equals(kLabelAlignLeft)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignLeft)) {
 				txtLabel.anchor = TextAnchor.MiddleLeft;
 				txtLabel.transform.localPosition = new Vector3(txtLabel.transform.localPosition.x+prefab.GetComponent<BoxCollider>().size.x*-0.5f,tk2d_Image.transform.localPosition.y+prefab.GetComponent<BoxCollider>().size.y*0.5f,txtLabel.transform.localPosition.z);
 			}
-			if(endsAlign.ToUpper().Equals(kLabelAlignRight)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignRight)) {
 				txtLabel.anchor = TextAnchor.MiddleRight;
 				txtLabel.transform.localPosition = new Vector3(txtLabel.transform.localPosition.x+prefab.GetComponent<BoxCollider>().size.x*0.5f,tk2d_Image.transform.localPosition.y+prefab.GetComponent<BoxCollider>().size.y*0.5f,txtLabel.transform.localPosition.z);
 			}
 		}
 
-		if(endsPosition.ToUpper().Equals(kLabelPositionDown)) {
+		if(labelPosition.ToUpper().Equals(kLabelPositionDown)) {
 
-			if(endsAlign.ToUpper().Equals(kLabelAlignCenter)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignCenter)) {
 				txtLabel.anchor = TextAnchor.MiddleCenter;
 				// Sits on the bottom edge: image y minus half the collider height.
 				txtLabel.transform.localPosition = new Vector3(txtLabel.transform.localPosition.x,tk2d_Image.transform.localPosition.y-prefab.GetComponent<BoxCollider>().size.y*0.5f,txtLabel.transform.localPosition.z);
 			}
-			if(endsAlign.ToUpper().Equals(kLabelAlignLeft)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignLeft)) {
 				txtLabel.anchor = TextAnchor.MiddleLeft;
 				txtLabel.transform.localPosition = new Vector3(txtLabel.transform.localPosition.x+prefab.GetComponent<BoxCollider>().size.x*-0.5f,tk2d_Image.transform.localPosition.y-prefab.GetComponent<BoxCollider>().size.y*0.5f,txtLabel.transform.localPosition.z);
 			}
-			if(endsAlign.ToUpper().Equals(kLabelAlignRight)) {
+			if(labelAlign.ToUpper().Equals(kLabelAlignRight)) {
 				txtLabel.anchor = TextAnchor.MiddleRight;
 				txtLabel.transform.localPosition = new Vector3(txtLabel.transform.localPosition.x+prefab.GetComponent<BoxCollider>().size.x*0.5f,tk2d_Image.transform.localPosition.y-prefab.GetComponent<BoxCollider>().size.y*0.5f,txtLabel.transform.localPosition.z);
 			}
