@@ -199,7 +199,7 @@ public class ButtonScript : ElementScript
             // Preparamos el AudioSource para reproducir
             audioSourceClick = this.gameObject.AddComponent<AudioSource>();
         }
-        audioSourceClick.clip = (AudioClip)Resources.Load(audioClipClick) as AudioClip;
+        audioSourceClick.clip = (AudioClip)Resources.Load(audioClipClick);
 
         audioSourceClick.Play();
     }
@@ -212,7 +212,7 @@ public class ButtonScript : ElementScript
             // Preparamos el AudioSource para reproducir
             audioSourceClick = this.gameObject.AddComponent<AudioSource>();
         }
-        audioSourceClick.clip = (AudioClip)Resources.Load(soundName) as AudioClip;
+        audioSourceClick.clip = (AudioClip)Resources.Load(soundName);
 
         audioSourceClick.Play();
     }
