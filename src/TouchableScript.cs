@@ -198,10 +198,10 @@ public class TouchableScript : ElementScript {
 		PintarSeleccionScript pintarSeleccionScript=(PintarSeleccionScript)viewerController;
 
 		if(checkContainer() && checkPixelHasAlpha() ){
-			Color Color=pintarSeleccionScript.ColorSelected;
+			Color color=pintarSeleccionScript.ColorSelected;
 			// A fully transparent selected colour counts as a wrong tap.
-			if(Color.a>0){
-				gameObject.GetComponent<tk2dSprite>().color=Color;
+			if(color.a>0){
+				gameObject.GetComponent<tk2dSprite>().color=color;
 				// The earlier wasPainted value is passed in, so the first paint of this item
 				// reports false. Later paints report true.
 				StartCoroutine(pintarSeleccionScript.selectedIsCorrect(true,wasPainted));
@@ -520,9 +520,9 @@ public class TouchableScript : ElementScript {
 		enabled=enabledValue;
 	}
 
-	public bool checkMemoryParity(ElementTouchable static1,ElementTouchable static2){
+	public bool checkMemoryParity(ElementTouchable touchable1,ElementTouchable touchable2){
 
-		if(static1.ImageName.Equals(static2.ImageName)){
+		if(touchable1.ImageName.Equals(touchable2.ImageName)){
 			//Si lo acierta
 			GarbenorDebug.Log("Pareja");
 			return true;
