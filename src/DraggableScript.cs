@@ -232,7 +232,7 @@ public class DraggableScript : ElementScript
 			// piece jumps back to its start to be used again.
 			if(!MainController.GetComponent<SeleccionArrastreScript>().Card.DraggablesConsumibles){
 				
-				var draggInstance = (GameObject)Instantiate(gameObject);
+				var draggInstance = Instantiate(gameObject);
 				draggInstance.transform.position = gameObject.transform.position;
 				
 				//DEVOLVEMOS LA ESCALA
@@ -250,9 +250,8 @@ public class DraggableScript : ElementScript
 				
 				
 				gameObject.GetComponent<tk2dSprite>().SetSprite( UtilitiesViewers.stringWithoutExtension(gameObject.GetComponent<DraggableScript>().Draggable.ImageName));
-				Vector3 currentPosition = new Vector3(gameObject.GetComponent<DraggableScript>().Draggable.PosInitialX, gameObject.GetComponent<DraggableScript>().Draggable.PosInitialY, 0);
 				// Z is forced to 0 here, unlike moveToInitialPosition which uses PosInitialZ.
-				gameObject.transform.localPosition = currentPosition; 
+				gameObject.transform.localPosition = new Vector3(gameObject.GetComponent<DraggableScript>().Draggable.PosInitialX, gameObject.GetComponent<DraggableScript>().Draggable.PosInitialY, 0);
 			}
 		}
 
@@ -477,8 +476,7 @@ public class DraggableScript : ElementScript
 			
 			gameObject.transform.parent = gameObject.transform.parent;
 			gameObject.GetComponent<tk2dSprite>().SetSprite( UtilitiesViewers.stringWithoutExtension(gameObject.GetComponent<DraggableScript>().Draggable.ImageName));
-			Vector3 currentPosition = new Vector3(gameObject.GetComponent<DraggableScript>().Draggable.PosInitialX, gameObject.GetComponent<DraggableScript>().Draggable.PosInitialY, 0);
-			gameObject.transform.localPosition = currentPosition;
+			gameObject.transform.localPosition = new Vector3(gameObject.GetComponent<DraggableScript>().Draggable.PosInitialX, gameObject.GetComponent<DraggableScript>().Draggable.PosInitialY, 0);
 			gameObject.transform.localScale = new Vector3(kSmallScale,kSmallScale,1f);
 			gameObject.GetComponent<tk2dSprite>().scale = new Vector2(kOriginalScale, kOriginalScale);
 			gameObject.GetComponent<tk2dUIDragItem>().enabled = true;
