@@ -77,12 +77,10 @@ public class PuzzleDraggableScript : MonoBehaviour
 			bool correct = false;
 			bool wrongContainer = false;
 			
-			List<GameObject> context = viewerController.getCurrentPage().ListContainersPrefabs;
-			
 			// A piece counts as correct only if it lies inside a free container whose id is in its
 			// ListContainersIds. The first matching container ends the search, and a correct drop
 			// destroys this object.
-			foreach( GameObject containerPrefab in context ) {
+			foreach( GameObject containerPrefab in viewerController.getCurrentPage().ListContainersPrefabs ) {
 				
 				if (checkForContainer(containerPrefab)) {
 				
