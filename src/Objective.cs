@@ -16,14 +16,14 @@ public class Objective : MonoBehaviour {
 	public Vector3 finalPositionForDraggable; // Posicion para efectuar el objetivo correctamente
 
 	// Constructor
-	public Objective(string _idDraggable, string _idContainer, string _keyForLocalizedDescription, string _audiofilePreffix, Vector3 _finalPositionForDraggble)
+	public Objective(string _idDraggable, string _idContainer, string _keyForLocalizedDescription, string _audiofilePreffix, Vector3 _finalPositionForDraggable)
 	{
 		this.idDraggable = _idDraggable;
 		this.idContainer = _idContainer;
 		this.keyForLocalizedDescription = _keyForLocalizedDescription;
 		this.audioFilePreffix = _audiofilePreffix;
 
-		this.finalPositionForDraggable = _finalPositionForDraggble;
+		this.finalPositionForDraggable = _finalPositionForDraggable;
 
 	}
 
@@ -39,7 +39,6 @@ public class Objective : MonoBehaviour {
 	public string getLocalizedAudioClipPathForNarration()
 	{
 		string fileNameWithLanguage = audioFilePreffix + "_" + GameState.Instance.ActiveUserLanguaje;
-		string path = Path.Combine("Situacion",fileNameWithLanguage);
-		return path;
+		return Path.Combine("Situacion",fileNameWithLanguage);
 	}
 }
