@@ -13,7 +13,7 @@ public class BackgroundScrollVisoresScript : MonoBehaviour
 
     private float desp;
     Vector2 fingerStartPos = Vector2.zero;
-    Vector2 previusPos = Vector2.zero;
+    Vector2 previousPos = Vector2.zero;
 
     // Use this for initialization
     void Start()
@@ -69,13 +69,13 @@ public class BackgroundScrollVisoresScript : MonoBehaviour
                 break;
 
             case TouchPhase.Canceled:
-                previusPos = Vector2.zero;
+                previousPos = Vector2.zero;
                 desp = 0;
                 break;
 
             case TouchPhase.Ended:
 
-                previusPos = Vector2.zero;
+                previousPos = Vector2.zero;
 
                 // Swipe distance is cleared on every release, whether or not it passed the
                 // threshold.
@@ -92,19 +92,19 @@ public class BackgroundScrollVisoresScript : MonoBehaviour
 
             case TouchPhase.Moved:
 
-                // previusPos equal to zero means the first Move after Began, so the distance is
+                // previousPos equal to zero means the first Move after Began, so the distance is
                 // measured from the start point. After that, the per-frame deltas are added up. A
                 // real pointer at exactly (0,0) would reset the total.
-                if (previusPos == Vector2.zero)
+                if (previousPos == Vector2.zero)
                 {
                     desp = fingerStartPos.x - touch.x;
                 }
                 else
                 {
-                    desp = desp + (previusPos.x - touch.x);
+                    desp = desp + (previousPos.x - touch.x);
                 }
                 
-                previusPos = touch;
+                previousPos = touch;
 
                 break;
         }
