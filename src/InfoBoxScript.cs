@@ -233,10 +233,10 @@ public class InfoBoxScript : MonoBehaviour {
             yield break;
 
         // Spaces are escaped so the path forms a valid file URL.
-        string auidioPath = text.Replace(" ", "%20");
-        Debug.Log("auidioPath : " + auidioPath);
+        string audioPath = text.Replace(" ", "%20");
+        Debug.Log("auidioPath : " + audioPath);
 
-        WWW www = new WWW("file://" + auidioPath);
+        WWW www = new WWW("file://" + audioPath);
 
         while (!www.isDone)
             yield return null;

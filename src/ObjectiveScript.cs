@@ -147,20 +147,20 @@ public class ObjectiveScript : ElementScript {
 		
 		if(strAudio.Length > 0)
 		{			
-			string auidioPath =  ("file://" + Application.streamingAssetsPath + "/Resources/" + GameState.Instance.CurrentNotebookCode + "/" + GameState.Instance.CurrenCard.FolderName + "/" + strAudio).Replace(" ", "%20");
+			string audioPath =  ("file://" + Application.streamingAssetsPath + "/Resources/" + GameState.Instance.CurrentNotebookCode + "/" + GameState.Instance.CurrenCard.FolderName + "/" + strAudio).Replace(" ", "%20");
 			
 			// Assumes a four-character extension; mp3 is swapped for ogg and any other name gets
 			// .ogg added.
-			string ext = auidioPath.Substring(auidioPath.Length-4, 4);
+			string ext = audioPath.Substring(audioPath.Length-4, 4);
 			if(ext.Equals(".mp3"))
-				auidioPath = auidioPath.Replace(".mp3", ".ogg");			
+				audioPath = audioPath.Replace(".mp3", ".ogg");			
 			else if(!ext.Equals(".ogg"))
-				auidioPath += ".ogg";
+				audioPath += ".ogg";
 				
-			auidioPath = auidioPath.Replace(" ", "%20");
+			audioPath = audioPath.Replace(" ", "%20");
 			
-			WWW www =  new WWW(auidioPath);			
-			Debug.Log("auidioPath   -------->  " + auidioPath);
+			WWW www =  new WWW(audioPath);			
+			Debug.Log("auidioPath   -------->  " + audioPath);
 			yield return www;
 			
 			audioSourceNarration.clip = www.audioClip;			
