@@ -29,19 +29,19 @@ public class StaticScript : ElementScript {
 	
 	//Imprime los elementos de tipo imágen Static: Elementos que no son ningún tipo (Juego) 
 	public void showStatics(){
-		tk2dSprite tk2dSprite = Prefab.GetComponent<tk2dSprite>();
+		tk2dSprite sprite = Prefab.GetComponent<tk2dSprite>();
 		// Sorting order is the negated Z, so a larger PosInitialZ draws further back; for example
 		// Z = 3 gives order -3.
-		tk2dSprite.SortingOrder = eStatic.PosInitialZ * -1;
-		tk2dSprite.scale = new Vector2(1,1);
+		sprite.SortingOrder = eStatic.PosInitialZ * -1;
+		sprite.scale = new Vector2(1,1);
 		Prefab.transform.localPosition = new Vector3(eStatic.PosInitialX,eStatic.PosInitialY,0);
 		showLabel();
 	}
 
 	public void showStaticAtPosition(Vector3 position){
-		tk2dSprite tk2dSprite = Prefab.GetComponent<tk2dSprite>();
-		tk2dSprite.SortingOrder = eStatic.PosInitialZ * -1;
-		tk2dSprite.scale = new Vector2(1,1);
+		tk2dSprite sprite = Prefab.GetComponent<tk2dSprite>();
+		sprite.SortingOrder = eStatic.PosInitialZ * -1;
+		sprite.scale = new Vector2(1,1);
 		Prefab.transform.localPosition = new Vector3(position.x,position.y,0);
 		showLabel();
 	}
