@@ -43,7 +43,7 @@ public class ViewerController : MonoBehaviour
 
     protected GameObject exitoSplashPrefab;
 
-    protected int il;
+    protected int numPagesToSelect;
 
     protected int currentPageIndex = 1;
     public Page currentPage = null;
@@ -84,30 +84,31 @@ public class ViewerController : MonoBehaviour
         GarbenorDebug.Log("ENTRA  initPages");
         if(card.FolderName.Equals("C00001F02"))
         {
-            // il is the number of pages kept by selectRandomPages. Any other folder leaves it at
-            // 0, which keeps all pages.
-            il = 3;
+            // numPagesToSelect is the number of pages kept by selectRandomPages. Any other folder
+            // leaves it at 0, which keeps all pages.
+            numPagesToSelect = 3;
         }
 
         if(card.FolderName.Equals("C00001F03"))
         {
-            il = 5;
+            numPagesToSelect = 5;
         }
 
         if (card.FolderName.Equals("C00001F05"))
         {
-            il = 1;
+            numPagesToSelect = 1;
         }
 
         if (card.FolderName.Equals("C00001F06"))
         {
-            // This folder shuffles all pages in place and renumbers them, with il left at 0.
+            // This folder shuffles all pages in place and renumbers them, with numPagesToSelect
+            // left at 0.
             randomizePages();
         }
 
         lblTitle.text = getCardTitle().ToLower();
 
-        selectRandomPages(il);
+        selectRandomPages(numPagesToSelect);
 
         // A shallow copy: the Page objects are shared with the old list.
         listPages = new List<Page>(listPages);
