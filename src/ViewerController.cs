@@ -944,18 +944,14 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
 
-                    Dictionary<object, object> dictionarioTouchSounds = new Dictionary<object, object>();
-                    dictionarioTouchSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictionarioTouchSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("labelAlign"))
@@ -970,17 +966,13 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("autoSound"))
                 {
-                    Dictionary<object, object> autoSoundDictFromPlist = new Dictionary<object, object>();
-                    autoSoundDictFromPlist = (Dictionary<object, object>)elementPlist["autoSound"];
-                    element.AutoSound = autoSoundDictFromPlist;
+                    element.AutoSound = (Dictionary<object, object>)elementPlist["autoSound"];
                     Debug.Log("Tenemos autoSound en objetivo: " + element.getAutoSoundForLanguage("ES"));
                 }
 
                 if (elementPlist.ContainsKey("solution"))
                 {
-                    Dictionary<object, object> dictForSolution = new Dictionary<object, object>();
-                    dictForSolution = (Dictionary<object, object>)elementPlist["solution"];
-                    element.DictSolution = dictForSolution;
+                    element.DictSolution = (Dictionary<object, object>)elementPlist["solution"];
                 }
 
 
@@ -1126,16 +1118,12 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
-                    Dictionary<object, object> dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictForSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("autoSound"))
                 {
-                    Dictionary<object, object> autoSoundDictFromPlist = new Dictionary<object, object>();
-                    autoSoundDictFromPlist = (Dictionary<object, object>)elementPlist["autoSound"];
-                    element.AutoSound = autoSoundDictFromPlist;
+                    element.AutoSound = (Dictionary<object, object>)elementPlist["autoSound"];
                     Debug.Log("Tenemos autoSound en button: " + element.getAutoSoundForLanguage("ES"));
                 }
                 
@@ -1321,16 +1309,12 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
-                    Dictionary<object, object> dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictForSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
 					GarbenorDebug.Log("GUARDADO EL LABEL");
                 }
 
@@ -1447,17 +1431,13 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
 
-                    Dictionary<object, object> dictionarioTouchSounds = new Dictionary<object, object>();
-                    dictionarioTouchSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictionarioTouchSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("labelAlign"))
@@ -1574,25 +1554,19 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("successSound"))
                 {
-                    var dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["successSound"];
-                    element.SuccessSound = dictForSounds;
+                    element.SuccessSound = (Dictionary<object, object>)elementPlist["successSound"];
                 }
 
                 // When successSound is present it also overwrites DictSound. A touchable with both
                 // keys therefore plays the success sound on touch.
                 if (elementPlist.ContainsKey("successSound"))
                 {
-                    var dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["successSound"];
-                    element.DictSound = dictForSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["successSound"];
                 }
 
                 if (elementPlist.ContainsKey("solution"))
                 {
-                    Dictionary<object, object> dictForSolution = new Dictionary<object, object>();
-                    dictForSolution = (Dictionary<object, object>)elementPlist["solution"];
-                    element.DictSolution = dictForSolution;
+                    element.DictSolution = (Dictionary<object, object>)elementPlist["solution"];
                 }
 
                 if (elementPlist.ContainsKey("orderSolution"))
@@ -1602,9 +1576,7 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
                 if (elementPlist.ContainsKey("valueTag"))
@@ -2031,10 +2003,7 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
                 if (elementPlist.ContainsKey("result"))
