@@ -456,8 +456,7 @@ public class ViewerController : MonoBehaviour
             return string.Empty;
         }
 
-        Dictionary<object, object> dicTitle = new Dictionary<object, object>();
-        dicTitle = card.Title;
+        Dictionary<object, object> dicTitle = card.Title;
 
         string lenguaje = GameState.Instance.ActiveUserLanguaje;
 
@@ -473,8 +472,7 @@ public class ViewerController : MonoBehaviour
     {
         if (card == null) return string.Empty;
 
-        Dictionary<object, object> audiosDict = new Dictionary<object, object>();
-        audiosDict = card.Narration;
+        Dictionary<object, object> audiosDict = card.Narration;
 
         if (audiosDict.ContainsKey(GameState.Instance.ActiveUserLanguaje))
         {
@@ -518,8 +516,7 @@ public class ViewerController : MonoBehaviour
 	{
 		if (card == null) return string.Empty;
 		
-		Dictionary<object, object> dicTitle = new Dictionary<object, object>();
-		dicTitle = card.Description;
+		Dictionary<object, object> dicTitle = card.Description;
 		
 		if (dicTitle.ContainsKey(GameState.Instance.ActiveUserLanguaje))
 		{
@@ -839,16 +836,14 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("CellElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["CellElements"];
+            List<object> listAuxElements = (List<object>)pageDic["CellElements"];
 
             if (listAuxElements.Count < 1)
             {
                 return;
             }
 
-            PList elementCell = new PList();
-            elementCell = (PList)listAuxElements.First();
+            PList elementCell = (PList)listAuxElements.First();
             currentPage.ElementCellDefault = new ElementCelda();
 
             if (elementCell.ContainsKey("containerId"))
@@ -894,8 +889,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("ObjectiveElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["ObjectiveElements"];
+            List<object> listAuxElements = (List<object>)pageDic["ObjectiveElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1012,8 +1006,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("PositionElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["PositionElements"];
+            List<object> listAuxElements = (List<object>)pageDic["PositionElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1077,8 +1070,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("ButtonElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["ButtonElements"];
+            List<object> listAuxElements = (List<object>)pageDic["ButtonElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1170,8 +1162,7 @@ public class ViewerController : MonoBehaviour
     /// </summary>
     private List<GameObject> getContainers(Dictionary<object, object> pageDic)
     {
-        List<object> listAuxElements = new List<object>();
-        listAuxElements = (List<object>)pageDic["ContainerElements"];
+        List<object> listAuxElements = (List<object>)pageDic["ContainerElements"];
 
         if (listAuxElements.Count < 1)
         {
@@ -1272,8 +1263,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("StaticElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["StaticElements"];
+            List<object> listAuxElements = (List<object>)pageDic["StaticElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1481,8 +1471,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("TouchableElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["TouchableElements"];
+            List<object> listAuxElements = (List<object>)pageDic["TouchableElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1538,8 +1527,7 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
-                    var dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
+                    var dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
 
                     // The touch sound is kept only if it has an entry for the active user
                     // language. Otherwise DictSound stays unset.
