@@ -415,11 +415,11 @@ public class ViewerController : MonoBehaviour
 		// An empty argument falls back to the card's own description or narration. A null argument
 		// would throw on Equals.
 		string descriptionToShow = ((description.Equals (string.Empty)) ? getCardDescription () : description);
-		string audioFilePathToPaly = ((audioFilePath.Equals (string.Empty)) ? getCardTitleNarration () : audioFilePath);
+		string audioFilePathToPlay = ((audioFilePath.Equals (string.Empty)) ? getCardTitleNarration () : audioFilePath);
         infoBoxPrefab.GetComponent<InfoBoxScript>().setTitle(getCardTitle());
 		infoBoxPrefab.GetComponent<InfoBoxScript>().setDescription(descriptionToShow);
 		
-		StartCoroutine(infoBoxPrefab.GetComponent<InfoBoxScript>().setTitleNarration(audioFilePathToPaly));
+		StartCoroutine(infoBoxPrefab.GetComponent<InfoBoxScript>().setTitleNarration(audioFilePathToPlay));
 		StartCoroutine(infoBoxPrefab.GetComponent<InfoBoxScript>().show());
 	}
 	
@@ -489,15 +489,15 @@ public class ViewerController : MonoBehaviour
 
             // The last four characters decide the extension. A name shorter than four characters
             // makes Substring throw.
-            string extention = audioPath.Substring(audioPath.Length - 4, 4);
+            string extension = audioPath.Substring(audioPath.Length - 4, 4);
 
-            if (extention.Equals(".mp3"))
+            if (extension.Equals(".mp3"))
             {
                 // Mp3 names are switched to ogg, and names without .ogg get it appended. For
                 // example, "a.mp3" becomes "a.ogg" and "a" becomes "a.ogg".
                 audioPath = audioPath.Replace(".mp3", ".ogg");
             }
-            else if (!extention.Equals(".ogg"))
+            else if (!extension.Equals(".ogg"))
             {
                 audioPath += ".ogg";
             }
@@ -1801,10 +1801,10 @@ public class ViewerController : MonoBehaviour
 
     private MatrixScript getNewMatrix(Dictionary<object, object> pageDic)
     {
-        Dictionary<object, object> matirxDic = (Dictionary<object, object>)pageDic["matrix"];
-        MatrixScript matrix = new MatrixScript(matirxDic);
+        Dictionary<object, object> matrixDic = (Dictionary<object, object>)pageDic["matrix"];
+        MatrixScript matrix = new MatrixScript(matrixDic);
 
-        matrix = new MatrixScript(matirxDic);
+        matrix = new MatrixScript(matrixDic);
 
         return matrix;
 
@@ -1835,15 +1835,15 @@ public class ViewerController : MonoBehaviour
     {
 		foreach (Page page in listPages)
 		{
-			foreach (GameObject gameObect in page.ListTouchablesPrefabs)
+			foreach (GameObject gameObject in page.ListTouchablesPrefabs)
 			{
 				// Pages without cells keep their touchables active and unlinked, and only log the
 				// miss.
 				if(page.ListCellsPrefabs.Count > 0)
 				{
-					gameObect.GetComponent<TouchableScript>().Touchable.Celda  = page.ListCellsPrefabs[0].GetComponent<CeldaMemoryScript>().ElementCelda;
+					gameObject.GetComponent<TouchableScript>().Touchable.Celda  = page.ListCellsPrefabs[0].GetComponent<CeldaMemoryScript>().ElementCelda;
 
-					gameObect.SetActive(false);
+					gameObject.SetActive(false);
 				}
 				else
 				{
@@ -2139,7 +2139,7 @@ public class ViewerController : MonoBehaviour
         return listWordsSopa;
     }
 
-    public List<Page> getListAvalaiblePages()
+    public List<Page> getListAvailablePages()
     {
         return listPages;
     }
