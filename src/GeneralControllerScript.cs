@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GeneralControllerScript : ViewerController {
 
-	protected int ih = 0;
+	protected int zOrder = 0;
 
 	//Background image
 	public tk2dSprite sprBackground;
@@ -17,7 +17,7 @@ public class GeneralControllerScript : ViewerController {
 	protected int maxFailsFor3Stars = 0;
 
 	//15-09-2014 Referencia a las posiciones iniciales de los ftextos con huecos
-	protected List<Vector3> ii = new List<Vector3>();
+	protected List<Vector3> listAvailablePositions = new List<Vector3>();
 	
 	//Lista de contenemidores usados
 	private List<GameObject> listContainersUsed = new List<GameObject>();

@@ -195,12 +195,12 @@ public class VocabularyScript : GeneralControllerScript
 				containerGameObject.GetComponent<ContainerScript>().showContainer();
 				
 				// After the loop this holds the sorting order of the last container on the page.
-				ih = containerGameObject.GetComponent<tk2dSprite>().SortingOrder;
+				zOrder = containerGameObject.GetComponent<tk2dSprite>().SortingOrder;
 			}
 
-			// ii gathers the start positions of this page's draggables, which
+			// listAvailablePositions gathers the start positions of this page's draggables, which
 			// showDraggablesAtRandomPositionsAtPage later shuffles among them.
-			ii.Clear();
+			listAvailablePositions.Clear();
 			foreach (GameObject draggableGameObject in pageItem.ListDraggablesPrefabs) 
 			{
 				// Le informo al draggable cual es el controlador
@@ -214,7 +214,7 @@ public class VocabularyScript : GeneralControllerScript
 				
 				// Lo ubico en la posicion inicial
 				draggableGameObject.transform.localPosition = draggablePosition;
-				ii.Add(draggablePosition);
+				listAvailablePositions.Add(draggablePosition);
 				
 				draggableGameObject.GetComponent<DraggableScript>().showDraggable();
 
@@ -322,16 +322,16 @@ public class VocabularyScript : GeneralControllerScript
 		foreach (GameObject draggableGameObject in pageItem.ListDraggablesPrefabs) 
 		{
 			// Range with integer bounds excludes the maximum, so this result is already below
-			// ii.Count.
-			randomNumber = UnityEngine.Random.Range(0,ii.Count);
-			if (randomNumber == ii.Count ) 
+			// listAvailablePositions.Count.
+			randomNumber = UnityEngine.Random.Range(0,listAvailablePositions.Count);
+			if (randomNumber == listAvailablePositions.Count ) 
 			{
-				randomNumber = ii.Count-1;
+				randomNumber = listAvailablePositions.Count-1;
 			}
-			draggableGameObject.GetComponent<DraggableScript>().showDraggableAtPosition(ii[randomNumber]);
+			draggableGameObject.GetComponent<DraggableScript>().showDraggableAtPosition(listAvailablePositions[randomNumber]);
 			// Each position is removed once it is used, so no two draggables get the same spot;
 			// this needs at least as many positions as draggables.
-			ii.RemoveAt (randomNumber);
+			listAvailablePositions.RemoveAt (randomNumber);
 			shownDraggables=true;
 			// The placeholder is moved along with its draggable, so every draggable must have one
 			// here or this line throws.
