@@ -48,7 +48,7 @@ public class MemoryObjectiveScript : ViewerController
 		// calculateMaxSuccess, and the info box opens before ReverseCards starts the reverse timer.
 		showBackground();
 		showElements();
-		initCounter(60, true, false);
+		initCounter(kCounterInitTime, true, false);
 		calculateMaxSuccess();
 		showInfoBox();
 		StartCoroutine(ReverseCards());
