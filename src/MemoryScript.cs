@@ -207,7 +207,7 @@ public class MemoryScript : GeneralControllerScript {
 		{
 			// Each copy gets a new ElementTouchable sharing the original's image, sounds, solution
 			// and cell, so the two cards match; the Id is not copied.
-			GameObject prefabCopy  = GameObject.Instantiate(prefab) as GameObject;
+			GameObject prefabCopy  = GameObject.Instantiate(prefab);
 			ElementTouchable tmp = new ElementTouchable();
 			tmp.ImageName = prefab.GetComponent<TouchableScript>().Touchable.ImageName;
 			tmp.PosInitialX = prefab.GetComponent<TouchableScript>().Touchable.PosInitialX;
