@@ -208,15 +208,15 @@ public class MemoryScript : GeneralControllerScript {
 			// Each copy gets a new ElementTouchable sharing the original's image, sounds, solution
 			// and cell, so the two cards match; the Id is not copied.
 			GameObject prefabCopy  = GameObject.Instantiate(prefab);
-			ElementTouchable tmp = new ElementTouchable();
-			tmp.ImageName = prefab.GetComponent<TouchableScript>().Touchable.ImageName;
-			tmp.PosInitialX = prefab.GetComponent<TouchableScript>().Touchable.PosInitialX;
-			tmp.PosInitialY = prefab.GetComponent<TouchableScript>().Touchable.PosInitialY;
-			tmp.PosInitialZ = prefab.GetComponent<TouchableScript>().Touchable.PosInitialZ;
-			tmp.DictSound = prefab.GetComponent<TouchableScript>().Touchable.DictSound;
-			tmp.DictSolution =	prefab.GetComponent<TouchableScript>().Touchable.DictSolution;
-			tmp.Celda = prefab.GetComponent<TouchableScript>().Touchable.Celda;
-			prefabCopy.GetComponent<TouchableScript>().Touchable = tmp;
+			ElementTouchable touchableCopy = new ElementTouchable();
+			touchableCopy.ImageName = prefab.GetComponent<TouchableScript>().Touchable.ImageName;
+			touchableCopy.PosInitialX = prefab.GetComponent<TouchableScript>().Touchable.PosInitialX;
+			touchableCopy.PosInitialY = prefab.GetComponent<TouchableScript>().Touchable.PosInitialY;
+			touchableCopy.PosInitialZ = prefab.GetComponent<TouchableScript>().Touchable.PosInitialZ;
+			touchableCopy.DictSound = prefab.GetComponent<TouchableScript>().Touchable.DictSound;
+			touchableCopy.DictSolution =	prefab.GetComponent<TouchableScript>().Touchable.DictSolution;
+			touchableCopy.Celda = prefab.GetComponent<TouchableScript>().Touchable.Celda;
+			prefabCopy.GetComponent<TouchableScript>().Touchable = touchableCopy;
 			prefabCopy.GetComponent<TouchableScript>().Prefab = prefabCopy;
 			prefabCopy.GetComponent<TouchableScript>().Card =  card;
 			prefabCopy.GetComponent<TouchableScript>().MainController = gameObject;
