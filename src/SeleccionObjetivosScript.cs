@@ -166,7 +166,7 @@ public class SeleccionObjetivosScript : ViewerController
     {
         this.currentObjectiveDescription = objectiveController.Objective.getLabelForLanguage(GameState.Instance.ActiveUserLanguaje);  
     }
-    IEnumerator updateInboBoxNarrationWithObjetiveNarration(ObjectiveScript objectiveController)
+    IEnumerator updateInfoBoxNarrationWithObjetiveNarration(ObjectiveScript objectiveController)
     {
         
         string strAudio = objectiveController.Objective.getSoundForLanguage(GameState.Instance.ActiveUserLanguaje);
@@ -179,26 +179,26 @@ public class SeleccionObjetivosScript : ViewerController
         if (strAudio.Length > 0)
         {
 
-            string auidioPath = ("file://" + Application.streamingAssetsPath + "/Resources/" + GameState.Instance.CurrentNotebookCode + "/" + GameState.Instance.CurrenCard.FolderName + "/" + strAudio).Replace(" ", "%20");
+            string audioPath = ("file://" + Application.streamingAssetsPath + "/Resources/" + GameState.Instance.CurrentNotebookCode + "/" + GameState.Instance.CurrenCard.FolderName + "/" + strAudio).Replace(" ", "%20");
             
             // Assumes a 3-letter extension: "a.mp3" becomes "a.ogg", "a.ogg" is kept, and "a"
             // becomes "a.ogg".
-            string extension = auidioPath.Substring(auidioPath.Length - 4, 4);
+            string extension = audioPath.Substring(audioPath.Length - 4, 4);
             if (extension.Equals(".mp3"))
             {
-                auidioPath = auidioPath.Replace(".mp3", ".ogg");
+                audioPath = audioPath.Replace(".mp3", ".ogg");
 
             }
             else if (!extension.Equals(".ogg"))
             {
 
-                auidioPath += ".ogg";
+                audioPath += ".ogg";
             }
 
-            auidioPath = auidioPath.Replace(" ", "%20");
+            audioPath = audioPath.Replace(" ", "%20");
 
             
-                WWW www = new WWW(auidioPath);
+                WWW www = new WWW(audioPath);
 
                 // lo cargamos..
                 yield return www;
@@ -223,7 +223,7 @@ public class SeleccionObjetivosScript : ViewerController
         currentPage.ListObjectivesPrefabs[0].GetComponent<ObjectiveScript>().playSound();
 
         updateInfoBoxDescriptionWithObjectiveDescription(currentPage.ListObjectivesPrefabs[0].GetComponent<ObjectiveScript>());
-        StartCoroutine(updateInboBoxNarrationWithObjetiveNarration(currentPage.ListObjectivesPrefabs[0].GetComponent<ObjectiveScript>()));
+        StartCoroutine(updateInfoBoxNarrationWithObjetiveNarration(currentPage.ListObjectivesPrefabs[0].GetComponent<ObjectiveScript>()));
 		// Marks every touchable whose Id is in the objective's list as correct; a touchable linked
 		// more than once is still marked only once.
 		if (objetivo.ListTouchablesIds.Count > 0) {
@@ -469,21 +469,21 @@ public class SeleccionObjetivosScript : ViewerController
             objetivo = objetivoPrefab.GetComponent<ObjectiveScript>().Objective;
         
         updateInfoBoxDescriptionWithObjectiveDescription(objetivoPrefab.GetComponent<ObjectiveScript>());
-        StartCoroutine(updateInboBoxNarrationWithObjetiveNarration(objetivoPrefab.GetComponent<ObjectiveScript>()));
+        StartCoroutine(updateInfoBoxNarrationWithObjetiveNarration(objetivoPrefab.GetComponent<ObjectiveScript>()));
       
         //Dentro de los draggables marcamos los que son correctos, para compararlo luego con la solución
-        foreach (GameObject draggable in currentPage.ListTouchablesPrefabs)
+        foreach (GameObject touchable in currentPage.ListTouchablesPrefabs)
         {
             // Clears the previous objective's marks so only the new objective's touchables count
             // as correct.
-            draggable.GetComponent<TouchableScript>().CorrectOne = false;
+            touchable.GetComponent<TouchableScript>().CorrectOne = false;
         }
 
         foreach (GameObject prefab in currentPage.ListTouchablesPrefabs)
         {
-            foreach (string indetifier in objetivoPrefab.GetComponent<ObjectiveScript>().Objective.ListTouchablesIds)
+            foreach (string identifier in objetivoPrefab.GetComponent<ObjectiveScript>().Objective.ListTouchablesIds)
             {
-                if (prefab.GetComponent<TouchableScript>().Touchable.Id.Equals(indetifier))
+                if (prefab.GetComponent<TouchableScript>().Touchable.Id.Equals(identifier))
                 {
                     
                     prefab.GetComponent<TouchableScript>().CorrectOne = true;
