@@ -17,7 +17,7 @@ public class PintarSeleccionScript : ViewerController {
 	public GameObject sprBackground, objetivosCounter;
 	int  zOrder;
 
-	int  kNumObjetivosToShow = 6;
+	int  numObjetivosToShow = 6;
 	Color  colorSelected;
 	ElementObjective objetivo;
 	GameObject objetivoPrefab;
@@ -73,7 +73,7 @@ public class PintarSeleccionScript : ViewerController {
         // shuffle draws only from the current page.
         listAvailablePositions.Clear ();
         
-        // Must run before showTouchables: it sets kNumObjetivosToShow and the CorrectOne flags
+        // Must run before showTouchables: it sets numObjetivosToShow and the CorrectOne flags
         // that the touchables rely on.
         showObjective ();
         showTouchables ();
@@ -83,7 +83,7 @@ public class PintarSeleccionScript : ViewerController {
     
   
     void calculateGoals() {
-        currentPage.SuccessGoals = kNumObjetivosToShow;
+        currentPage.SuccessGoals = numObjetivosToShow;
     }
 
     void showBackground () {
@@ -169,7 +169,7 @@ public class PintarSeleccionScript : ViewerController {
         
         // An objective with no touchables gives zero goals, and the else branch below only logs
         // it.
-        kNumObjetivosToShow = objetivo.ListTouchablesIds.Count;
+        numObjetivosToShow = objetivo.ListTouchablesIds.Count;
 
         currentPage.ListObjectivesPrefabs[0].gameObject.GetComponent<BoxCollider>().enabled = false;
 
@@ -177,9 +177,9 @@ public class PintarSeleccionScript : ViewerController {
 
             foreach( GameObject touchable in currentPage.ListTouchablesPrefabs ) {
 
-                foreach( string indetifier in objetivo.ListTouchablesIds ) {
+                foreach( string identifier in objetivo.ListTouchablesIds ) {
 
-                    if (touchable.GetComponent<TouchableScript>().Touchable.Id.Equals(indetifier)) {
+                    if (touchable.GetComponent<TouchableScript>().Touchable.Id.Equals(identifier)) {
                         touchable.GetComponent<TouchableScript>().CorrectOne = true;
                     }
                 }
@@ -235,8 +235,8 @@ public class PintarSeleccionScript : ViewerController {
     void activateContainers () {
         Debug.Log ("activateContainers");
 
-        foreach ( GameObject container in currentPage.ListTouchablesPrefabs) {
-            container.SetActive (true);
+        foreach ( GameObject touchable in currentPage.ListTouchablesPrefabs) {
+            touchable.SetActive (true);
         }
     }
 
@@ -269,11 +269,11 @@ public class PintarSeleccionScript : ViewerController {
                 int numObjetivos    = objetivoPrefab.GetComponent<ObjectiveScript>().Objective.ListTouchablesIds.Count;
                 int resueltos       = 0;
 
-                foreach (string indetifier in objetivoPrefab.GetComponent<ObjectiveScript>().Objective.ListTouchablesIds) {
+                foreach (string identifier in objetivoPrefab.GetComponent<ObjectiveScript>().Objective.ListTouchablesIds) {
 
                     foreach( GameObject touchablePrefab in currentPage.ListTouchablesPrefabs ) {
 
-                        if (touchablePrefab.GetComponent<TouchableScript>().Touchable.Id.Equals(indetifier)) {
+                        if (touchablePrefab.GetComponent<TouchableScript>().Touchable.Id.Equals(identifier)) {
                             touchablePrefab.GetComponent<TouchableScript>().showCheck();
                             if (!touchablePrefab.gameObject.GetComponent<tk2dUIItem>().enabled) {
                                 resueltos++;
@@ -333,9 +333,9 @@ public class PintarSeleccionScript : ViewerController {
         
         foreach( GameObject prefab in currentPage.ListTouchablesPrefabs ) {
 
-            foreach( string indetifier in objetivoPrefab.GetComponent<ObjectiveScript>().Objective.ListTouchablesIds ) {
+            foreach( string identifier in objetivoPrefab.GetComponent<ObjectiveScript>().Objective.ListTouchablesIds ) {
 
-                if (prefab.GetComponent<TouchableScript>().Touchable.Id.Equals(indetifier)) {
+                if (prefab.GetComponent<TouchableScript>().Touchable.Id.Equals(identifier)) {
                     // z = -5 brings the correct touchables in front of the rest.
                     prefab.transform.localPosition = new Vector3(prefab.transform.localPosition.x, prefab.transform.localPosition.y, -5);
                     prefab.GetComponent<TouchableScript>().CorrectOne = true;
