@@ -9,7 +9,7 @@ public class LoadInteractivaVisorFichasScript : MonoBehaviour {
 
 	public FadeScript fadeController;
 
-	private Card notebook;
+	private Card cardSelected;
 
 	private Notebook notebookSelected;
 
@@ -38,79 +38,79 @@ public class LoadInteractivaVisorFichasScript : MonoBehaviour {
 
 		foreach (Card cardAux in NotebooksController.notebooksInWorkbooks(notebookSelected)) {
 						if (cardAux.FolderName.Equals (ficha)) {
-								notebook = cardAux;
-			Debug.Log("notebook: "+notebook.FolderName);
+								cardSelected = cardAux;
+			Debug.Log("notebook: "+cardSelected.FolderName);
 						}
 				}
 
-		GameState.Instance.CurrenCard = notebook;
+		GameState.Instance.CurrenCard = cardSelected;
 
 		yield return new WaitForSeconds (0.1f);
 
 
 		//Check the type for the card...
 
-		if (notebook.Type.Equals ("Arrastre")) {
+		if (cardSelected.Type.Equals ("Arrastre")) {
 
 			StartCoroutine(this.loadCardFromFadeScene("Arrastre"));
 		
-		} else if (notebook.Type.Equals ("Translation")) {
+		} else if (cardSelected.Type.Equals ("Translation")) {
 
 			StartCoroutine(this.loadCardFromFadeScene("SeleccionOrdenadoTexto"));
 		
-		} else if (notebook.Type.Equals ("Seleccion")) {
+		} else if (cardSelected.Type.Equals ("Seleccion")) {
 
 			StartCoroutine(this.loadCardFromFadeScene("SeleccionObjetivos"));
 		} 
 
-		else if (notebook.Type.Equals ("Memory")) {
+		else if (cardSelected.Type.Equals ("Memory")) {
 			StartCoroutine(this.loadCardFromFadeScene("Memory"));
 		} 
 		
-		else if (notebook.Type.Equals ("Trazo")) {
+		else if (cardSelected.Type.Equals ("Trazo")) {
 			StartCoroutine(this.loadCardFromFadeScene("Trazo"));
 		} 
 
-		else if (notebook.Type.Equals ("Difference")) {
+		else if (cardSelected.Type.Equals ("Difference")) {
 			StartCoroutine(this.loadCardFromFadeScene ("Differences"));
 			
-		} else if (notebook.Type.Equals ("Pintar")) {
+		} else if (cardSelected.Type.Equals ("Pintar")) {
 			StartCoroutine(this.loadCardFromFadeScene ("Paint"));
 		}
 
-		else if (notebook.Type.Equals ("Count")) 
+		else if (cardSelected.Type.Equals ("Count")) 
 		{
 			StartCoroutine(this.loadCardFromFadeScene ("Contar"));
 		}
 
-		else if (notebook.Type.Equals ("Ahorcado")) 
+		else if (cardSelected.Type.Equals ("Ahorcado")) 
 		{
 			StartCoroutine(this.loadCardFromFadeScene ("Ahorcado"));
 		}
 
-		else if (notebook.Type.Equals ("Crucigrama")) 
+		else if (cardSelected.Type.Equals ("Crucigrama")) 
 		{
 			StartCoroutine(this.loadCardFromFadeScene ("Crucigrama"));
 		}
-		else if (notebook.Type.Equals ("Laberinto")) 
+		else if (cardSelected.Type.Equals ("Laberinto")) 
 		{
 			StartCoroutine(this.loadCardFromFadeScene ("Laberinto"));
 		}
 
-		else if (notebook.Type.Equals ("Wordsearch")) 
+		else if (cardSelected.Type.Equals ("Wordsearch")) 
 		{
 			StartCoroutine(this.loadCardFromFadeScene ("SopaLetrasScene"));
 		}
 
-		else if (notebook.Type.Equals ("Puzzle")) 
+		else if (cardSelected.Type.Equals ("Puzzle")) 
 		{
 			StartCoroutine(this.loadCardFromFadeScene ("Arrastre"));
 		}
-		else if (notebook.Type.Equals ("SelectPaint")) 
+		else if (cardSelected.Type.Equals ("SelectPaint")) 
 		{
 			StartCoroutine(this.loadCardFromFadeScene ("PintarSeleccion"));
 		}
-		else if (notebook.Type.Equals ("Libre")) {
+		else if (cardSelected.Type.Equals ("Libre")) {
 					StartCoroutine(this.loadCardFromFadeScene ("Libre"));
 				}
 
