@@ -27,9 +27,9 @@ public class NewPrizeSplashScript : MonoBehaviour
 	{
 		if (UtilitiesViewers.getDefaultLanguage().Equals("ES"))
 		{
-			txtDescription.text = "Nueva prenda de ropa desbloqueada.";
-			txtDescription2.text = "¡Corre a probártela!";
-			txtTitle.text = "¡Nuevo premio!";
+			txtDescription.text = msgDescriptionEs;
+			txtDescription2.text = msgDescription2Es;
+			txtTitle.text = msgTitleEs;
 		}
 		playShowSound();
 	}
