@@ -61,7 +61,7 @@ public class AhorcadoScript : ViewerController
     }
 
     // Limpia las variables de la mecanica
-    public void resetAhoracado()
+    public void resetAhorcado()
     {
         foreach (GameObject letra in teclado)
         {
@@ -146,7 +146,7 @@ public class AhorcadoScript : ViewerController
     {
         yield return new WaitForSeconds(1.25f);
 
-        resetAhoracado();
+        resetAhorcado();
 
         // Here too the exclusive upper bound combined with minus one means the last remaining word
         // is never chosen. When only one word is left the index is always 0.
@@ -242,18 +242,18 @@ public class AhorcadoScript : ViewerController
 
         bool isCorrect = false;
 
-        foreach (GameObject gom in contenedoresPalabras)
+        foreach (GameObject celdaPrefab in contenedoresPalabras)
         {
 
-            Debug.Log("letras palabra " + gom.GetComponent<CeldaScript>().letra);
+            Debug.Log("letras palabra " + celdaPrefab.GetComponent<CeldaScript>().letra);
 
             // Accents are removed from the target letter only, so an accented letter in the word
             // matches the plain key. Every matching cell counts as a hit, which means a repeated
             // letter adds more than one to aciertos.
-            if (RemoveDiacritics(gom.GetComponent<CeldaScript>().letra.ToUpper()).Equals(letra.ToUpper()))
+            if (RemoveDiacritics(celdaPrefab.GetComponent<CeldaScript>().letra.ToUpper()).Equals(letra.ToUpper()))
             {
 
-                gom.transform.Find("txtLetter").GetComponent<tk2dTextMesh>().text = gom.GetComponent<CeldaScript>().letra;
+                celdaPrefab.transform.Find("txtLetter").GetComponent<tk2dTextMesh>().text = celdaPrefab.GetComponent<CeldaScript>().letra;
                 aciertos++;
                 isCorrect = true;
                 aciertoAudio.Play();
