@@ -1634,7 +1634,7 @@ public class ViewerController : MonoBehaviour
     private PList readPlist()
 	{
 		string filename = card.FolderLocation + "/" + card.FolderName + ".plist";
-		PList plist = new PList();
+		PList plist;
 
 		if (UtilitiesViewers.cuadernosInStreamingAssets())
 		{
@@ -1649,9 +1649,7 @@ public class ViewerController : MonoBehaviour
 
     private Dictionary<object, object> readPages(PList plist)
     {
-        Dictionary<object, object> pages = (Dictionary<object, object>)plist["Pages"];
-
-        return pages;
+        return (Dictionary<object, object>)plist["Pages"];
     }
     #endregion
 
@@ -1948,7 +1946,7 @@ public class ViewerController : MonoBehaviour
     {
         GarbenorDebug.Log("loadCardContar");
         string filename = card.FolderLocation + "/" + card.FolderName + ".plist";
-        PList plist = new PList();
+        PList plist;
 		
 		if (UtilitiesViewers.cuadernosInStreamingAssets())
 		{
