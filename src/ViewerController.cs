@@ -310,8 +310,8 @@ public class ViewerController : MonoBehaviour
     /// </summary>
     private void updateProgressBar()
     {
-        float widthToSubstract = kMaxWidthProgressBar / listPages.Count;
-        float widthCurrent = currentPageIndex * widthToSubstract;
+        float widthPerPage = kMaxWidthProgressBar / listPages.Count;
+        float widthCurrent = currentPageIndex * widthPerPage;
         sprProgressBar.dimensions = new Vector2(widthCurrent, sprProgressBar.dimensions.y);
     }
 
