@@ -43,7 +43,7 @@ public class ViewerController : MonoBehaviour
 
     protected GameObject exitoSplashPrefab;
 
-    protected int il;
+    protected int numPagesToSelect;
 
     protected int currentPageIndex = 1;
     public Page currentPage = null;
@@ -84,30 +84,31 @@ public class ViewerController : MonoBehaviour
         GarbenorDebug.Log("ENTRA  initPages");
         if(card.FolderName.Equals("C00001F02"))
         {
-            // il is the number of pages kept by selectRandomPages. Any other folder leaves it at
-            // 0, which keeps all pages.
-            il = 3;
+            // numPagesToSelect is the number of pages kept by selectRandomPages. Any other folder
+            // leaves it at 0, which keeps all pages.
+            numPagesToSelect = 3;
         }
 
         if(card.FolderName.Equals("C00001F03"))
         {
-            il = 5;
+            numPagesToSelect = 5;
         }
 
         if (card.FolderName.Equals("C00001F05"))
         {
-            il = 1;
+            numPagesToSelect = 1;
         }
 
         if (card.FolderName.Equals("C00001F06"))
         {
-            // This folder shuffles all pages in place and renumbers them, with il left at 0.
+            // This folder shuffles all pages in place and renumbers them, with numPagesToSelect
+            // left at 0.
             randomizePages();
         }
 
         lblTitle.text = getCardTitle().ToLower();
 
-        selectRandomPages(il);
+        selectRandomPages(numPagesToSelect);
 
         // A shallow copy: the Page objects are shared with the old list.
         listPages = new List<Page>(listPages);
@@ -309,8 +310,8 @@ public class ViewerController : MonoBehaviour
     /// </summary>
     private void updateProgressBar()
     {
-        float widthToSubstract = kMaxWidthProgressBar / listPages.Count;
-        float widthCurrent = currentPageIndex * widthToSubstract;
+        float widthPerPage = kMaxWidthProgressBar / listPages.Count;
+        float widthCurrent = currentPageIndex * widthPerPage;
         sprProgressBar.dimensions = new Vector2(widthCurrent, sprProgressBar.dimensions.y);
     }
 
@@ -414,11 +415,11 @@ public class ViewerController : MonoBehaviour
 		// An empty argument falls back to the card's own description or narration. A null argument
 		// would throw on Equals.
 		string descriptionToShow = ((description.Equals (string.Empty)) ? getCardDescription () : description);
-		string audioFilePathToPaly = ((audioFilePath.Equals (string.Empty)) ? getCardTitleNarration () : audioFilePath);
+		string audioFilePathToPlay = ((audioFilePath.Equals (string.Empty)) ? getCardTitleNarration () : audioFilePath);
         infoBoxPrefab.GetComponent<InfoBoxScript>().setTitle(getCardTitle());
 		infoBoxPrefab.GetComponent<InfoBoxScript>().setDescription(descriptionToShow);
 		
-		StartCoroutine(infoBoxPrefab.GetComponent<InfoBoxScript>().setTitleNarration(audioFilePathToPaly));
+		StartCoroutine(infoBoxPrefab.GetComponent<InfoBoxScript>().setTitleNarration(audioFilePathToPlay));
 		StartCoroutine(infoBoxPrefab.GetComponent<InfoBoxScript>().show());
 	}
 	
@@ -455,8 +456,7 @@ public class ViewerController : MonoBehaviour
             return string.Empty;
         }
 
-        Dictionary<object, object> dicTitle = new Dictionary<object, object>();
-        dicTitle = card.Title;
+        Dictionary<object, object> dicTitle = card.Title;
 
         string lenguaje = GameState.Instance.ActiveUserLanguaje;
 
@@ -472,8 +472,7 @@ public class ViewerController : MonoBehaviour
     {
         if (card == null) return string.Empty;
 
-        Dictionary<object, object> audiosDict = new Dictionary<object, object>();
-        audiosDict = card.Narration;
+        Dictionary<object, object> audiosDict = card.Narration;
 
         if (audiosDict.ContainsKey(GameState.Instance.ActiveUserLanguaje))
         {
@@ -490,15 +489,15 @@ public class ViewerController : MonoBehaviour
 
             // The last four characters decide the extension. A name shorter than four characters
             // makes Substring throw.
-            string extention = audioPath.Substring(audioPath.Length - 4, 4);
+            string extension = audioPath.Substring(audioPath.Length - 4, 4);
 
-            if (extention.Equals(".mp3"))
+            if (extension.Equals(".mp3"))
             {
                 // Mp3 names are switched to ogg, and names without .ogg get it appended. For
                 // example, "a.mp3" becomes "a.ogg" and "a" becomes "a.ogg".
                 audioPath = audioPath.Replace(".mp3", ".ogg");
             }
-            else if (!extention.Equals(".ogg"))
+            else if (!extension.Equals(".ogg"))
             {
                 audioPath += ".ogg";
             }
@@ -517,8 +516,7 @@ public class ViewerController : MonoBehaviour
 	{
 		if (card == null) return string.Empty;
 		
-		Dictionary<object, object> dicTitle = new Dictionary<object, object>();
-		dicTitle = card.Description;
+		Dictionary<object, object> dicTitle = card.Description;
 		
 		if (dicTitle.ContainsKey(GameState.Instance.ActiveUserLanguaje))
 		{
@@ -838,16 +836,14 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("CellElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["CellElements"];
+            List<object> listAuxElements = (List<object>)pageDic["CellElements"];
 
             if (listAuxElements.Count < 1)
             {
                 return;
             }
 
-            PList elementCell = new PList();
-            elementCell = (PList)listAuxElements.First();
+            PList elementCell = (PList)listAuxElements.First();
             currentPage.ElementCellDefault = new ElementCelda();
 
             if (elementCell.ContainsKey("containerId"))
@@ -893,8 +889,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("ObjectiveElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["ObjectiveElements"];
+            List<object> listAuxElements = (List<object>)pageDic["ObjectiveElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -943,18 +938,14 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
 
-                    Dictionary<object, object> dictionarioTouchSounds = new Dictionary<object, object>();
-                    dictionarioTouchSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictionarioTouchSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("labelAlign"))
@@ -969,17 +960,13 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("autoSound"))
                 {
-                    Dictionary<object, object> autoSoundDictFromPlist = new Dictionary<object, object>();
-                    autoSoundDictFromPlist = (Dictionary<object, object>)elementPlist["autoSound"];
-                    element.AutoSound = autoSoundDictFromPlist;
+                    element.AutoSound = (Dictionary<object, object>)elementPlist["autoSound"];
                     Debug.Log("Tenemos autoSound en objetivo: " + element.getAutoSoundForLanguage("ES"));
                 }
 
                 if (elementPlist.ContainsKey("solution"))
                 {
-                    Dictionary<object, object> dictForSolution = new Dictionary<object, object>();
-                    dictForSolution = (Dictionary<object, object>)elementPlist["solution"];
-                    element.DictSolution = dictForSolution;
+                    element.DictSolution = (Dictionary<object, object>)elementPlist["solution"];
                 }
 
 
@@ -1019,8 +1006,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("PositionElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["PositionElements"];
+            List<object> listAuxElements = (List<object>)pageDic["PositionElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1084,8 +1070,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("ButtonElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["ButtonElements"];
+            List<object> listAuxElements = (List<object>)pageDic["ButtonElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1125,16 +1110,12 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
-                    Dictionary<object, object> dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictForSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("autoSound"))
                 {
-                    Dictionary<object, object> autoSoundDictFromPlist = new Dictionary<object, object>();
-                    autoSoundDictFromPlist = (Dictionary<object, object>)elementPlist["autoSound"];
-                    element.AutoSound = autoSoundDictFromPlist;
+                    element.AutoSound = (Dictionary<object, object>)elementPlist["autoSound"];
                     Debug.Log("Tenemos autoSound en button: " + element.getAutoSoundForLanguage("ES"));
                 }
                 
@@ -1181,8 +1162,7 @@ public class ViewerController : MonoBehaviour
     /// </summary>
     private List<GameObject> getContainers(Dictionary<object, object> pageDic)
     {
-        List<object> listAuxElements = new List<object>();
-        listAuxElements = (List<object>)pageDic["ContainerElements"];
+        List<object> listAuxElements = (List<object>)pageDic["ContainerElements"];
 
         if (listAuxElements.Count < 1)
         {
@@ -1283,8 +1263,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("StaticElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["StaticElements"];
+            List<object> listAuxElements = (List<object>)pageDic["StaticElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1320,16 +1299,12 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
-                    Dictionary<object, object> dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictForSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
 					GarbenorDebug.Log("GUARDADO EL LABEL");
                 }
 
@@ -1446,17 +1421,13 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
 
-                    Dictionary<object, object> dictionarioTouchSounds = new Dictionary<object, object>();
-                    dictionarioTouchSounds = (Dictionary<object, object>)elementPlist["touchSound"];
-                    element.DictSound = dictionarioTouchSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["touchSound"];
                 }
 
                 if (elementPlist.ContainsKey("labelAlign"))
@@ -1500,8 +1471,7 @@ public class ViewerController : MonoBehaviour
     {
         if (pageDic.ContainsKey("TouchableElements"))
         {
-            List<object> listAuxElements = new List<object>();
-            listAuxElements = (List<object>)pageDic["TouchableElements"];
+            List<object> listAuxElements = (List<object>)pageDic["TouchableElements"];
 
             if (listAuxElements.Count < 1)
             {
@@ -1557,8 +1527,7 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("touchSound"))
                 {
-                    var dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
+                    var dictForSounds = (Dictionary<object, object>)elementPlist["touchSound"];
 
                     // The touch sound is kept only if it has an entry for the active user
                     // language. Otherwise DictSound stays unset.
@@ -1573,25 +1542,19 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("successSound"))
                 {
-                    var dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["successSound"];
-                    element.SuccessSound = dictForSounds;
+                    element.SuccessSound = (Dictionary<object, object>)elementPlist["successSound"];
                 }
 
                 // When successSound is present it also overwrites DictSound. A touchable with both
                 // keys therefore plays the success sound on touch.
                 if (elementPlist.ContainsKey("successSound"))
                 {
-                    var dictForSounds = new Dictionary<object, object>();
-                    dictForSounds = (Dictionary<object, object>)elementPlist["successSound"];
-                    element.DictSound = dictForSounds;
+                    element.DictSound = (Dictionary<object, object>)elementPlist["successSound"];
                 }
 
                 if (elementPlist.ContainsKey("solution"))
                 {
-                    Dictionary<object, object> dictForSolution = new Dictionary<object, object>();
-                    dictForSolution = (Dictionary<object, object>)elementPlist["solution"];
-                    element.DictSolution = dictForSolution;
+                    element.DictSolution = (Dictionary<object, object>)elementPlist["solution"];
                 }
 
                 if (elementPlist.ContainsKey("orderSolution"))
@@ -1601,9 +1564,7 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
                 if (elementPlist.ContainsKey("valueTag"))
@@ -1673,7 +1634,7 @@ public class ViewerController : MonoBehaviour
     private PList readPlist()
 	{
 		string filename = card.FolderLocation + "/" + card.FolderName + ".plist";
-		PList plist = new PList();
+		PList plist;
 
 		if (UtilitiesViewers.cuadernosInStreamingAssets())
 		{
@@ -1688,9 +1649,7 @@ public class ViewerController : MonoBehaviour
 
     private Dictionary<object, object> readPages(PList plist)
     {
-        Dictionary<object, object> pages = (Dictionary<object, object>)plist["Pages"];
-
-        return pages;
+        return (Dictionary<object, object>)plist["Pages"];
     }
     #endregion
 
@@ -1840,10 +1799,10 @@ public class ViewerController : MonoBehaviour
 
     private MatrixScript getNewMatrix(Dictionary<object, object> pageDic)
     {
-        Dictionary<object, object> matirxDic = (Dictionary<object, object>)pageDic["matrix"];
-        MatrixScript matrix = new MatrixScript(matirxDic);
+        Dictionary<object, object> matrixDic = (Dictionary<object, object>)pageDic["matrix"];
+        MatrixScript matrix = new MatrixScript(matrixDic);
 
-        matrix = new MatrixScript(matirxDic);
+        matrix = new MatrixScript(matrixDic);
 
         return matrix;
 
@@ -1874,15 +1833,15 @@ public class ViewerController : MonoBehaviour
     {
 		foreach (Page page in listPages)
 		{
-			foreach (GameObject gameObect in page.ListTouchablesPrefabs)
+			foreach (GameObject gameObject in page.ListTouchablesPrefabs)
 			{
 				// Pages without cells keep their touchables active and unlinked, and only log the
 				// miss.
 				if(page.ListCellsPrefabs.Count > 0)
 				{
-					gameObect.GetComponent<TouchableScript>().Touchable.Celda  = page.ListCellsPrefabs[0].GetComponent<CeldaMemoryScript>().ElementCelda;
+					gameObject.GetComponent<TouchableScript>().Touchable.Celda  = page.ListCellsPrefabs[0].GetComponent<CeldaMemoryScript>().ElementCelda;
 
-					gameObect.SetActive(false);
+					gameObject.SetActive(false);
 				}
 				else
 				{
@@ -1987,7 +1946,7 @@ public class ViewerController : MonoBehaviour
     {
         GarbenorDebug.Log("loadCardContar");
         string filename = card.FolderLocation + "/" + card.FolderName + ".plist";
-        PList plist = new PList();
+        PList plist;
 		
 		if (UtilitiesViewers.cuadernosInStreamingAssets())
 		{
@@ -2030,10 +1989,7 @@ public class ViewerController : MonoBehaviour
 
                 if (elementPlist.ContainsKey("labelText"))
                 {
-                    Dictionary<object, object> dictionarioTexts = new Dictionary<object, object>();
-
-                    dictionarioTexts = (Dictionary<object, object>)elementPlist["labelText"];
-                    element.Label = dictionarioTexts;
+                    element.Label = (Dictionary<object, object>)elementPlist["labelText"];
                 }
 
                 if (elementPlist.ContainsKey("result"))
@@ -2181,7 +2137,7 @@ public class ViewerController : MonoBehaviour
         return listWordsSopa;
     }
 
-    public List<Page> getListAvalaiblePages()
+    public List<Page> getListAvailablePages()
     {
         return listPages;
     }
