@@ -2295,8 +2295,8 @@ public class ViewerController : MonoBehaviour
 
 	
 	/// <summary>
-	/// Strips everything from the first dot and forces ".ogg". For example, "voz.final.mp3" becomes
-	/// "voz.ogg". Because ".ogg" is always appended, the length check below is always true.
+	/// Strips the extension from the last dot and forces ".ogg". For example, "voz.final.mp3" becomes
+	/// "voz.final.ogg". An element with no sound loads no file.
 	/// </summary>
 	public IEnumerator loadSoundType(Element element, Dictionary<object, object> dict)
 	{
