@@ -1802,8 +1802,6 @@ public class ViewerController : MonoBehaviour
         Dictionary<object, object> matrixDic = (Dictionary<object, object>)pageDic["matrix"];
         MatrixScript matrix = new MatrixScript(matrixDic);
 
-        matrix = new MatrixScript(matrixDic);
-
         return matrix;
 
     }
