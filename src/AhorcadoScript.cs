@@ -148,8 +148,8 @@ public class AhorcadoScript : ViewerController
 
         resetAhorcado();
 
-        // Here too the exclusive upper bound combined with minus one means the last remaining word
-        // is never chosen. When only one word is left the index is always 0.
+        // The exclusive upper bound combined with minus one means the last remaining word is never
+        // chosen. When only one word is left the index is always 0.
         int randomIndexPista = UnityEngine.Random.Range(0, randomList.Count - 1);
 
         objetivo = randomList[randomIndexPista];
