@@ -22,9 +22,10 @@ namespace Tests {
 
 		/// <summary>A copy of a test notebook whose card plist has one text replaced.</summary>
 		static string Edited(string notebook, string from, string to) {
+			string source = Notebook(notebook);
 			string copy = Path.Combine(Path.GetTempPath(), "notebook-" + Guid.NewGuid().ToString("N"));
-			foreach (string file in Directory.GetFiles(Notebook(notebook), "*", SearchOption.AllDirectories)) {
-				string target = Path.Combine(copy, Path.GetRelativePath(Notebook(notebook), file));
+			foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories)) {
+				string target = Path.Combine(copy, Path.GetRelativePath(source, file));
 				Directory.CreateDirectory(Path.GetDirectoryName(target));
 				File.Copy(file, target);
 			}
